@@ -1,0 +1,106 @@
+using UnityEngine;
+
+public class DijalogZaGameStone : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void OnEnable()
+	{
+		Konstante.dialogActive = true;
+	}
+
+	private void OnDisable()
+	{
+		Konstante.dialogActive = false;
+	}
+
+	private void Update()
+	{
+		if (Input.GetKeyUp(KeyCode.Escape))
+		{
+			if (Konstante.Chartboost)
+			{
+				if (GameObject.Find("Komunikacija") != null)
+				{
+					GameObject.Find("Komunikacija").SendMessage("SkloniChartboost");
+				}
+			}
+			else
+			{
+				this.kontrolaProtoka.UgasiSveDijalogeBezPustanjeAnimcije();
+			}
+		}
+		if (Input.GetMouseButtonDown(0))
+		{
+			this.rez2dKamera = this.RaycastFunct2DCamera(Input.mousePosition);
+			this.AnimacijaDugmeta(this.rez2dKamera, 0);
+			return;
+		}
+		if (Input.GetMouseButtonUp(0))
+		{
+			string kliknutiObjekat = this.RaycastFunct2DCamera(Input.mousePosition);
+			if (this.rez2dKamera == kliknutiObjekat)
+			{
+				this.KlikNa2DObjekat(kliknutiObjekat);
+			}
+			this.AnimacijaDugmeta(this.rez2dKamera, 1);
+		}
+	}
+
+	private void KlikNa2DObjekat(string imeObjekta)
+	{
+		this.kojiZvuk.PustiZvukInterface(0);
+		if (imeObjekta == "OpenGameStoneDugme")
+		{
+			Debug.Log("Otvori Zoranovu scenu");
+			Konstante.kojiEkranOtvoritiGameStone = DijalogZaGameStone.pageNum - 1;
+			this.kontrolaProtoka.UpaliSobuStikeri();
+			return;
+		}
+		if (imeObjekta == "xDugme")
+		{
+			this.kontrolaProtoka.UgasiSveDijalogeBezPustanjeAnimcije();
+		}
+	}
+
+	private void AnimacijaDugmeta(string arg, int on)
+	{
+		if (on == 0)
+		{
+			this.pom = arg;
+			if (GameObject.Find(this.pom) != null && GameObject.Find(this.pom).GetComponent<Animator>() != null)
+			{
+				GameObject.Find(this.pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+				return;
+			}
+		}
+		else if (GameObject.Find(this.pom) != null && GameObject.Find(this.pom).GetComponent<Animator>() != null)
+		{
+			GameObject.Find(this.pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+		}
+	}
+
+	private string RaycastFunct2DCamera(Vector3 tach)
+	{
+		RaycastHit raycastHit;
+		if (Physics.Raycast(this.HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f), out raycastHit, 30f))
+		{
+			return raycastHit.transform.name;
+		}
+		return string.Empty;
+	}
+
+	public Camera HudCamera;
+
+	private string rez2dKamera;
+
+	public KontrolaZvuka kojiZvuk;
+
+	public static int pageNum = 0;
+
+	public KontrolaProtokaKrozEkrane kontrolaProtoka;
+
+	private string pom = string.Empty;
+}

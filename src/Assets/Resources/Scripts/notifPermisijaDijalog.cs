@@ -1,0 +1,101 @@
+using UnityEngine;
+
+public class notifPermisijaDijalog : MonoBehaviour {
+
+
+    public Camera HudCamera;
+    private string rez2dKamera;
+    public KontrolaProtokaKrozEkrane kontrolaProtoka;
+
+    private string pom = string.Empty;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+    void OnEnable()
+    {
+        Konstante.dialogActive = true;
+    }
+
+    void OnDisable()
+    {
+        Konstante.dialogActive = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+
+
+        if (Input.GetMouseButtonDown(0))
+        {
+            rez2dKamera = RaycastFunct2DCamera(Input.mousePosition);
+            AnimacijaDugmeta(rez2dKamera, 0);
+        }
+        else if (Input.GetMouseButtonUp(0))
+        {
+
+            string rez2 = RaycastFunct2DCamera(Input.mousePosition);
+            if (rez2dKamera == rez2)
+            {
+                KlikNa2DObjekat(rez2);
+            }
+            AnimacijaDugmeta(rez2dKamera, 1);
+        }
+    }
+
+    private void KlikNa2DObjekat(string imeObjekta)
+    {
+        KontrolaZvuka.kontrolaZvuka.PustiZvuk(0);
+        if (imeObjekta == "xDugme")
+        {
+            gameObject.SetActive(false);
+        }
+        else if (imeObjekta == "OkDugme")
+        {
+            PlayerPrefs.SetString("NotifDijalogPrikazan", "sss");
+            gameObject.SetActive(false);
+        }
+
+    }
+
+    private void AnimacijaDugmeta(string arg, int on)
+    {
+        if (on == 0)
+        {
+            pom = arg;
+            if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null)
+            {
+                GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+            }
+
+        }
+        else
+        {
+            if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null)
+            {
+                GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+            }
+        }
+
+
+    }
+    private string RaycastFunct2DCamera(Vector3 tach)
+    {
+        RaycastHit rh;
+        Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+        if (Physics.Raycast(ray, out rh, 30f))
+        {
+
+            return rh.transform.name;
+
+        }
+
+        return string.Empty;
+    }
+
+
+
+}

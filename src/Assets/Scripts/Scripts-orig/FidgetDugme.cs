@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class FidgetDugme : MonoBehaviour {
+
+	void OnEnable () {
+	}
+	
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SquareBlocks
+{
+    public SquareTypes block;
+    public SquareTypes obstacle;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class StickersMultiplesNumber : MonoBehaviour {
+
+    void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class FreeShopDugme : MonoBehaviour {
+
+	void OnEnable()
+    {
+	
+	}
+	
+	
+}

@@ -1,0 +1,104 @@
+using UnityEngine;
+
+public class OverWriteDijalog : MonoBehaviour {
+	
+	public Camera HudCamera;
+	private string rez2dKamera;
+	private string pom=string.Empty;
+	public KontrolaProtokaKrozEkrane kontrolaProtoka;
+	public SaveGameEkran SaveGameSkripta;
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if(Input.GetKeyUp(KeyCode.Escape))
+		{
+			if(Konstante.Chartboost)
+			{
+				GameObject.Find("Komunikacija").SendMessage("SkloniChartboost");
+				
+			}
+			else
+			{
+				kontrolaProtoka.UgasiSveDijaloge();
+			}
+			
+		}
+		if(Input.GetMouseButtonDown(0))
+		{
+			rez2dKamera=RaycastFunct2DCamera(Input.mousePosition);
+			AnimacijaDugmeta(rez2dKamera,0);
+		}
+		else if(Input.GetMouseButtonUp(0))
+		{
+			string pom=RaycastFunct2DCamera(Input.mousePosition);
+			if(rez2dKamera==pom)
+			{
+				KlikNa2DObjekat(pom);
+			}
+			AnimacijaDugmeta(rez2dKamera,1);
+		}
+		
+		
+	}
+	
+	private void KlikNa2DObjekat(string imeObjekta)
+	{
+		
+		KontrolaZvuka.kontrolaZvuka.PustiZvukInterface(0);
+		
+		if(imeObjekta=="xDugme")
+		{
+			kontrolaProtoka.UpaliSaveGameEkran();
+		}
+		else if(imeObjekta=="YesDugme")
+		{
+			SaveGameSkripta.OverWrajtuj();
+			kontrolaProtoka.UpaliSaveGameEkran();
+			
+		}
+		else if(imeObjekta=="NoDugme")
+		{
+			kontrolaProtoka.UpaliSaveGameEkran();
+		}
+		
+	}
+	
+	//TU SE ANNIMIRA BOJA DUGMETA KOD PRITISKA MENJA SA PUSTENO NA PRITISNUTO
+	private void AnimacijaDugmeta(string arg, int on)
+	{
+		
+		if(on==0)
+		{	
+			pom=arg;
+			if(GameObject.Find(pom)!=null)
+				if(GameObject.Find(pom).GetComponent<Animator>()!=null)
+					GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto",true);
+		}
+		else
+		{
+			if(GameObject.Find(pom)!=null)
+				if(GameObject.Find(pom).GetComponent<Animator>()!=null)
+					GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto",false);
+		}
+	}
+	
+	
+	private string RaycastFunct2DCamera(Vector3 tach)
+	{
+		RaycastHit hit;
+		Ray ray = HudCamera.ScreenPointToRay(tach+Vector3.forward*4.71f);		
+		if (Physics.Raycast(ray, out hit, 30f)) {					
+			return hit.transform.name;
+		}
+		
+		return string.Empty;
+	}
+	
+}
