@@ -1,0 +1,43 @@
+// Stand-in for UnityEngine.Physics and colliders (Unity can't run here): there is no renderer or physics world,
+// so a raycast hits the active object with an enabled collider that the host says is under the pointer.
+namespace UnityEngine
+{
+	public class Collider : Component
+	{
+		public bool enabled = true;
+	}
+	public class BoxCollider : Collider
+	{
+		public Vector3 center;
+		public Vector3 size = Vector3.one;
+	}
+	public class CapsuleCollider : Collider { }
+	public class Collider2D : Behaviour { }
+	public class Rigidbody : Component { }
+
+	public struct RaycastHit
+	{
+		internal Collider hitCollider;
+		public Collider collider { get { return hitCollider; } }
+		public Transform transform { get { return hitCollider?.transform; } }
+	}
+
+	public static class Physics
+	{
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Pick(out hitInfo); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Pick(out hitInfo); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Pick(out hitInfo); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { return Pick(out hitInfo); }
+
+		static bool Pick(out RaycastHit hitInfo)
+		{
+			hitInfo = new RaycastHit();
+			GameObject g = Host.Pointed;
+			if (g == null || !g.activeInHierarchy) return false;
+			Collider c = g.GetComponent<Collider>();
+			if (c == null || !c.enabled) return false;
+			hitInfo.hitCollider = c;
+			return true;
+		}
+	}
+}
