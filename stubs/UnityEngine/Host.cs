@@ -33,7 +33,7 @@ namespace UnityEngine
 		/// and points persistentDataPath at the given folder.</summary>
 		public static void Reset(string dataPath)
 		{
-			roots.Clear(); builders.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
+			roots.Clear(); builders.Clear(); clicks.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
 			deferDepth = 0; pendingScene = null; Log.Clear(); Errors.Clear(); QuitRequested = false; Pointed = null;
 			Application.Reset(dataPath);
 			Time.Reset();
@@ -280,9 +280,20 @@ namespace UnityEngine
 		public static void KeyDown(KeyCode key) { Input.PressKey(key); }
 		public static void KeyUp(KeyCode key) { Input.ReleaseKey(key); }
 
-		/// <summary>Clicks a named object: points at it, presses for one frame and releases on the next.</summary>
+		/// <summary>Wires a UI button as its scene's onClick would: a tap on it calls the action while it is active.</summary>
+		public static void OnClick(GameObject button, Action action) { clicks[button] = action; }
+		static readonly Dictionary<GameObject, Action> clicks = new Dictionary<GameObject, Action>();
+
+		/// <summary>Clicks a named object: a wired UI button runs its onClick; anything else is pointed at, pressed for
+		/// one frame and released on the next (the scripts raycast it).</summary>
 		public static void Tap(GameObject target)
 		{
+			if (clicks.TryGetValue(target, out Action click))
+			{
+				if (target.activeInHierarchy) Run(null, () => { click(); return null; });
+				Step();
+				return;
+			}
 			PointAt(target);
 			MouseDown(); Step();
 			MouseUp(); Step();
