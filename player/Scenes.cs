@@ -28,6 +28,9 @@ public static partial class Scenes
 	static partial void DialogsAndSettings();// Scene2.Dialogs.cs: dialogs, settings, age, Facebook, ads
 	static partial void StickersEntry();     // Scene2.Stickers.cs: the stickers button and badge
 
+	// Scene 13, the tutorial: its rooms and steps (Scene13.Tutorial.cs), called by the scene-13 builder.
+	static partial void TutorialParts();
+
 	// Calls the parts in a fixed order (MainScene() calls this).
 	static void MainSceneParts()
 	{
