@@ -187,7 +187,7 @@ public class KontrolaDnevnihNagrada : MonoBehaviour {
             kovcezi[2].SetActive(true);
             return;
         }
-        if(kojiDan != 0 && (kojiDan % 4 == 0 ||kojiDan % 9 == 0 || kojiDan % 14 == 0 || kojiDan % 19 == 0 || kojiDan % 24 == 0))
+        if(kojiDan == 4 || kojiDan == 9 || kojiDan == 14 || kojiDan == 19 || kojiDan == 24)
         {
             kovcezi[0].SetActive(false);
             kovcezi[1].SetActive(true);

@@ -144,6 +144,8 @@ public class ShopZaCoinsEkran : MonoBehaviour {
 			kovceg2Otvoren.SetActive(false);
 			kovceg2Zatvoren.SetActive(true);
 		}
+		kovceg3Otvoren.SetActive(PlayerPrefs.HasKey ("kovceg3kupljen"));
+		kovceg3Zatvoren.SetActive(!PlayerPrefs.HasKey ("kovceg3kupljen"));
 	}
 
 	void OnDisable() {

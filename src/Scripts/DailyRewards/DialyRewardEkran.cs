@@ -49,6 +49,7 @@ public class DialyRewardEkran : MonoBehaviour {
 			}
 		}
 		ResetujStanja();
+		prviPut = !PlayerPrefs.HasKey("ZavrsioSaNagradama");
 		UpaliEkranTut(2f);
 		GameObject komunikacija = GameObject.Find("Komunikacija");
 		if(komunikacija != null)
