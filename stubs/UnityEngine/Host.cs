@@ -124,17 +124,12 @@ namespace UnityEngine
 		{
 			for (int i = 0; i < frames && !QuitRequested; i++) Frame(FrameTime);
 		}
-		/// <summary>Runs frames until the given game time in seconds has passed.</summary>
+		/// <summary>Runs frames until the given game time in seconds has passed (real time while the game is paused).</summary>
 		public static void Wait(float seconds)
 		{
 			float end = Time.time + seconds;
-			int guard = 0;
-			while (Time.time < end - 1e-4f && !QuitRequested && guard++ < 1000000)
-			{
-				float dt = Time.timeScale > 0 ? Math.Min(FrameTime, (end - Time.time) / Time.timeScale) : FrameTime;
-				Frame(Math.Max(dt, 1e-3f));
-				if (Time.timeScale == 0) break;
-			}
+			float realEnd = Time.realtimeSinceStartup + seconds / (Time.timeScale > 0 ? Time.timeScale : 1f);
+			while (Time.time < end - 1e-4f && Time.realtimeSinceStartup < realEnd - 1e-4f && !QuitRequested) Frame(FrameTime);
 		}
 
 		static List<MonoBehaviour> LiveBehaviours()
