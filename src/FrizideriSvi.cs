@@ -18,6 +18,7 @@ public class FrizideriSvi : MonoBehaviour {
 		Novcic,
 		Dijamanti,
 		Video,
+		OVCE = Novcic,
 	}
 	[System.Serializable]
 	public class TipHrane{

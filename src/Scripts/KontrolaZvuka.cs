@@ -4,6 +4,19 @@ using UnityEngine.UI;
 
 public class KontrolaZvuka : MonoBehaviour {
 
+	//indeksi u sviZvuci (kao brojevi u DecorKuhinjaInterfejs)
+	public enum InterfaceZvuk {
+		Button_Click_Sound = 0,
+		Error_sound = 2,
+		Wooden_Button_Click = 3,
+		Bubble_Sound = 4,
+		Cha_Ching_Money_Sound = 8,
+	}
+	public enum Zvuk {
+		ClickAppStore = 4,
+		BathroomDecorOpen = 71,
+	}
+
 
 
 	[System.Serializable]

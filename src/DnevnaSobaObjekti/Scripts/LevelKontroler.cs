@@ -121,7 +121,7 @@ public class LevelKontroler : MonoBehaviour {
 
 			float tajm = 0;
 
-			if (Konstante.level <= Konstante.maksimalniLevel) {
+			if (Konstante.level <= MaxPoeniLevel.Length) {
 				if (Poeni >= MaxPoeniLevel [Konstante.level - 1]) { StartCoroutine ("PovecaLevelZa", tajm); }
 			} else if (Poeni>=1300) {
 				StartCoroutine ("PovecaLevelZa", tajm);

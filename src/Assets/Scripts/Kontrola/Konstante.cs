@@ -81,6 +81,34 @@ using UnityEngine;
             StickerCollection5 = 17,
             WatchVideo = 18,
             Diamonds = 19,
+            DefaultLocked = Default,
+        }
+
+        //indeksi zvukova interfejsa u KontrolaZvuka.sviZvuci (kao brojevi u Decor*Interfejs)
+        public enum ZvukoviInterface
+        {
+            btn_NextPrev = 0,
+            locked = 2,
+            lockedmalaaa = 2,
+            btn_PrevCostume = 3,
+            buy = 8,
+        }
+
+        //muzika ekrana za oblacenje (kao ZaustaviJedanZvuk(71) kod Decor*Interfejs)
+        public enum zvukovi
+        {
+            dress_up = 71,
+            musicPlay = 71,
+        }
+
+        //kategorije kupatila, redom dugmica (kao ClickOnButton(0..4) u DecorKuhinjaInterfejs)
+        public enum HotelBathroomElement
+        {
+            Sinks = 0,
+            Bathtub = 1,
+            Floors = 2,
+            Rugs = 3,
+            Walls = 4,
         }
 
 

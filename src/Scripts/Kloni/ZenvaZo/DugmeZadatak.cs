@@ -3,6 +3,17 @@ using UnityEngine.UI;
 
 public class DugmeZadatak : MonoBehaviour {
 
+	public enum StanjeSlajderaDugme {
+		Neaktivno = 1,
+		TOGGLE_OFF = 2,
+		Aktivno = 3,
+	}
+
+	public void SetujAktivnoStanje(StanjeSlajderaDugme stanje)
+	{
+		SetujAktivnoStanje((int)stanje);
+	}
+
 	public void SetujAktivnoStanje(int stanje)
 	{
 		if(stanje == 1)
