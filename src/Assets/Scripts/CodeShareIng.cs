@@ -20,6 +20,6 @@ public class CodeShareIng : MonoBehaviour {
 	public void Zatvori()
 	{
 		shopEkran.UgasiCodeShareingDeo();
-		shopEkran.SendMessage("UpaliShopZaKovcege");
+		shopEkran.gameObject.SendMessage("UpaliShopZaKovcege");
 	}
 }
