@@ -161,8 +161,8 @@ public class KontrolaNotifikacija : MonoBehaviour
         //proverimo da li je vreme ispred 21 sad da se u google play ne bi zezalo i ono samo izmesta na ujutru...mi hocemo da posle 9 se zakazuju notifikacije
         if (vreme.Hour > 21)
         {
-            vreme = vreme.AddHours(9);
             vreme = vreme.AddHours(24 - vreme.Hour);
+            vreme = vreme.AddHours(9);
         }
         else if (vreme.Hour < 9) {
             vreme = vreme.AddHours(9 - vreme.Hour);

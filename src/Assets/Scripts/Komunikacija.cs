@@ -232,7 +232,7 @@ public class Komunikacija : MonoBehaviour {
 			catch(Exception) {
 				iconBubble=null;
 			}
-			texturesMiniGames = nativeAdBubble.GetImageTextures();
+			texturesBubble = nativeAdBubble.GetImageTextures();
 			PodesiAdTitle(nativeAdBubble.GetHeadlineText());
 			PodesiCallToAction(nativeAdBubble.GetCallToActionText());
 			PodesiAdDescription(nativeAdBubble.GetBodyText());

@@ -67,7 +67,7 @@ public class SettingsScreenController : MonoBehaviour {
 		{
 			if(GameObject.Find("Komunikacija") != null)
 			{
-				GameObject.Find("Komunikacija").SendMessage("ObrishiStareNotifikacije","sss");
+				GameObject.Find("Komunikacija").SendMessage("OtkaziNotifikacije","sss");
 			}
 			Konstante.notifDozvojene = false;
 		}

@@ -71,7 +71,7 @@ public class ShareFollowPonude : MonoBehaviour {
 
         if (GameObject.Find("Komunikacija") != null)
         {
-            GameObject.Find("Komunikacija").SendMessage("ProveraInterneta");
+            GameObject.Find("Komunikacija").SendMessage("ProveriNet");
         }
 
 
@@ -661,7 +661,7 @@ public class ShareFollowPonude : MonoBehaviour {
 
             if (GameObject.Find("Komunikacija") != null)
             {
-                GameObject.Find("Komunikacija").SendMessage("ProveraInterneta");
+                GameObject.Find("Komunikacija").SendMessage("ProveriNet");
             }
 
         }
