@@ -62,7 +62,7 @@ public class DecorKupatilo : MonoBehaviour
                 Debug.Log("____________VREME__________ " + rem);
                 if (rem != -1)
                 {
-                    roomFinished.RoomWillFinish(0, rem + 3, index);
+                    roomFinished.RoomWillFinish(2, rem + 3, index);
                 }
             }
         }

@@ -147,7 +147,7 @@ public class DecorSpavaca : MonoBehaviour
                 Debug.Log("____________VREME__________ " + timeRemaining);
                 if (timeRemaining != -1)
                 {
-                    roomFinished.RoomWillFinish(0, timeRemaining + 3, elementIndex);
+                    roomFinished.RoomWillFinish(3, timeRemaining + 3, elementIndex);
                 }
             }
         }
@@ -859,7 +859,7 @@ public class DecorSpavaca : MonoBehaviour
     public void SetCurrentElementTempBought()
     {
         catArray[getCurrentCategoryIndex()].elements[getCurrentElementIndex(0)].temp_bought = true;
-        PlayerPrefs.SetString("TimeOfPurchaseDnevna" + getCurrentElementIndex(0).ToString(), System.DateTime.Now.ToBinary().ToString());
+        PlayerPrefs.SetString("TimeOfPurchaseSpavaca" + getCurrentElementIndex(0).ToString(), System.DateTime.Now.ToBinary().ToString());
         Debug.Log("SetCurrentElementTempBought: " + getCurrentElementIndex(0));
     }
 
@@ -869,7 +869,7 @@ public class DecorSpavaca : MonoBehaviour
 
     public float GetRemainingTime()
     {
-        var quitTime = System.Convert.ToInt64(PlayerPrefs.GetString("TimeOfPurchaseDnevna" + getCurrentElementIndex(0).ToString(), DateTime.Now.ToBinary().ToString()));
+        var quitTime = System.Convert.ToInt64(PlayerPrefs.GetString("TimeOfPurchaseSpavaca" + getCurrentElementIndex(0).ToString(), DateTime.Now.ToBinary().ToString()));
         System.DateTime oldDate = System.DateTime.FromBinary(quitTime);
 
         System.DateTime currentDate = System.DateTime.Now;
@@ -889,7 +889,7 @@ public class DecorSpavaca : MonoBehaviour
     private bool GetRemainingTime2(int index)
     {
 
-        var quitTime = System.Convert.ToInt64(PlayerPrefs.GetString("TimeOfPurchaseDnevna" + index.ToString(), DateTime.Now.ToBinary().ToString()));
+        var quitTime = System.Convert.ToInt64(PlayerPrefs.GetString("TimeOfPurchaseSpavaca" + index.ToString(), DateTime.Now.ToBinary().ToString()));
         System.DateTime oldDate = System.DateTime.FromBinary(quitTime);
 
         System.DateTime currentDate = System.DateTime.Now;
@@ -906,12 +906,12 @@ public class DecorSpavaca : MonoBehaviour
 
     public float GetRemainingTime3(int index)
     {
-        if (!PlayerPrefs.HasKey("TimeOfPurchaseDnevna" + index.ToString()))
+        if (!PlayerPrefs.HasKey("TimeOfPurchaseSpavaca" + index.ToString()))
         {
             return -1f;
         }
 
-        var quitTime = System.Convert.ToInt64(PlayerPrefs.GetString("TimeOfPurchaseDnevna" + index.ToString(), DateTime.Now.ToBinary().ToString()));
+        var quitTime = System.Convert.ToInt64(PlayerPrefs.GetString("TimeOfPurchaseSpavaca" + index.ToString(), DateTime.Now.ToBinary().ToString()));
         System.DateTime oldDate = System.DateTime.FromBinary(quitTime);
 
         System.DateTime currentDate = System.DateTime.Now;

@@ -164,7 +164,7 @@ public class DecorKuhinja : MonoBehaviour {
                 Debug.Log("____________VREME__________ " + noveStvari);
                 if (noveStvari != -1)
                 {
-                    roomFinished.RoomWillFinish(0, noveStvari + 3.0f, j);
+                    roomFinished.RoomWillFinish(1, noveStvari + 3.0f, j);
                 }
             }
         }
