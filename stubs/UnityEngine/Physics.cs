@@ -34,8 +34,9 @@ namespace UnityEngine
 			hitInfo = new RaycastHit();
 			GameObject g = Host.Pointed;
 			if (g == null || !g.activeInHierarchy) return false;
-			Collider c = g.GetComponent<Collider>();
-			if (c == null || !c.enabled) return false;
+			Collider c = null;
+			foreach (Component k in g.components) if (k is Collider kc && !k.destroyed && kc.enabled) { c = kc; break; }
+			if (c == null) return false;
 			hitInfo.hitCollider = c;
 			return true;
 		}
