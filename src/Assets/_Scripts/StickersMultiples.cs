@@ -38,7 +38,7 @@ public class StickersMultiples : MonoBehaviour
     void SetUpDuplicates()
     {
         int duplicateSum = 0;
-        int[] duplicatesIntArray = PlayerPrefsX.GetIntArray("duplicateStickers", StickersMain.GetComponent<StickersMain>().StickersList.Count, 0);
+        int[] duplicatesIntArray = PlayerPrefsX.GetIntArray("duplicateStickers", 0, StickersMain.GetComponent<StickersMain>().StickersList.Count);
         duplicatesList.Clear();
 
         for(int i=0; i < duplicatesIntArray.Length; i++)
