@@ -7,6 +7,9 @@ namespace UnityEngine
 		public GameObject gameObject { get { return gameObjectRef; } }
 		public Transform transform { get { return gameObjectRef?.transform; } }
 		public T GetComponent<T>() { return gameObjectRef.GetComponent<T>(); }
+		public void SendMessage(string methodName) { gameObjectRef.SendMessage(methodName); }
+		public void SendMessage(string methodName, object value) { gameObjectRef.SendMessage(methodName, value); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObjectRef.SendMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component
