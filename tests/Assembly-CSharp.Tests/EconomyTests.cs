@@ -1,0 +1,295 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Issue 7: the shop and chests, daily rewards, wheel of fortune, potions, share offers, codes and small dialogs,
+// each opened in the main scene the way the game opens it.
+public class EconomyTests : GameTest
+{
+	static KontrolaProtokaKrozEkrane Kpe => Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane");
+	static bool Active(string name) => Host.Find(name) != null && Host.Find(name).activeInHierarchy;
+
+	static void Balance(int coins, int diamonds)
+	{
+		PlayerPrefs.SetInt("brojKoina", coins);
+		PlayerPrefs.SetInt("brojDijamanata", diamonds);
+		Konstante.brojKoina = coins;
+		Konstante.brojDijamanata = diamonds;
+	}
+
+	// scene 0 gives "Komunikacija" (kept through the scenes), then the main scene
+	static void Main(int coins = 1000, int diamonds = 100)
+	{
+		Load(0);
+		Load(2);
+		Balance(coins, diamonds);
+		Kpe.UgasiSveDijalogeBezPustanjeAnimcije();
+	}
+
+	static bool AndroidCalled(string method, string arg) =>
+		AndroidJavaObject.Calls.Any(c => c.Method == method && c.Args.Any(a => Equals(a, arg)));
+
+	[Fact]
+	public void CoinShopSellsCoinsForDiamondsAndSendsShortBuyersToTheDiamondTab()
+	{
+		Main(coins: 1000, diamonds: 100);
+		Kpe.UpaliShopZaCoins();
+		Host.Step();
+		Host.Tap("DugmeShopItemHandfull");
+		Assert.Equal(5000, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(50, PlayerPrefs.GetInt("brojDijamanata"));
+
+		Host.Tap("DugmeShopItemPile");     // 125 diamonds: not enough
+		Assert.Equal(5000, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(50, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.True(Active("DiamondsDeo") && !Active("CoinsDeo"));
+
+		Host.Tap("DugmeShopItemHandfull"); // diamonds are sold by the store: unpaid until the store answers
+		Assert.True(AndroidCalled("KupiConsumableInApp", "PaketDijamanti1") || AndroidJavaObject.Calls.Any(c => c.Args.Contains("PaketDijamanti1")));
+		Assert.Equal(50, PlayerPrefs.GetInt("brojDijamanata"));
+		Host.Send("Komunikacija", "KupioInApp", "PaketDijamanti1");
+		Assert.True(PlayerPrefs.GetInt("brojDijamanata") > 50);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void ChestsBoughtWithDiamondsOpenAndStayBought()
+	{
+		Main(coins: 0, diamonds: 1300);
+		Kpe.UpaliShopZaPremium();
+		Host.Step();
+		Host.Tap("DugmeKovceg2");
+		Assert.Equal(100, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.True(PlayerPrefs.HasKey("kovceg2kupljen"));
+		Assert.True(Active("KovceziSoba") && !Active("6.ShopZaCoinsEkran"));
+		Host.Wait(0.5f);
+		Assert.Equal(2500, PlayerPrefs.GetInt("brojKoina"));   // the chest's coins, paid once as it opens
+		for (int i = 0; i < 13 && Active("KovceziSoba"); i++) { Host.Tap("ChestAnimDugme"); Host.Wait(1.1f); }
+		Assert.True(Active("6.ShopZaCoinsEkran") && Active("Kovceg2Otvoren") && !Active("Kovceg2noviZatvoren"));
+
+		Host.Tap("DugmeKovceg2");                                // a second one without the diamonds
+		Assert.Equal(100, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.True(Active("DiamondsDeo"));
+
+		Host.Tap("PremiumShopDugme");
+		Host.Tap("DugmeKovceg3");                                // the third chest is free (Konstante.ceneKovcezi[2] = 0)
+		Host.Tap("CloseDuggme");
+		Assert.True(Active("Kovceg3Otvoren") && !Active("Kovceg3Zatvoren"));
+		AssertNoErrors();
+	}
+
+	static void DailyClock(double hoursAgo, int day, bool collected)
+	{
+		PlayerPrefs.SetString("PrvuiPutPodesiVreme", "sss");
+		PlayerPrefs.SetString("PrviPutSetujVreme", "sss");
+		PlayerPrefs.SetString("StaroVremeDnevniZadatak", DateTime.Now.AddHours(-hoursAgo).ToBinary().ToString());
+		PlayerPrefs.SetInt("kojiDanUsao", day);
+		if (collected) PlayerPrefs.SetString("PokupioDnevnuNagradu" + day, "sss");
+	}
+
+	static int ClaimAll()
+	{
+		int taps = 0;
+		while (!Active("ComeBackTommorow") && taps++ < 10) { Host.Tap("ClaimDugme"); Host.Wait(0.6f); }
+		Host.Wait(0.5f);
+		return taps;
+	}
+
+	[Fact]
+	public void DailyRewardsPayEachDayOfTheStreakAndTheItemDaysGetTheBigChest()
+	{
+		Main();
+		for (int day = 0; day < 30; day++)
+		{
+			DailyClock(25, day - 1, true);
+			Host.Pause(true); Host.Pause(false);              // back in the game a day later
+			Assert.Equal(day, PlayerPrefs.GetInt("kojiDanUsao"));
+			Assert.Equal(day == 29 ? 2 : day % 5 == 4 ? 1 : 0, Enumerable.Range(0, 3).First(i => Host.Find("KovcegDnevni" + (i + 1)).activeSelf));
+			int coins = PlayerPrefs.GetInt("brojKoina");
+			Kpe.UpaliDnevneNagradeEkran();
+			Host.Step();
+			ClaimAll();
+			Assert.Equal(coins + 100 + 50 * day, PlayerPrefs.GetInt("brojKoina"));
+			Assert.True(PlayerPrefs.HasKey("PokupioDnevnuNagradu" + day));
+			Host.Tap("ComeBackTommorow");
+			Assert.False(Active("10.DnevneNagrade"));
+		}
+		Assert.True(PlayerPrefs.HasKey("ZavrsioSaNagradama"));
+
+		Kpe.UpaliDnevneNagradeEkran();                         // after the last day the screen still lets you out
+		Host.Step();
+		Host.Tap("ClaimDugme");
+		Host.Tap("CloseDugmeDnevneNagrade");
+		Assert.False(Active("10.DnevneNagrade"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void DailyRewardsOpenOnStartAndAMissedDayRestartsTheStreak()
+	{
+		DailyClock(25, 3, true);
+		Main();
+		Assert.True(Active("10.DnevneNagrade"));
+		Assert.Equal(4, PlayerPrefs.GetInt("kojiDanUsao"));
+
+		DailyClock(50, 4, true);
+		Host.Pause(true); Host.Pause(false);
+		Assert.Equal(-1, PlayerPrefs.GetInt("kojiDanUsao"));
+		Assert.False(PlayerPrefs.HasKey("PokupioDnevnuNagradu4"));
+	}
+
+	[Fact]
+	public void WheelOpensAfterTheShopVideoPaysItsFieldAndSpinsAgainForAnotherVideo()
+	{
+		Main(coins: 0, diamonds: 0);
+		Host.Send("Komunikacija", "ProverioVideoReklame", "ima");  // the Android side has a video ready
+		Kpe.UpaliShopZaCoins();
+		Host.Step();
+		Host.Tap("DugmeShopItemWatch");
+		Assert.True(AndroidCalled("PustiVideoReklame", "shopCoins"));
+		Assert.False(Active("13.TocakSreceEkran"));
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
+		Host.Wait(0.5f);
+		Assert.True(Active("13.TocakSreceEkran") && Active("StopDugme"));
+
+		Transform pivot = Host.Find("PivotTocak").transform;
+		pivot.localEulerAngles = new Vector3(0, 0, 100);          // field 2: diamonds
+		int won = Find<PodesavanjePoljaNaTocku>("Polje2").VratiKolicinuNagrade();
+		Host.Tap("StopDugme");
+		Host.Step(3);
+		Assert.Equal(won, PlayerPrefs.GetInt("brojDijamanata"));
+		Host.Tap("CollectDugme");
+
+		Host.Wait(1.1f);
+		Host.Tap("WatchDugme");
+		Assert.True(AndroidCalled("PustiVideoReklame", "tocakSrece"));
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
+		pivot.localEulerAngles = new Vector3(0, 0, 10);           // field 0: coins
+		Host.Wait(6f);                                            // stops by itself after 5 s
+		Assert.Equal(Find<PodesavanjePoljaNaTocku>("Polje0").VratiKolicinuNagrade(), PlayerPrefs.GetInt("brojKoina"));
+		Host.Tap("CollectDugme");
+		Host.Tap("CloseDugmeSaVideom");
+		Assert.False(Active("13.TocakSreceEkran"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void PotionsCostDiamondsAndWithoutThemOpenTheDiamondShop()
+	{
+		Main(diamonds: 10);
+		Find<PotionsDijalog>("PotionsDijalog").PrikaziEkran();
+		Host.Tap("DugmePotionHungry");
+		Assert.Equal(8, PlayerPrefs.GetInt("brojDijamanata"));
+		Host.Wait(3f);
+		Assert.True(Active("EfekatPotion5"));
+
+		Find<PotionsDijalog>("PotionsDijalog").PrikaziEkran();
+		Host.Tap("DugmePotionBaby");
+		Assert.Equal(8, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.True(Active("6.ShopZaCoinsEkran") && Konstante.diamondsShop);
+	}
+
+	[Fact]
+	public void ShareOfferPaysOnceWhenTheGameComesBack()
+	{
+		PlayerPrefs.SetString("ImaFacebook", "sss");
+		Main(coins: 0);
+		Kpe.UpaliShopZaCoins();
+		Host.Step();
+		Host.Tap("DugmeShopItemShare");
+		Assert.True(Active("2.SharePonude"));
+		Host.Tap("Polje2");
+		Assert.True(AndroidCalled("RazneFunkcije", "ShareSlikeFBIzSharePonude") || AndroidJavaObject.Calls.Any(c => c.Args.Contains("ShareSlikeFBIzSharePonude")));
+		Host.Pause(true); Host.Pause(false);
+		Host.Send("Komunikacija", "UspesanFacebookShareShop", "");  // the Android side reports the same share
+		Host.Step();
+		Assert.Equal(500, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Active("4.RewardDijalog"));
+		Assert.Equal("+500", Kpe.rewardText.text);
+		Host.Tap("OKDugme");
+		Assert.False(Active("4.RewardDijalog"));
+	}
+
+	[Fact]
+	public void FriendCodeOpensTheFirstChestAndVouchersPayThroughFirebase()
+	{
+		Firebase.Database.FirebaseDatabase.DefaultInstance.GetReference("kodovi").Child("PRIJATELJ").SetValueAsync(0).Wait();
+		Firebase.Database.FirebaseDatabase.DefaultInstance.GetReference("vauceri").Child("BONUS300").SetValueAsync("koin:300").Wait();
+		Main(coins: 0, diamonds: 0);
+		Kpe.UpaliShopZaPremium();
+		Host.Step();
+		Host.Tap("DugmeKovceg1");
+		Assert.True(Active("CodeShareIngDeo"));
+		Host.Step(2);
+		Assert.Equal(PlayerPrefs.GetString("MojKodZaDeljenje"), Find<Text>("MojKodText").text);   // the player's own code
+
+		Find<InputField>("UnosKoda").text = "NEMA-TAKVOG";
+		Host.Tap("EnterCodeDugme");
+		Host.Step(2);
+		Assert.True(Active("IncorrectCodeText"));
+		Assert.False(PlayerPrefs.HasKey("kovceg1kupljen"));
+		Host.Key(KeyCode.Escape);
+		Assert.True(Active("ChestsDeo") && !Active("CodeShareIngDeo") && Active("6.ShopZaCoinsEkran"));
+
+		Host.Tap("DugmeKovceg1");
+		Find<InputField>("UnosKoda").text = "prijatelj";
+		Host.Tap("EnterCodeDugme");
+		Host.Step(2);
+		Assert.True(PlayerPrefs.HasKey("kovceg1kupljen") && Active("KovceziSoba"));
+		Host.Wait(0.5f);
+		Assert.Equal(1500, PlayerPrefs.GetInt("brojKoina"));
+
+		Kpe.UpaliPromoCodesDijalog();                             // Settings' promo-codes button
+		Host.Step();
+		Find<InputField>("PoljeZaUnos").text = "NEPOZNAT";
+		Host.Tap("OkDugme");
+		Host.Step(2);
+		Assert.True(Active("GreskaPogresanKod"));
+		Find<InputField>("PoljeZaUnos").text = "BONUS300";
+		Host.Tap("OkDugme");
+		Host.Step(2);
+		Assert.Equal(1800, PlayerPrefs.GetInt("brojKoina"));
+		Host.Tap("CollectDugme");
+		Assert.False(Active("19.PromoCodesDijalog"));
+		Kpe.UpaliPromoCodesDijalog();                             // a voucher pays once
+		Host.Step();
+		Find<InputField>("PoljeZaUnos").text = "BONUS300";
+		Host.Tap("OkDugme");
+		Host.Step(2);
+		Assert.Equal(1800, PlayerPrefs.GetInt("brojKoina"));
+	}
+
+	[Fact]
+	public void SmallDialogsLeadToTheShopTheAlbumAndTheStore()
+	{
+		Main(diamonds: 10);
+		Kpe.UpaliNotEnoughCoinsDijalog();
+		Host.Step();
+		Host.Tap("GoDugme");
+		Assert.True(Active("6.ShopZaCoinsEkran") && Konstante.coinsShop && !Active("10.NotEnoughCoinsDijalog"));
+		Host.Tap("CloseDuggme");
+
+		Konstante.brojDijamanataZaUnlockNow = 50;
+		Kpe.UpaliUnlockNowDijalog();
+		Host.Step();
+		Assert.Equal("50", Find<Text>("DiamondsText").text);
+		Host.Tap("BuyDugme");
+		Assert.True(Active("6.ShopZaCoinsEkran") && Konstante.diamondsShop && Konstante.shopIzDressUp);
+		Host.Tap("CloseDuggme");
+
+		Kpe.DijalogZaInstallGame(2);
+		Host.Step();
+		Host.Tap("InstallDugme2");
+		Assert.Contains("https://play.google.com/store/apps/details?id=" + Konstante.paketiEksternihIgara[1], Application.OpenedUrls);
+		Assert.False(Active("13.DijalogZaInstallGame"));
+
+		Kpe.PrikaziDijalogZaGameStone(1);
+		Host.Step();
+		Host.Tap("OpenGameStoneDugme");
+		Assert.Equal(2, Konstante.kojiEkranOtvoritiGameStone);
+		Host.Step(3);
+		Assert.Equal(11, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+	}
+}
