@@ -7,7 +7,7 @@ public class KretanjeBanana : MonoBehaviour {
 	float ugao;
     kontrolaEkrana upaliEkran;
     kontrolaMajmuni glavnaKontrola;
-	int brojPogodjenih;
+	public static int brojPogodjenih;
 	
     void Start () 
 	{
@@ -96,7 +96,7 @@ public class KretanjeBanana : MonoBehaviour {
 	
 	void PromasenMajmun ()
 	{
-		
+		brojPogodjenih = 0;
 	}
 	
 	void UpaliEkran (int arg)

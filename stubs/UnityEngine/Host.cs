@@ -42,6 +42,7 @@ namespace UnityEngine
 			SceneManagement.SceneManager.Reset();
 			AudioListener.volume = 1f;
 			AndroidJavaObject.Calls.Clear();
+			Triggers2D.Reset();
 		}
 
 		public static void RegisterScene(int buildIndex, string name, Action build) { builders[buildIndex] = (name, build); }
@@ -161,6 +162,7 @@ namespace UnityEngine
 				if (!mb.started && Live(mb)) { mb.started = true; mb.CallMessage("Start"); }
 			foreach (MonoBehaviour mb in LiveBehaviours()) if (Live(mb)) mb.CallMessage("FixedUpdate");
 			Resume("fixed");
+			Triggers2D.Step();
 			foreach (MonoBehaviour mb in LiveBehaviours()) if (Live(mb) && mb.started) mb.CallMessage("Update");
 			RunInvokes();
 			Resume("update");

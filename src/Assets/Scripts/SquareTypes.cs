@@ -1,0 +1,5 @@
+// Connect: what a square of the board holds (SquareBlocks.block, .obstacle); src/ names no value.
+public enum SquareTypes
+{
+	NONE
+}
