@@ -285,7 +285,7 @@ public class Komunikacija : MonoBehaviour {
 	}
 	public bool RegisterForBubble(GameObject cta,GameObject ico,GameObject adchoice)
 	{
-		if (!nativeAdBubble.RegisterCallToActionGameObject(cta)) {
+		if (nativeAdBubble == null || !nativeAdBubble.RegisterCallToActionGameObject(cta)) {
 			return false;
 		}
 		if (!nativeAdBubble.RegisterIconImageGameObject(ico)) {
@@ -1184,6 +1184,14 @@ public class Komunikacija : MonoBehaviour {
 					GameObject.Find("CoinsControler").GetComponent<CoinsKontroler>().PovecajBrojDijamanata(Konstante.dobitakDiamondsShop[6]);
 				}
 			valuta=49.99f;
+		}
+		else if(arg=="DoubleCoins")
+		{
+			int osvojeno=0;
+			if(Application.loadedLevel==4 && LevelManager.THIS!=null) osvojeno=LevelManager.THIS.CoinsWon;
+			else if(Application.loadedLevel==7) osvojeno=kontrolaMajmuni.coinsBroj;
+			else if(Application.loadedLevel==9) osvojeno=SelectLevelManualy.brojOsvojenihNovcica;
+			PlayerPrefs.SetInt("brojKoina",PlayerPrefs.GetInt("brojKoina")+osvojeno);
 		}
 		Dictionary<string, object> parametri=new Dictionary<string, object>();
 		parametri["nazivInApp"]=arg;
