@@ -8,6 +8,10 @@ using Prefs = UnityEngine.PlayerPrefs;
 // end screens. The games' cores aren't in src/, so a test sets what was won as the core would.
 public class MiniGameTests : GameTest
 {
+	// The end screens and the video and purchase callbacks go through Komunikacija, which waits in LeftOut.props
+	// for the classes of the other issues; these tests run once it is in the build (and SceneMiniGames.Kraj.cs).
+	const string CekaKomunikaciju = "Komunikacija is not in the build yet";
+
 	// Enters a mini-game with scene 0's persistent Komunikacija alive.
 	static void Udji(int scena)
 	{
@@ -21,6 +25,31 @@ public class MiniGameTests : GameTest
 	static bool Android(string metod, string arg)
 	{
 		return AndroidJavaObject.Calls.Any(c => c.Method == metod && c.Args.Length > 0 && (string)c.Args[0] == arg);
+	}
+
+	// J31: the time runs out without a video to offer: the end screen keeps the coins and the high score; Quit
+	// leaves for the main scene with the winnings cleared.
+	[Fact(Skip = CekaKomunikaciju)]
+	public void DrawLines_TimeRunsOut_CoinsAndHighScoreKept_QuitToMainScene()
+	{
+		Prefs.SetInt("brojKoina", 100);
+		Udji(9);
+		SelectLevelManualy.brojOsvojenihNovcica = 12;
+		SelectLevelManualy.brojOsvojenihPoena = 30;
+		Host.Tap("PocetniObjekat");
+		Host.Wait(14f);
+		Assert.False(Aktivan("KrajIgriceDrawLines"));
+		Host.Wait(2f);
+		Assert.True(Aktivan("KrajIgriceDrawLines"));
+		Assert.False(Aktivan("HUD"));
+		Assert.Equal(112, Prefs.GetInt("brojKoina"));
+		Assert.Equal(30, Prefs.GetInt("scoreDrawLines"));
+		Assert.Equal("12", Tekst("NovcicTxt"));
+
+		Host.Tap("QuitDugme");
+		Host.Wait(1f);
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+		Assert.Equal(0, SelectLevelManualy.brojOsvojenihNovcica);
 	}
 
 	// J31: pause stops the timer, resume runs it on.
@@ -43,6 +72,49 @@ public class MiniGameTests : GameTest
 		Assert.True(GameManager.isRunning);
 		Host.Wait(1f);
 		Assert.True(NoviTajmer.sekundeDoKraja < sekunde - 0.5f);
+	}
+
+	// J31: with a video to offer, the revive screen asks for it; nothing is given until the game's own callback,
+	// which starts a new timer with the winnings kept.
+	[Fact(Skip = CekaKomunikaciju)]
+	public void DrawLines_ReviveForVideo_PaidOnlyOnCallback()
+	{
+		Udji(9);
+		Konstante.imaVideoReklame = true;
+		SelectLevelManualy.brojOsvojenihNovcica = 8;
+		Host.Tap("PocetniObjekat");
+		Host.Wait(16f);
+		Assert.True(Aktivan("RevievEkranPrvi"));
+		Host.Tap("YesDugme");
+		Assert.True(Android("PustiVideoReklame", "minigames"));
+		Host.Wait(1f);
+		Assert.True(Aktivan("RevievEkranPrvi"));
+
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
+		Host.Step(3);
+		Assert.True(Aktivan("PocetniObjekat"));
+		Assert.False(Aktivan("RevievEkranPrvi"));
+		Assert.Equal(8, SelectLevelManualy.brojOsvojenihNovcica);
+		Assert.True(NoviTajmer.sekundeDoKraja > 13f);
+	}
+
+	// J31: declining the revive with 50 coins or more offers double coins for a video; the video doubles them.
+	[Fact(Skip = CekaKomunikaciju)]
+	public void DrawLines_DoubleCoinsScreen_VideoDoublesCoins()
+	{
+		Prefs.SetInt("brojKoina", 0);
+		Udji(9);
+		Konstante.imaVideoReklame = true;
+		SelectLevelManualy.brojOsvojenihNovcica = 60;
+		Host.Tap("PocetniObjekat");
+		Host.Wait(16f);
+		Host.Tap("NoDugme");
+		Assert.True(Aktivan("RevievEkranDrugi"));
+		Assert.Equal("120", Tekst("CoinsText"));
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
+		Host.Step(2);
+		Assert.True(Aktivan("KrajIgriceDrawLines"));
+		Assert.Equal(120, Prefs.GetInt("brojKoina"));
 	}
 
 	// Throws a cake at the named target's place.
@@ -79,6 +151,52 @@ public class MiniGameTests : GameTest
 		Assert.False(Aktivan("IgraEkran"));
 	}
 
+	// J32: the end screen keeps the coins and the high score; a restart skips the tutorial.
+	[Fact(Skip = CekaKomunikaciju)]
+	public void CatchTheCake_EndKeepsCoinsAndHighScore_RestartSkipsTutorial()
+	{
+		Prefs.SetInt("brojKoina", 10);
+		Prefs.SetInt("ScoreMajmuni", 0);
+		Udji(7);
+		Assert.True(Aktivan("TutorijalEkran"));
+		Host.Tap("xDugmeTutEkran");
+		Assert.True(Aktivan("IgraEkran"));
+
+		Baci("MajmunDole");
+		Assert.Equal(1, kontrolaMajmuni.scoreBroj);
+		Assert.Equal("1", Tekst("CoinsTxt"));
+		Baci("GranicaDesno");
+		Assert.True(Aktivan("KrajIgreEkran"));
+		Assert.Equal(11, Prefs.GetInt("brojKoina"));
+		Assert.Equal(1, Prefs.GetInt("ScoreMajmuni"));
+		Assert.Equal("1 PT", Tekst("HighScoreTXT"));
+
+		Host.Wait(0.5f);
+		Host.Tap("RestartDugme");
+		Host.Step(3);
+		Assert.True(Aktivan("IgraEkran"));
+		Assert.False(Aktivan("TutorijalEkran"));
+		Assert.Equal(0, kontrolaMajmuni.scoreBroj);
+	}
+
+	// J32: a miss with a video to offer brings the revive screen, paid only on the game's own callback.
+	[Fact(Skip = CekaKomunikaciju)]
+	public void CatchTheCake_ReviveForVideo_PaidOnlyOnCallback()
+	{
+		Udji(7);
+		Host.Tap("xDugmeTutEkran");
+		Baci("MajmunDole");
+		Konstante.imaVideoReklame = true;
+		Baci("GranicaDesno");
+		Assert.True(Aktivan("ReviveEkranPrvi"));
+		Host.Tap("YesDugme");
+		Assert.True(Android("PustiVideoReklame", "minigames"));
+		Assert.True(Aktivan("ReviveEkranPrvi"));
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
+		Assert.True(Aktivan("IgraEkran"));
+		Assert.Equal(1, kontrolaMajmuni.scoreBroj);
+	}
+
 	// J33: the shared pause screen in Connect turns the sound off and resumes.
 	[Fact]
 	public void Connect_PauseTogglesSound_Resumes()
@@ -92,5 +210,27 @@ public class MiniGameTests : GameTest
 		Host.Tap("ResumeDugme");
 		Assert.True(Aktivan("HUD"));
 		Assert.False(Aktivan("PauseEkran"));
+	}
+
+	// J33: Connect's end keeps the coins and the high score; the double-coins purchase stays unpaid until the
+	// store's own callback, which pays the coins once more.
+	[Fact(Skip = CekaKomunikaciju)]
+	public void Connect_EndKeepsCoins_DoubleCoinsPaidOnPurchase()
+	{
+		Prefs.SetInt("brojKoina", 50);
+		Udji(4);
+		LevelManager.GlobalScore = 240;
+		LevelManager.THIS.CoinsWon = 15;
+		LevelManager.THIS.KrajIgre();
+		Host.Step(2);
+		Assert.Equal(65, Prefs.GetInt("brojKoina"));
+		Assert.Equal(240, Prefs.GetInt("ConnectHighScore"));
+		Assert.Equal("15", Tekst("BrojKoina"));
+
+		Host.Tap("DoubleCoinsDugme");
+		Assert.True(Android("KupiConsumableInApp", "DoubleCoins"));
+		Assert.Equal(65, Prefs.GetInt("brojKoina"));
+		Host.Send("Komunikacija", "KupioInApp", "DoubleCoins");
+		Assert.Equal(80, Prefs.GetInt("brojKoina"));
 	}
 }
