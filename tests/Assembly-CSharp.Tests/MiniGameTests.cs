@@ -32,8 +32,8 @@ public class MiniGameTests : GameTest
 	[Fact(Skip = CekaKomunikaciju)]
 	public void DrawLines_TimeRunsOut_CoinsAndHighScoreKept_QuitToMainScene()
 	{
-		Prefs.SetInt("brojKoina", 100);
 		Udji(9);
+		Prefs.SetInt("brojKoina", 100);
 		SelectLevelManualy.brojOsvojenihNovcica = 12;
 		SelectLevelManualy.brojOsvojenihPoena = 30;
 		Host.Tap("PocetniObjekat");
@@ -102,8 +102,8 @@ public class MiniGameTests : GameTest
 	[Fact(Skip = CekaKomunikaciju)]
 	public void DrawLines_DoubleCoinsScreen_VideoDoublesCoins()
 	{
-		Prefs.SetInt("brojKoina", 0);
 		Udji(9);
+		Prefs.SetInt("brojKoina", 0);
 		Konstante.imaVideoReklame = true;
 		SelectLevelManualy.brojOsvojenihNovcica = 60;
 		Host.Tap("PocetniObjekat");
@@ -155,9 +155,9 @@ public class MiniGameTests : GameTest
 	[Fact(Skip = CekaKomunikaciju)]
 	public void CatchTheCake_EndKeepsCoinsAndHighScore_RestartSkipsTutorial()
 	{
+		Udji(7);
 		Prefs.SetInt("brojKoina", 10);
 		Prefs.SetInt("ScoreMajmuni", 0);
-		Udji(7);
 		Assert.True(Aktivan("TutorijalEkran"));
 		Host.Tap("xDugmeTutEkran");
 		Assert.True(Aktivan("IgraEkran"));
@@ -217,8 +217,8 @@ public class MiniGameTests : GameTest
 	[Fact(Skip = CekaKomunikaciju)]
 	public void Connect_EndKeepsCoins_DoubleCoinsPaidOnPurchase()
 	{
-		Prefs.SetInt("brojKoina", 50);
 		Udji(4);
+		Prefs.SetInt("brojKoina", 50);
 		LevelManager.GlobalScore = 240;
 		LevelManager.THIS.CoinsWon = 15;
 		LevelManager.THIS.KrajIgre();
