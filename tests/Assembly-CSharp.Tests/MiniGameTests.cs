@@ -8,10 +8,6 @@ using Prefs = UnityEngine.PlayerPrefs;
 // end screens. The games' cores aren't in src/, so a test sets what was won as the core would.
 public class MiniGameTests : GameTest
 {
-	// The end screens and the video and purchase callbacks go through Komunikacija, which waits in LeftOut.props
-	// for the classes of the other issues; these tests run once it is in the build (and SceneMiniGames.Kraj.cs).
-	const string CekaKomunikaciju = "Komunikacija is not in the build yet";
-
 	// Enters a mini-game with scene 0's persistent Komunikacija alive.
 	static void Udji(int scena)
 	{
@@ -29,7 +25,7 @@ public class MiniGameTests : GameTest
 
 	// J31: the time runs out without a video to offer: the end screen keeps the coins and the high score; Quit
 	// leaves for the main scene with the winnings cleared.
-	[Fact(Skip = CekaKomunikaciju)]
+	[Fact]
 	public void DrawLines_TimeRunsOut_CoinsAndHighScoreKept_QuitToMainScene()
 	{
 		Udji(9);
@@ -76,7 +72,7 @@ public class MiniGameTests : GameTest
 
 	// J31: with a video to offer, the revive screen asks for it; nothing is given until the game's own callback,
 	// which starts a new timer with the winnings kept.
-	[Fact(Skip = CekaKomunikaciju)]
+	[Fact]
 	public void DrawLines_ReviveForVideo_PaidOnlyOnCallback()
 	{
 		Udji(9);
@@ -99,7 +95,7 @@ public class MiniGameTests : GameTest
 	}
 
 	// J31: declining the revive with 50 coins or more offers double coins for a video; the video doubles them.
-	[Fact(Skip = CekaKomunikaciju)]
+	[Fact]
 	public void DrawLines_DoubleCoinsScreen_VideoDoublesCoins()
 	{
 		Udji(9);
@@ -152,7 +148,7 @@ public class MiniGameTests : GameTest
 	}
 
 	// J32: the end screen keeps the coins and the high score; a restart skips the tutorial.
-	[Fact(Skip = CekaKomunikaciju)]
+	[Fact]
 	public void CatchTheCake_EndKeepsCoinsAndHighScore_RestartSkipsTutorial()
 	{
 		Udji(7);
@@ -180,7 +176,7 @@ public class MiniGameTests : GameTest
 	}
 
 	// J32: a miss with a video to offer brings the revive screen, paid only on the game's own callback.
-	[Fact(Skip = CekaKomunikaciju)]
+	[Fact]
 	public void CatchTheCake_ReviveForVideo_PaidOnlyOnCallback()
 	{
 		Udji(7);
@@ -214,7 +210,7 @@ public class MiniGameTests : GameTest
 
 	// J33: Connect's end keeps the coins and the high score; the double-coins purchase stays unpaid until the
 	// store's own callback, which pays the coins once more.
-	[Fact(Skip = CekaKomunikaciju)]
+	[Fact]
 	public void Connect_EndKeepsCoins_DoubleCoinsPaidOnPurchase()
 	{
 		Udji(4);
