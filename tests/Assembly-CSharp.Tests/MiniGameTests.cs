@@ -23,6 +23,38 @@ public class MiniGameTests : GameTest
 		return AndroidJavaObject.Calls.Any(c => c.Method == metod && c.Args.Length > 0 && (string)c.Args[0] == arg);
 	}
 
+	// J30: a tile of the main scene's menu loads its game, and leaving the game brings the menu back; a tired pet
+	// gets the too-tired dialog instead of a game and stays in the main scene.
+	[Fact]
+	public void Menu_TileLoadsGame_BackToMenu_TiredPetGetsDialog()
+	{
+		Load(0);
+		Host.LoadFirstScene(2);
+		Host.Step(3);
+		Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane").UpaliMiniGames();
+		Host.Step();
+		Assert.True(Aktivan("4MiniGamesScreenController"));
+		Host.Tap("MiniGamesDugme3");
+		Host.Wait(0.5f);
+		Assert.Equal(9, SceneManager.GetActiveScene().buildIndex);
+
+		Prefs.SetFloat("EnergijaSpavacaSoba", 5f);
+		Konstante.umoranJe = true;
+		Host.Tap("PocetniObjekat");
+		Host.Wait(16f);
+		Host.Tap("QuitDugme");
+		Host.Wait(1f);
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+		Assert.True(Aktivan("4MiniGamesScreenController"));
+
+		Host.Tap("MiniGamesDugme1");
+		Host.Wait(0.5f);
+		Assert.True(Aktivan("9.ToTiredDijalog"));
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+		Host.Tap("xDugmeToTired");
+		Assert.False(Aktivan("9.ToTiredDijalog"));
+	}
+
 	// J31: the time runs out without a video to offer: the end screen keeps the coins and the high score; Quit
 	// leaves for the main scene with the winnings cleared.
 	[Fact]
