@@ -1,0 +1,241 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+// The start (issue 4): scene 0 through the loader to the tutorial or the main scene, the main scene's switches,
+// sound, texts, the Android side, notifications and save/load, each through the player's scene builders.
+public class StartTests : GameTest
+{
+	static int Scena() { return SceneManager.GetActiveScene().buildIndex; }
+	static bool Aktivan(string ime) { GameObject g = Host.Find(ime); return g != null && g.activeInHierarchy; }
+	static bool Pozvao(string metoda) { return AndroidJavaObject.Calls.Any(c => c.Method == metoda); }
+
+	// scene 0, then the main scene as the loaders would bring it (Komunikacija stays)
+	static KontrolaProtokaKrozEkrane GlavnaScena()
+	{
+		Load(0);
+		Host.LoadFirstScene(2);
+		Host.Step(3);
+		return Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane");
+	}
+
+	[Fact]
+	public void PermissionAnswerLoadsTheTutorialOnTheFirstRunThenTheMainSceneAndTheBigPetScene()
+	{
+		Load(0);
+		Host.Send("Komunikacija", "ImaPermisiju", "microphone");
+		Host.Wait(2);
+		Assert.Equal(13, Scena());
+		Assert.Equal(2500, PlayerPrefs.GetInt("brojKoina"));
+
+		PlayerPrefs.SetInt("velicinaModela", 4);
+		Host.Tap("PreskociTutorijal");
+		Host.Wait(2);
+		Assert.Equal(18, Scena());
+		Assert.True(Aktivan("Komunikacija/GooglePlay"));
+		Assert.True(Aktivan("DnevnaSobaHUD"));
+		Assert.True(Pozvao("UcitanaGlavnaScena"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void MicrophoneDialogOkSwitchesTheLoaderOnAndAsksForThePermission()
+	{
+		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
+		Load(0);
+		Host.Send("Komunikacija", "PrikaziPrviDijalog", "microphone");
+		Host.Tap("MikrofonEkranAndroid/OkDugme");
+		Host.Wait(2);
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "RazneFunkcije" && (string)c.Args[0] == "PozoviPermisijuMicrophone");
+		Assert.Equal(2, Scena());
+	}
+
+	[Fact]
+	public void MainSceneOpensTheLivingRoomWithTheFakeLoaderAndSwitchesRoomsAndDialogs()
+	{
+		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		Assert.True(Aktivan("DnevnaSoba3D") && Aktivan("DnevnaSobaHUD"));
+		Assert.True(Aktivan("LazniLoader"));
+
+		Host.Tap("LazniLoaderDugme");
+		Host.Wait(1.5f);
+		Assert.False(Aktivan("LazniLoader"));
+		Assert.True(Pozvao("ChartboostRekama"));
+
+		kpe.UpaliSobuSpavacu();
+		Assert.True(Aktivan("SpavacaSoba3D") && Aktivan("SpavacaSobaHUD"));
+		Assert.False(Aktivan("DnevnaSoba3D"));
+		Assert.Equal(3, Konstante.kojaSoba);
+
+		kpe.UpaliSaveLoadDijalog();
+		Assert.True(Aktivan("17.SaveLoadDijalog"));
+		kpe.UpaliSaveGameEkran();
+		Assert.True(Aktivan("28.SaveGameEkran"));
+		Assert.False(Aktivan("17.SaveLoadDijalog"));
+		kpe.UgasiSveDijaloge();
+		Assert.False(Aktivan("28.SaveGameEkran"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void MusicSettingMutesTheGameAndDialogsPlayTheirSound()
+	{
+		PlayerPrefs.SetString("PrviPut", "sad");
+		PlayerPrefs.SetInt("MuzikaOn", 0);
+		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.False(Konstante.muzika);
+
+		kpe.UpaliSaveLoadDijalog();
+		Assert.True(kpe.kojiZvuk.sviZvuci[20].clip.isPlaying);
+	}
+
+	[Fact]
+	public void TextsComeFromTheChosenLanguageAndStayWhenItsFileIsMissing()
+	{
+		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		Assert.Equal("Install [APP NAME] and get a reward!", kpe.xmlParser.GetComponent<xmlParserKojiVracaTekst>().VratiMiTekstInterfejs(213));
+
+		TextMesh engleski = Tekst(213);
+		Assert.Equal("Install [APP NAME] and get a reward!", engleski.text);
+
+		PlayerPrefs.SetString("jezik", "Francuski");
+		TextMesh francuski = Tekst(213);
+		Assert.Equal("text", francuski.text);
+		AssertNoErrors();
+	}
+
+	// a TextMesh localised by xmlParser, as the scene's texts are
+	static TextMesh Tekst(int xmlIndex)
+	{
+		TextMesh tekst = null;
+		Host.Build(() =>
+		{
+			GameObject g = new GameObject("Tekst");
+			tekst = g.AddComponent<TextMesh>();
+			tekst.text = "text";
+			g.AddComponent<MeshRenderer>();
+			xmlParser parser = g.AddComponent<xmlParser>();
+			parser.texts = new xmlParser.TextElementList();
+			parser.texts.Add(new xmlParser.Texts { textTransform = g.transform, xmlIndex = xmlIndex });
+		});
+		Host.Step(2);
+		return tekst;
+	}
+
+	[Fact]
+	public void AndroidSideAsksForAdsAndPurchasesAndOnlyTheGamesCallbackPays()
+	{
+		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		kpe.rewardText = new GameObject("RewardText").AddComponent<Text>(); // dialog 4 is the economy part's
+		Komunikacija kom = Find<Komunikacija>("Komunikacija");
+
+		kom.Reklame("level_up");
+		Assert.True(Pozvao("ChartboostRekama"));
+		Host.Send("Komunikacija", "ReklamePosleChartboost", "level_up");
+		Assert.True(Pozvao("Reklame"));
+
+		kom.PustiVideoReklame("reward");
+		Host.Wait(5);
+		Assert.True(Pozvao("PustiVideoReklame"));
+		Assert.True(Konstante.pustenVideoZaDoubleReward);
+
+		kom.InAppKupovina("PaketKoini1");
+		Host.Wait(5);
+		Assert.True(Pozvao("KupiConsumableInApp"));
+		Assert.Equal(2500, PlayerPrefs.GetInt("brojKoina"));
+
+		Host.Send("Komunikacija", "KupioInApp", "PaketKoini1");
+		Assert.Equal(2500 + Konstante.dobitakCoinShop[2], PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("+" + Konstante.dobitakCoinShop[2], kpe.rewardText.text);
+		Assert.True(PlayerPrefs.HasKey("BlokirajReklame"));
+	}
+
+	[Fact]
+	public void SaveSlotKeepsTheProgressAndLoadingItBringsItBack()
+	{
+		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		Host.Wait(6);
+		Assert.True(File.Exists(Path.Combine(dataPath, "playerInfo1.dat"))); // the first main scene saves once
+		Assert.Equal(1, PlayerPrefs.GetInt("brojSacuvanihProgresa"));
+
+		kpe.UpaliSaveGameEkran();
+		Host.Tap("28.SaveGameEkran/Slot2");
+		Assert.True(Aktivan("26.SuccsefulSave"));
+		Assert.True(File.Exists(Path.Combine(dataPath, "playerInfo2.dat")));
+
+		Find<CoinsKontroler>("CoinsControler").SmanjiBrojKoina(500);
+		kpe.UpaliSaveGameEkran();
+		Host.Tap("28.SaveGameEkran/Slot1");
+		Assert.True(Aktivan("22.OverWriteDijalog"));
+		Host.Tap("22.OverWriteDijalog/YesDugme");
+		Assert.True(Aktivan("28.SaveGameEkran"));
+
+		Find<CoinsKontroler>("CoinsControler").SmanjiBrojKoina(1000);
+		kpe.UpaliLoadGameEkran();
+		Host.Tap("29.LoadGameEkran/Slot2");
+		Assert.True(Aktivan("23.AreYouSureToLoad"));
+		Host.Tap("23.AreYouSureToLoad/YesDugme");
+		Host.Wait(2);
+		Assert.Equal(2, Scena());
+		Assert.Equal(2500, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(2500, Konstante.brojKoina);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void WithoutSaveSlotsLoadingOffersNothing()
+	{
+		PlayerPrefs.SetString("PozoviAutoSave", "sss");
+		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		Host.Wait(6);
+		Assert.Equal(0, PlayerPrefs.GetInt("brojSacuvanihProgresa"));
+
+		kpe.UpaliSaveLoadDijalog();
+		Assert.False(Aktivan("17.SaveLoadDijalog/LoadDugme"));
+		kpe.UpaliLoadGameEkran();
+		Host.Tap("29.LoadGameEkran/Slot1");
+		Assert.True(Aktivan("29.LoadGameEkran"));
+		Assert.False(Aktivan("23.AreYouSureToLoad"));
+	}
+
+	[Fact]
+	public void FriendCodesAreCheckedAgainstTheDatabase()
+	{
+		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		Komunikacija kom = Find<Komunikacija>("Komunikacija");
+		FirebaseSve firebase = kpe.GetComponent<FirebaseSve>();
+		string odgovor = null;
+		var slusalac = kom.gameObject.AddComponent<OdgovorKoda>();
+		slusalac.primi = s => odgovor = s;
+
+		firebase.CheckCode("ABC123");
+		Host.Step(2);
+		Assert.Equal("InvalidCode ABC123", odgovor);
+
+		firebase.GetMyCode();
+		Host.Step(2);
+		string mojKod = PlayerPrefs.GetString("MojKodZaDeljenje");
+		Assert.Equal("MyCode " + mojKod, odgovor);
+
+		PlayerPrefs.DeleteKey("MojKodZaDeljenje"); // a friend's device
+		firebase.CheckCode(mojKod);
+		Host.Step(2);
+		Assert.Equal("ValidCode " + mojKod, odgovor);
+		firebase.CheckCode(mojKod);
+		Host.Step(2);
+		Assert.Equal("InvalidCode " + mojKod, odgovor);
+	}
+}
+
+// hears what FirebaseSve answers through Komunikacija (the shop's code panel does this in the game)
+public class OdgovorKoda : MonoBehaviour
+{
+	public System.Action<string> primi;
+	public void MyCode(string s) { primi("MyCode " + s); }
+	public void ValidCode(string s) { primi("ValidCode " + s); }
+	public void InvalidCode(string s) { primi("InvalidCode " + s); }
+}
