@@ -155,6 +155,48 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
+	public void NotificationsAreScheduledWithTheirTextsAndEmojisInTheDaytime()
+	{
+		GlavnaScena();
+		Host.Send("Komunikacija", "UpaliIgru", "pali");
+		KontrolaNotifikacija notifikacije = Find<KontrolaNotifikacija>("KontrolaNotifikacija");
+		// the pet's needs and the rooms' decor are the pet and decor parts'; here resting ones with nothing new
+		GameObject delovi = new GameObject("Delovi");
+		delovi.SetActive(false);
+		notifikacije.kontrolEnergija = delovi.AddComponent<KontrolaEnergija>();
+		notifikacije.livingControll = BezNovog<DecorDnevna>(delovi);
+		notifikacije.kitchenControll = BezNovog<DecorKuhinja>(delovi);
+		notifikacije.bathroomControll = BezNovog<DecorKupatilo>(delovi);
+		notifikacije.bedroomControll = BezNovog<DecorSpavaca>(delovi);
+		notifikacije.characterControll = BezNovog<DressCharacter>(delovi);
+		AndroidJavaObject.Calls.Clear();
+
+		notifikacije.ZakaziSveNotifikacije();
+		var zakazane = AndroidJavaObject.Calls.Where(c => c.Method == "NotifikacijaStandardna").ToList();
+		Assert.True(Pozvao("BrisiSveNotifikacije"));
+		Assert.Contains(zakazane, c => (int)c.Args[1] == 101 && (string)c.Args[0] == "\U0001F43E Your pet misses you! Come back and play! \u2764\uFE0F");
+		foreach (var c in zakazane.Where(c => new[] { 104, 105, 106, 109, 111, 112 }.Contains((int)c.Args[1])))
+		{
+			int sat = System.DateTime.Now.AddSeconds((int)c.Args[2] + 1).Hour;
+			Assert.InRange(sat, 9, 21);
+		}
+
+		PlayerPrefs.SetInt("NotificationOn", 0);
+		Konstante.notifDozvojene = false;
+		AndroidJavaObject.Calls.Clear();
+		notifikacije.ZakaziSveNotifikacije();
+		Assert.False(Pozvao("NotifikacijaStandardna"));
+	}
+
+	static T BezNovog<T>(GameObject g) where T : Component
+	{
+		T c = g.AddComponent<T>();
+		var polje = typeof(T).GetField("catArray");
+		polje.SetValue(c, System.Array.CreateInstance(polje.FieldType.GetElementType(), 0));
+		return c;
+	}
+
+	[Fact]
 	public void SaveSlotKeepsTheProgressAndLoadingItBringsItBack()
 	{
 		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
