@@ -138,10 +138,12 @@ public class StartTests : GameTest
 		Host.Send("Komunikacija", "ReklamePosleChartboost", "level_up");
 		Assert.True(Pozvao("Reklame"));
 
-		kom.PustiVideoReklame("reward");
+		kpe.UpaliSleepTajmerDijalogNormal();
+		Host.Tap("5.SleepTajmerDijalogNormal/VideoDugme");
 		Host.Wait(5);
-		Assert.True(Pozvao("PustiVideoReklame"));
-		Assert.True(Konstante.pustenVideoZaDoubleReward);
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "PustiVideoReklame" && (string)c.Args[0] == "skipSleep");
+		Assert.True(Konstante.pustenVideoZaSkipSleep);
+		Assert.True(Aktivan("5.SleepTajmerDijalogNormal")); // still asleep until the video's callback
 
 		kom.InAppKupovina("PaketKoini1");
 		Host.Wait(5);
@@ -242,6 +244,9 @@ public class StartTests : GameTest
 		Host.Tap("29.LoadGameEkran/Slot1");
 		Assert.True(Aktivan("29.LoadGameEkran"));
 		Assert.False(Aktivan("23.AreYouSureToLoad"));
+
+		Host.Send("GooglePlay", "_SaveToCloud", ""); // not signed in to Google Play
+		Assert.True(Aktivan("25.CheckInternetConncetion"));
 	}
 
 	[Fact]
