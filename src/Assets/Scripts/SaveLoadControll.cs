@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.IO;
 using System.Text;
+using System.Collections.Generic;
 
 // Na objektu Komunikacija: snimljeni progresi su fajlovi playerInfo<N>.dat u persistentDataPath, svaki sa
 // PlayerPrefs igre (kljucevi iz liste koju vodi PlayerPrefs omotac), red po kljuc: tip###kljuc###vrednost.
@@ -8,9 +9,27 @@ public class SaveLoadControll : MonoBehaviour {
 
 	public int brojSnimljenih;
 
+	// lista kljuceva iz proslih pokretanja (LISTA<i>), uz one vec upisane u ovom
 	void Awake()
 	{
+		List<PrefsPodatak> bilo = new List<PrefsPodatak>(PlayerPrefs.listaItemaPrefs);
 		PlayerPrefs.UcitajListu();
+		foreach (PrefsPodatak pp in bilo)
+		{
+			if (!PlayerPrefs.ProveriKljuc(pp.key))
+				PlayerPrefs.listaItemaPrefs.Add(pp);
+		}
+	}
+
+	void OnApplicationPause(bool pauza)
+	{
+		if (pauza)
+			PlayerPrefs.SacuvajCeluListu();
+	}
+
+	void OnApplicationQuit()
+	{
+		PlayerPrefs.SacuvajCeluListu();
 	}
 
 	public void PodesiLoadSaveEkranNaPocetku(int broj)
@@ -58,7 +77,25 @@ public class SaveLoadControll : MonoBehaviour {
 		if (!File.Exists(Putanja(slot)))
 			return false;
 		int broj = brojSnimljenih;
-		foreach (string red in File.ReadAllLines(Putanja(slot)))
+		string[] redovi = File.ReadAllLines(Putanja(slot));
+		HashSet<string> snimljeni = new HashSet<string>();
+		foreach (string red in redovi)
+		{
+			string[] delovi = red.Split(new string[] { "###" }, 3, System.StringSplitOptions.None);
+			if (delovi.Length == 3)
+				snimljeni.Add(delovi[1]);
+		}
+		// sto je nastalo posle snimanja ne pripada ucitanom progresu
+		for (int i = PlayerPrefs.listaItemaPrefs.Count - 1; i >= 0; i--)
+		{
+			string kljuc = PlayerPrefs.listaItemaPrefs[i].key;
+			if (!snimljeni.Contains(kljuc) && kljuc != "brojSacuvanihProgresa")
+			{
+				PlayerPrefs.DeleteKey(kljuc);
+				PlayerPrefs.listaItemaPrefs.RemoveAt(i);
+			}
+		}
+		foreach (string red in redovi)
 		{
 			string[] delovi = red.Split(new string[] { "###" }, 3, System.StringSplitOptions.None);
 			if (delovi.Length < 3)
