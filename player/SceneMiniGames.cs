@@ -121,6 +121,7 @@ public static partial class Scenes
 		AudioSource klik = MgZvuk("KlikZvuk", null);
 		AudioSource muzika = MgZvuk("Muzika", null);
 		muzika.Play();
+		MgObj("Misije", null).AddComponent<MisijeGlavnaKontrola>();
 		MgObj("GameManager", null).AddComponent<GameManager>();
 
 		GameObject hud = MgObj("HUD", null);
@@ -181,10 +182,12 @@ public static partial class Scenes
 	}
 
 	// Scene 7: Catch the Cake. Cakes are thrown up from the bottom at two monkeys walking between the side borders.
+	// Scenes 7 and 9 hold their own missions object: the games report their missions (PlayerPrefs) through it.
 	static void CatchTheCake()
 	{
 		Camera kamera = MgObj("Main Camera", null).AddComponent<Camera>();
 		GameObject loader = MgLoader();
+		MgObj("Misije", null).AddComponent<MisijeGlavnaKontrola>();
 		GameObject shake = MgObj("ShakeEfekat", null, false);
 
 		GameObject zvuciObj = MgObj("Zvuci", null);
@@ -247,18 +250,20 @@ public static partial class Scenes
 
 		GameObject gore = MgObj("MajmunGore", null);
 		gore.transform.position = new Vector3(0f, 2.5f, 0f);
-		gore.AddComponent<BoxCollider2D>().size = new Vector2(2f, 1f);
+		gore.AddComponent<BoxCollider2D>().size = new Vector2(2.5f, 1f);
 		kretanjeMajmunaGore kg = gore.AddComponent<kretanjeMajmunaGore>();
+		kg.brzina = 1.5f;
 		GameObject dole = MgObj("MajmunDole", null);
 		dole.transform.position = new Vector3(0f, 0.5f, 0f);
-		dole.AddComponent<BoxCollider2D>().size = new Vector2(2f, 1f);
+		dole.AddComponent<BoxCollider2D>().size = new Vector2(2.5f, 1f);
 		kretanjeMajmunaDole kd = dole.AddComponent<kretanjeMajmunaDole>();
+		kd.brzina = 1.5f;
 
 		foreach (string strana in new[] { "GranicaLevo", "GranicaDesno" })
 		{
 			GameObject g = MgObj(strana, null);
-			g.transform.position = new Vector3(strana == "GranicaLevo" ? -4f : 4f, 1.5f, 0f);
-			g.AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 6f);
+			g.transform.position = new Vector3(strana == "GranicaLevo" ? -4f : 4f, -1f, 0f);
+			g.AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 10f);
 			if (strana == "GranicaLevo")
 			{
 				GranicaLevo gl = g.AddComponent<GranicaLevo>();

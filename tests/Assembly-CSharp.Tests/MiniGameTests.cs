@@ -55,7 +55,8 @@ public class MiniGameTests : GameTest
 		Assert.False(Aktivan("9.ToTiredDijalog"));
 	}
 
-	// J31: the time runs out without a video to offer: the end screen keeps the coins and the high score; Quit
+	// J31: the time runs out without a video to offer: the end screen keeps the coins and the high score and counts
+	// the game for the Draw Lines missions; Quit
 	// leaves for the main scene with the winnings cleared.
 	[Fact]
 	public void DrawLines_TimeRunsOut_CoinsAndHighScoreKept_QuitToMainScene()
@@ -73,6 +74,7 @@ public class MiniGameTests : GameTest
 		Assert.Equal(112, Prefs.GetInt("brojKoina"));
 		Assert.Equal(30, Prefs.GetInt("scoreDrawLines"));
 		Assert.Equal("12", Tekst("NovcicTxt"));
+		Assert.Equal(1, Prefs.GetInt("Misija28"));
 
 		Host.Tap("QuitDugme");
 		Host.Wait(1f);
@@ -177,6 +179,23 @@ public class MiniGameTests : GameTest
 		Baci("GranicaDesno");
 		Assert.True(Aktivan("KrajIgreEkran"));
 		Assert.False(Aktivan("IgraEkran"));
+	}
+
+	// J32: Mission 7 counts the cakes caught in a row across the cakes (its counter was on each cake); bombs let
+	// past don't break the row.
+	[Fact]
+	public void CatchTheCake_Mission7_ThirtyCakesInARow()
+	{
+		Udji(7);
+		Host.Tap("xDugmeTutEkran");
+		for (int i = 0; i < 60 && KretanjeBanana.brojPogodjenih < 29; i++)
+			Baci(kontrolaMajmuni.aktivnaBomba ? "GranicaDesno" : "MajmunDole");
+		Assert.Equal(29, KretanjeBanana.brojPogodjenih);
+		Assert.Equal(0, Prefs.GetInt("Misija7Ispunjen"));
+		if (kontrolaMajmuni.aktivnaBomba) Baci("GranicaDesno");
+		Baci("MajmunDole");
+		Assert.Equal(1, Prefs.GetInt("Misija7Ispunjen"));
+		Assert.True(Aktivan("IgraEkran"));
 	}
 
 	// J32: the end screen keeps the coins and the high score; a restart skips the tutorial.
