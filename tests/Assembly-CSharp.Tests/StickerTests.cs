@@ -1,0 +1,139 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// Issue 8: the sticker album, scene 11 (J29).
+public class StickerTests : GameTest
+{
+	static void Album(int bags, int diamonds)
+	{
+		PlayerPrefs.SetString("StickersTutorialCompleted", "aa");
+		PlayerPrefs.SetInt("NeotvoreniStikeri", bags);
+		PlayerPrefs.SetInt("brojDijamanata", diamonds);
+	}
+
+	static bool Active(string name) { return Host.Find(name).activeInHierarchy; }
+	static int[] Prefs(string key) { return PlayerPrefsX.GetIntArray(key, 0, StickersRes.StickersNames.Length); }
+
+	[Fact]
+	public void OpenBagPlaceStickersPageSellBuyBagsAndLeave()
+	{
+		Album(2, 30);
+		PlayerPrefsX.SetIntArray("duplicateStickers", new[] { 0, 2 });
+		Load(11);
+		Assert.Equal("2", Find<TextMesh>("NumberOfBags").text);
+
+		Host.Tap("OpenBagButton");
+		Host.Step(2);
+		Assert.Equal(1, PlayerPrefs.GetInt("NeotvoreniStikeri"));
+		Assert.True(Active("OpenBagOfStickers"));
+		int[] owned = Prefs("activeStickers");
+		int[] pack = Enumerable.Range(0, owned.Length).Where(i => owned[i] > 0).ToArray();
+		Assert.Equal(4, pack.Length);
+		Assert.True(Active("OpenBagOfStickers/Position (3)"));
+		Host.Tap("CloseOpenedBagButton");
+
+		int s = pack[0], page = s / 12;
+		for (int p = 0; p < page; p++) Host.Tap("RightArrow");
+		Assert.True(Active("Page (" + page + ")"));
+		Assert.Equal(page, PageInfoDialog.pageInfoNumber);
+		Host.Tap("Sticker (" + s + ")");
+		Assert.Equal(1, Prefs("placedStickers")[s]);
+		Assert.False(Active("Slot (" + s + ")/whiteSquare"));
+		if (page > 0)
+		{
+			Host.Tap("LeftArrow");
+			Assert.True(Active("Page (" + (page - 1) + ")"));
+		}
+
+		Host.Tap("OpenMultiplesButton");
+		Assert.True(Active("MultiSticker (1)"));
+		Assert.False(Active("MultiSticker (2)"));
+		int coins = Konstante.brojKoina;
+		Host.Tap("MultiSticker (1)");
+		Assert.True(Active("SellDialog"));
+		Assert.Equal("2/5", Host.Find("SellDialog/Count").GetComponent<TextMesh>().text);
+		Host.Tap("SellOneForCoinsButton");
+		Assert.Equal(1, Prefs("duplicateStickers")[1]);
+		Assert.Equal(coins + 80, PlayerPrefs.GetInt("brojKoina"));
+		Host.Tap("CloseMultiplesButton");
+
+		Host.Tap("ShopButton");
+		Host.Tap("ShopBags1");
+		Assert.Equal(10, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(2, PlayerPrefs.GetInt("NeotvoreniStikeri"));
+		Host.Tap("CloseShopButton");
+		Host.Tap("ShopButton");
+		Host.Tap("ShopBags2");
+		Assert.Equal(10, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(2, PlayerPrefs.GetInt("NeotvoreniStikeri"));
+		Assert.True(Active("ShopZaKoineIDijamante"));
+		Assert.True(Konstante.diamondsShop);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void FiveDuplicatesTradeForAPackFewerShowTheInfo()
+	{
+		Album(0, 0);
+		PlayerPrefsX.SetIntArray("duplicateStickers", new[] { 5, 4 });
+		Load(11);
+		Host.Tap("OpenMultiplesButton");
+		Host.Tap("MultiSticker (1)");
+		Host.Tap("TradeAPackButton");
+		Assert.True(Active("DuplicatesInfoDialog"));
+		Assert.Equal(4, Prefs("duplicateStickers")[1]);
+		Host.Tap("CloseDuplicatesInfoButton");
+		Host.Tap("CloseSellDialogButton");
+
+		Host.Tap("MultiSticker (0)");
+		Host.Tap("TradeAPackButton");
+		Assert.True(Active("GotInATrade"));
+		Assert.Equal(0, Prefs("duplicateStickers")[0]);
+		Host.Tap("ShowTradedForButton");
+		Host.Wait(3f);
+		Assert.Equal(4, Prefs("activeStickers").Count(n => n > 0));
+		Assert.True(Active("GotInATrade/Position (0)"));
+		Assert.Equal(4, Enumerable.Range(0, 4).Count(k => Active("GotInATrade/Position (" + k + ")/New")));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void LastStickerCompletesThePageNoBagShowsTheEmptyScreenCloseLeaves()
+	{
+		Album(0, 0);
+		int[] owned = new int[12], placed = new int[12];
+		for (int i = 0; i < 12; i++) { owned[i] = 1; placed[i] = i < 11 ? 1 : 0; }
+		PlayerPrefsX.SetIntArray("activeStickers", owned);
+		PlayerPrefsX.SetIntArray("placedStickers", placed);
+		Load(11);
+
+		Host.Tap("OpenBagButton");
+		Assert.True(Active("OpenBagEmpty"));
+		Assert.False(Active("OpenBagOfStickers"));
+		Host.Tap("CloseOpenedBagEmptyButton");
+
+		Host.Tap("Paketic");
+		Assert.True(Active("PageInfoDialog/Info (0)"));
+		Host.Tap("ClosePageInfoButton");
+
+		Host.Tap("Sticker (11)");
+		Assert.True(PlayerPrefs.HasKey("PageCompleted0"));
+		Assert.Equal(1, PlayerPrefs.GetInt("NeotvoreniStikeri"));
+		Assert.True(Active("SpecialRewardsDialog"));
+		Host.Tap("OkSpecialRewardButton");
+		Assert.False(Active("SpecialRewardsDialog"));
+		Assert.True(Active("PageCompletedDialog"));
+		Host.Tap("ClaimRewardButton");
+		Assert.False(Active("PageCompletedDialog"));
+
+		Host.Tap("Paketic");
+		Assert.False(Active("PageInfoDialog"));
+
+		Host.Tap("CloseButton");
+		Host.Step(5);
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+		AssertNoErrors();
+	}
+}
