@@ -1,5 +1,5 @@
 // Main scene, stickers part (issue 8): the stickers button, which opens the sticker album (scene 11) as
-// KontrolaProtokaKrozEkrane.UpaliSobuStikeri does, and its badge with the number of unopened bags.
+// KontrolaProtokaKrozEkrane.UpaliSobuStikeri does (its badge of unopened bags is built with the scene, Scene2.cs).
 using UnityEngine;
 
 public static partial class Scenes
@@ -10,12 +10,5 @@ public static partial class Scenes
 		GameObject dugme = new GameObject("StikeriSobaDugme");
 		dugme.AddComponent<BoxCollider>();
 		Host.OnClick(dugme, () => kpe.UpaliSobuStikeri());
-		if (kpe.notifStikeri == null)
-		{
-			kpe.notifStikeri = new GameObject("NotifStikeri");
-			kpe.notifStikeri.transform.SetParent(dugme.transform, false);
-			kpe.notifStikeriText = new GameObject("NotifStikeriText").AddComponent<TextMesh>();
-			kpe.notifStikeriText.transform.SetParent(kpe.notifStikeri.transform, false);
-		}
 	}
 }

@@ -136,4 +136,37 @@ public class StickerTests : GameTest
 		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
 		AssertNoErrors();
 	}
+
+	[Fact]
+	public void StickersButtonOpensTheAlbumAVideoBagIsPaidOnlyOnTheCallbackCloseGoesBack()
+	{
+		Album(0, 0);
+		Load(0);
+		Host.LoadFirstScene(2);
+		Host.Step(3);
+		Host.Tap("StikeriSobaDugme");
+		Host.Step(2);
+		Assert.Equal(11, SceneManager.GetActiveScene().buildIndex);
+
+		Host.Send("Komunikacija", "ProverioVideoReklame", "ima");
+		Host.Tap("OpenBagButton");
+		Assert.True(Active("OpenBagWatchVideo"));
+		Host.Tap("WatchVideoButton");
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "PustiVideoReklame" && (string)c.Args[0] == "surprise_egg");
+		Host.Step(5);
+		Assert.False(Active("OpenBagOfStickers"));
+		Assert.Equal(0, Prefs("activeStickers").Count(n => n > 0));
+
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
+		Host.Step(2);
+		Assert.True(Active("OpenBagOfStickers"));
+		Assert.Equal(4, Prefs("activeStickers").Count(n => n > 0));
+		Assert.Equal(0, PlayerPrefs.GetInt("NeotvoreniStikeri"));
+
+		Host.Tap("CloseOpenedBagButton");
+		Host.Tap("CloseButton");
+		Host.Wait(1f);
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+		AssertNoErrors();
+	}
 }
