@@ -1,6 +1,7 @@
 // Scene 11, the sticker album (issue 8): SwitchScene's screens and buttons, the album pages (StickersMain on
 // "MainScriptHolder"), the bag screens, the duplicates screen (StickersMultiples), the bag shop, the page and
-// tutorial dialogs, and the loader back to the main scene. One page holds 12 of the 120 stickers of StickersRes.
+// tutorial dialogs, and the loader back to the main scene (LoaderUlaz: scene 1, then 2 or 18). One page holds 12
+// of the 120 stickers of StickersRes.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -205,9 +206,7 @@ public static partial class Scenes
 
 		// ---- back to the main scene ----
 		ss.Loader = StkObj("Loader", null, false);
-		MedjuScenaLoaderKaMalom loader = ss.Loader.AddComponent<MedjuScenaLoaderKaMalom>();
-		loader.fillImage = StkObj("Fill", ss.Loader.transform).AddComponent<Image>();
-		loader.fillImageFake = StkObj("FillFake", ss.Loader.transform).AddComponent<Image>();
+		ss.Loader.AddComponent<LoaderUlaz>();
 	}
 
 	static GameObject StkObj(string name, Transform parent, bool active = true)

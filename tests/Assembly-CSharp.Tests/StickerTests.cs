@@ -8,6 +8,7 @@ public class StickerTests : GameTest
 {
 	static void Album(int bags, int diamonds)
 	{
+		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
 		PlayerPrefs.SetString("StickersTutorialCompleted", "aa");
 		PlayerPrefs.SetInt("NeotvoreniStikeri", bags);
 		PlayerPrefs.SetInt("brojDijamanata", diamonds);
@@ -132,7 +133,7 @@ public class StickerTests : GameTest
 		Assert.False(Active("PageInfoDialog"));
 
 		Host.Tap("CloseButton");
-		Host.Step(5);
+		Host.Wait(1f);
 		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
 		AssertNoErrors();
 	}
