@@ -75,7 +75,7 @@ public class StickerTests : GameTest
 	}
 
 	[Fact]
-	public void FiveDuplicatesTradeForAPackFewerShowTheInfo()
+	public void FiveDuplicatesTradeForAPackFewerShowTheInfoEscapeGoesBack()
 	{
 		Album(0, 0);
 		PlayerPrefsX.SetIntArray("duplicateStickers", new[] { 5, 4 });
@@ -97,6 +97,13 @@ public class StickerTests : GameTest
 		Assert.Equal(4, Prefs("activeStickers").Count(n => n > 0));
 		Assert.True(Active("GotInATrade/Position (0)"));
 		Assert.Equal(4, Enumerable.Range(0, 4).Count(k => Active("GotInATrade/Position (" + k + ")/New")));
+
+		Host.Key(KeyCode.Escape);
+		Assert.False(Active("GotInATrade"));
+		Host.Key(KeyCode.Escape);
+		Assert.True(Active("MainPages") && !Active("Multiples"));
+		Host.Key(KeyCode.Escape);
+		Assert.True(Active("Loader"));
 		AssertNoErrors();
 	}
 
