@@ -29,6 +29,7 @@ public class SharedServicesTests : GameTest
 			animacije.avatarAnimator = kaGo.AddComponent<Animator>();
 			animacije.lupanjeTanjiri = animacije.avatarAnimator;
 			animacije.objekatZaSlushanje = new GameObject("Slusanje");
+			animacije.trideSve = new GameObject("TrideSve");
 			animacije.niz_animacija = Enumerable.Range(0, 80).Select(_ => new KontrolaAnimacija.Animacija { specEfekti = new GameObject[0] }).ToArray();
 
 			new GameObject("CoinsControler").AddComponent<CoinsKontroler>();
@@ -147,14 +148,17 @@ public class SharedServicesTests : GameTest
 		Assert.False(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission13_Level_up_5_times));
 		Assert.Equal(3, misije.VratiNapredak(MisijeGlavnaKontrola.imeZadatka.Mission13_Level_up_5_times));
 
-		// Each potion once: the same potion twice does not count twice.
-		var potion = MisijeGlavnaKontrola.imeZadatka.Mission29_Use_each_potion_once;
-		misije.IspunjenZadatak(potion, 1, 0);
-		misije.IspunjenZadatak(potion, 1, 0);
-		misije.IspunjenZadatak(potion, 1, 2);
-		Assert.Equal(2, misije.VratiNapredak(potion));
-		misije.IspunjenZadatak(potion, 1, 1);
-		Assert.True(misije.DaLiJeIspunjen(potion));
+		// Petting, as the living room starts and ends it: 5 and 10 seconds are timed by the caller, 5 / 10 times today.
+		for (int i = 0; i < 5; i++)
+		{
+			animacije.PoceoMazenje();
+			Host.Wait(6f);
+			animacije.PrekinuoMazenje();
+		}
+		Assert.True(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission23_Cuddle_your_pet_for_5_seconds));
+		Assert.False(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission6_Cuddle_with_your_pet_for_10_seconds));
+		Assert.True(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission57_Pet_your_little_monster_5_times_today));
+		Assert.Equal(5, misije.VratiNapredak(MisijeGlavnaKontrola.imeZadatka.Mission68_Cuddle_your_pet_10_times_today));
 
 		// Kept in PlayerPrefs for the next session.
 		Assert.Equal(1, PlayerPrefs.GetInt("Misija3Ispunjen"));
