@@ -165,6 +165,49 @@ public class SharedServicesTests : GameTest
 		AssertNoErrors();
 	}
 
+	// The new-level dialog gives the level-up reward through ItemsControllScript; the rewarded video doubles it, and
+	// only on the Android side's callback.
+	[Fact]
+	public void LevelUpRewardIsDoubledOnlyAfterTheVideo()
+	{
+		Load(0, 2);
+		GameObject dijalog = null;
+		Svet(() =>
+		{
+			new GameObject("ItemsContoller").AddComponent<ItemsControllScript>();
+			dijalog = Neaktivan("NoviLevelUp");
+			var novi = dijalog.AddComponent<NoviLevelUp>();
+			novi.itemsControll = GameObject.Find("ItemsContoller").GetComponent<ItemsControllScript>();
+			novi.levelKontrola = NapraviLevelKontroler();
+			novi.kontrolaProtoka = protok;
+			novi.HUDCamera = new GameObject("HUDCamera").AddComponent<Camera>();
+			novi.brojLevela = new GameObject("BrojLevela").AddComponent<Text>();
+			novi.originalStar = new GameObject("Zvezda").transform;
+			novi.star = new GameObject("ZvezdaLeti");
+			novi.LevelUpDijalogAnim = new GameObject("LevelUpDijalogAnim");
+			Dugme("DoubleCoinsAndDiamondsVideoDugme", dijalog.transform);
+		});
+		int koini = Konstante.brojKoina, dijamanti = Konstante.brojDijamanata;
+
+		dijalog.SetActive(true);
+		Host.Step(2);
+		Assert.Equal(koini + 100, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(dijamanti + 2, PlayerPrefs.GetInt("brojDijamanata"));
+
+		Konstante.ImaNet = true;
+		Host.Send("Komunikacija", "Prikazan_Chartboost", "nije"); // no interstitial shown
+		Host.Tap("DoubleCoinsAndDiamondsVideoDugme");
+		Host.Step(2);
+		Assert.Equal(koini + 100, PlayerPrefs.GetInt("brojKoina"));
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "reward");
+		Host.Step(2);
+		Assert.Equal(koini + 200, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(dijamanti + 4, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(100, RewardDijalogDoubleReward.coins);
+		Assert.False(dijalog.activeSelf);
+		AssertNoErrors();
+	}
+
 	// The fridge buys food through CoinsKontroler: the price is taken only when the balance covers it.
 	[Fact]
 	public void FridgePurchaseTakesThePriceOnlyWhenTheBalanceCoversIt()

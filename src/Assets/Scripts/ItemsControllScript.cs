@@ -55,8 +55,10 @@ public class ItemsControllScript : MonoBehaviour {
 		DodeliNagradu ();
 	}
 
-	//posle odgledanog videa za duplu nagradu: ista nagrada jos jednom
+	//posle odgledanog videa za duplu nagradu: ista nagrada jos jednom (i za dijalog duple nagrade)
 	public void DoubleReward () {
+		RewardDijalogDoubleReward.coins = poslednjaNagradaKoini;
+		RewardDijalogDoubleReward.diamonds = poslednjaNagradaDijamanti;
 		DodeliNagradu ();
 		poslednjaNagradaKoini = 0;
 		poslednjaNagradaDijamanti = 0;
