@@ -251,8 +251,8 @@ public class SharedServicesTests : GameTest
 		AssertNoErrors();
 	}
 
-	// The tooth-brushing room's screenshot button: its things are hidden for the shot, the photo lands in
-	// persistentDataPath, the share screen opens.
+	// The tooth-brushing room's screenshot button: its things are hidden for the shot and back after it, the photo
+	// lands in persistentDataPath, the share screen opens.
 	[Fact]
 	public void ScreenshotFromTheToothRoomSavesAPhoto()
 	{
@@ -280,13 +280,12 @@ public class SharedServicesTests : GameTest
 		});
 
 		Host.Tap("ScreenshotDugme");
-		Host.Step(3);
 		Assert.False(stvar.activeSelf);
 		Host.Wait(1f);
 		Assert.True(File.Exists(Path.Combine(dataPath, "MyBestFriendAnna", "Photo01.png")));
 		Assert.Equal(1, PlayerPrefs.GetInt("brojka"));
 		Assert.True(share.activeSelf);
-		Assert.False(ScreenShotKontroler.izPranjaZuba);
+		Assert.True(stvar.activeSelf);
 		AssertNoErrors();
 	}
 }

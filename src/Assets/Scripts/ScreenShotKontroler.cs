@@ -6,7 +6,7 @@ using UnityEngine;
 //osvezi galeriju preko Komunikacije i upali ekran za deljenje slike
 public class ScreenShotKontroler : MonoBehaviour {
 
-	//kad slika soba za pranje zuba, ona sama sklanja svoje stvari (PranjeZubaSobaPosebnaScena)
+	//kad slika soba za pranje zuba: ona sama sklanja svoje stvari (PranjeZubaSobaPosebnaScena), a ovde se vracaju posle slikanja
 	public static bool izPranjaZuba;
 
 	public GameObject ShareScreenZaSlike;
@@ -29,13 +29,9 @@ public class ScreenShotKontroler : MonoBehaviour {
 
 	IEnumerator ScreenShot () {
 		float odnosSlike = (float)Screen.width / (float)Screen.height;
-		bool sakrivaDugmice = !izPranjaZuba;
-		izPranjaZuba = false;
 		yield return new WaitForEndOfFrame ();
 		int brojka = PlayerPrefs.GetInt ("brojka", 0) + 1;
-		if (sakrivaDugmice) {
-			for (int i = 0; i < DugmiciZaGasenje.Length; i++) DugmiciZaGasenje [i].SetActive (false);
-		}
+		for (int i = 0; i < DugmiciZaGasenje.Length; i++) DugmiciZaGasenje [i].SetActive (false);
 		Directory.CreateDirectory (Application.persistentDataPath + "/MyBestFriendAnna");
 		while (File.Exists (Application.persistentDataPath + "/MyBestFriendAnna/Photo0" + brojka.ToString () + ".png")) {
 			brojka++;
@@ -50,8 +46,13 @@ public class ScreenShotKontroler : MonoBehaviour {
 		if (GameObject.Find ("Komunikacija") != null) {
 			GameObject.Find ("Komunikacija").SendMessage ("OsveziGaleriju", put);
 		}
-		if (sakrivaDugmice) {
-			for (int i = 0; i < DugmiciZaGasenje.Length; i++) DugmiciZaGasenje [i].SetActive (true);
+		for (int i = 0; i < DugmiciZaGasenje.Length; i++) DugmiciZaGasenje [i].SetActive (true);
+		if (izPranjaZuba) {
+			izPranjaZuba = false;
+			PranjeZubaSobaPosebnaScena pranjeZuba = FindObjectOfType<PranjeZubaSobaPosebnaScena> ();
+			if (pranjeZuba != null) {
+				for (int i = 0; i < pranjeZuba.stvariZaSlikanje.Length; i++) pranjeZuba.stvariZaSlikanje [i].SetActive (true);
+			}
 		}
 		if (slika != null && SlikanaSlika1 != null) {
 			Texture2D tex = new Texture2D (2, 2, TextureFormat.ARGB32, false);
