@@ -29,6 +29,7 @@ public class SharedServicesTests : GameTest
 			animacije.avatarAnimator = kaGo.AddComponent<Animator>();
 			animacije.lupanjeTanjiri = animacije.avatarAnimator;
 			animacije.objekatZaSlushanje = new GameObject("Slusanje");
+			animacije.trideSve = new GameObject("TrideSve");
 			animacije.niz_animacija = Enumerable.Range(0, 80).Select(_ => new KontrolaAnimacija.Animacija { specEfekti = new GameObject[0] }).ToArray();
 
 			new GameObject("CoinsControler").AddComponent<CoinsKontroler>();
@@ -147,17 +148,63 @@ public class SharedServicesTests : GameTest
 		Assert.False(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission13_Level_up_5_times));
 		Assert.Equal(3, misije.VratiNapredak(MisijeGlavnaKontrola.imeZadatka.Mission13_Level_up_5_times));
 
-		// Each potion once: the same potion twice does not count twice.
-		var potion = MisijeGlavnaKontrola.imeZadatka.Mission29_Use_each_potion_once;
-		misije.IspunjenZadatak(potion, 1, 0);
-		misije.IspunjenZadatak(potion, 1, 0);
-		misije.IspunjenZadatak(potion, 1, 2);
-		Assert.Equal(2, misije.VratiNapredak(potion));
-		misije.IspunjenZadatak(potion, 1, 1);
-		Assert.True(misije.DaLiJeIspunjen(potion));
+		// Petting, as the living room starts and ends it: 5 and 10 seconds are timed by the caller, 5 / 10 times today.
+		for (int i = 0; i < 5; i++)
+		{
+			animacije.PoceoMazenje();
+			Host.Wait(6f);
+			animacije.PrekinuoMazenje();
+		}
+		Assert.True(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission23_Cuddle_your_pet_for_5_seconds));
+		Assert.False(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission6_Cuddle_with_your_pet_for_10_seconds));
+		Assert.True(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission57_Pet_your_little_monster_5_times_today));
+		Assert.Equal(5, misije.VratiNapredak(MisijeGlavnaKontrola.imeZadatka.Mission68_Cuddle_your_pet_10_times_today));
 
 		// Kept in PlayerPrefs for the next session.
 		Assert.Equal(1, PlayerPrefs.GetInt("Misija3Ispunjen"));
+		AssertNoErrors();
+	}
+
+	// The new-level dialog gives the level-up reward through ItemsControllScript; the rewarded video doubles it, and
+	// only on the Android side's callback.
+	[Fact]
+	public void LevelUpRewardIsDoubledOnlyAfterTheVideo()
+	{
+		Load(0, 2);
+		GameObject dijalog = null;
+		Svet(() =>
+		{
+			new GameObject("ItemsContoller").AddComponent<ItemsControllScript>();
+			dijalog = Neaktivan("NoviLevelUp");
+			var novi = dijalog.AddComponent<NoviLevelUp>();
+			novi.itemsControll = GameObject.Find("ItemsContoller").GetComponent<ItemsControllScript>();
+			novi.levelKontrola = NapraviLevelKontroler();
+			novi.kontrolaProtoka = protok;
+			novi.HUDCamera = new GameObject("HUDCamera").AddComponent<Camera>();
+			novi.brojLevela = new GameObject("BrojLevela").AddComponent<Text>();
+			novi.originalStar = new GameObject("Zvezda").transform;
+			novi.star = new GameObject("ZvezdaLeti");
+			novi.LevelUpDijalogAnim = new GameObject("LevelUpDijalogAnim");
+			Dugme("DoubleCoinsAndDiamondsVideoDugme", dijalog.transform);
+		});
+		int koini = Konstante.brojKoina, dijamanti = Konstante.brojDijamanata;
+
+		dijalog.SetActive(true);
+		Host.Step(2);
+		Assert.Equal(koini + 100, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(dijamanti + 2, PlayerPrefs.GetInt("brojDijamanata"));
+
+		Konstante.ImaNet = true;
+		Host.Send("Komunikacija", "Prikazan_Chartboost", "nije"); // no interstitial shown
+		Host.Tap("DoubleCoinsAndDiamondsVideoDugme");
+		Host.Step(2);
+		Assert.Equal(koini + 100, PlayerPrefs.GetInt("brojKoina"));
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "reward");
+		Host.Step(2);
+		Assert.Equal(koini + 200, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(dijamanti + 4, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(100, RewardDijalogDoubleReward.coins);
+		Assert.False(dijalog.activeSelf);
 		AssertNoErrors();
 	}
 
@@ -204,8 +251,8 @@ public class SharedServicesTests : GameTest
 		AssertNoErrors();
 	}
 
-	// The tooth-brushing room's screenshot button: its things are hidden for the shot, the photo lands in
-	// persistentDataPath, the share screen opens.
+	// The tooth-brushing room's screenshot button: its things are hidden for the shot and back after it, the photo
+	// lands in persistentDataPath, the share screen opens.
 	[Fact]
 	public void ScreenshotFromTheToothRoomSavesAPhoto()
 	{
@@ -233,13 +280,12 @@ public class SharedServicesTests : GameTest
 		});
 
 		Host.Tap("ScreenshotDugme");
-		Host.Step(3);
 		Assert.False(stvar.activeSelf);
 		Host.Wait(1f);
 		Assert.True(File.Exists(Path.Combine(dataPath, "MyBestFriendAnna", "Photo01.png")));
 		Assert.Equal(1, PlayerPrefs.GetInt("brojka"));
 		Assert.True(share.activeSelf);
-		Assert.False(ScreenShotKontroler.izPranjaZuba);
+		Assert.True(stvar.activeSelf);
 		AssertNoErrors();
 	}
 }
