@@ -1,6 +1,7 @@
-// The main scene's part for the mini-games: the menu (full screen 4, KontrolaProtokaKrozEkrane.UpaliMiniGames)
-// with a tile for each internal game it loads (Connect 4, Catch the Cake 7, Draw Lines 9) and one external game,
-// and the too-tired dialog (dialog 9, UpaliToTiredDijalog) that a tired pet gets instead of a game.
+// The main scene's part for the mini-games: the rooms' button to the menu, the menu (full screen 4,
+// KontrolaProtokaKrozEkrane.UpaliMiniGames) with a tile for each internal game it loads (Connect 4, Catch the Cake 7,
+// Draw Lines 9) and one external game, and the too-tired dialog (dialog 9, UpaliToTiredDijalog) that a tired pet
+// gets instead of a game.
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -43,6 +44,10 @@ public static partial class Scenes
 		PocDugme("CoinsHolderDugme", meni);
 		PocDugme("DiamondsHolderDugme", meni);
 		kpe.fullscreenEkrani.ekraniFullScreen[4] = meni;
+
+		// the rooms' button to the menu (each room's script opens it), with the stickers hand it can show
+		GameObject dugmeMeni = PocDugme("MiniGamesDugme", kpe.ZajednickoZaSobe);
+		dugmeMeni.AddComponent<UkljuciRukuStikeri>().ruka = PocObj("RukaStikeri", dugmeMeni, false);
 
 		GameObject umoran = PocObj("9.ToTiredDijalog", kpe.dijalozi.gameObject, false);
 		ToTiredDijalog t = umoran.AddComponent<ToTiredDijalog>();
