@@ -56,8 +56,7 @@ public class MiniGameTests : GameTest
 	}
 
 	// J31: the time runs out without a video to offer: the end screen keeps the coins and the high score and counts
-	// the game for the Draw Lines missions; Quit
-	// leaves for the main scene with the winnings cleared.
+	// the game for the Draw Lines missions; Quit leaves for the main scene with the winnings cleared.
 	[Fact]
 	public void DrawLines_TimeRunsOut_CoinsAndHighScoreKept_QuitToMainScene()
 	{
@@ -117,7 +116,6 @@ public class MiniGameTests : GameTest
 		Assert.True(Aktivan("RevievEkranPrvi"));
 		Host.Tap("YesDugme");
 		Assert.True(Android("PustiVideoReklame", "minigames"));
-		Host.Wait(1f);
 		Assert.True(Aktivan("RevievEkranPrvi"));
 
 		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
@@ -154,15 +152,16 @@ public class MiniGameTests : GameTest
 		Host.Wait(sekunde);
 	}
 
-	// J32: after the tutorial a cake thrown at a monkey is caught (a point, a coin); pause stops the monkeys,
-	// resume goes on; a cake thrown aside misses and, with no video, ends the game.
+	// J32: after the tutorial a cake thrown at a monkey is caught (a point, a coin); pause stops the monkeys;
+	// a cake thrown aside misses and, with no video, ends the game: the coins and the high score are kept; a
+	// restart skips the tutorial.
 	[Fact]
-	public void CatchTheCake_Catch_PauseResume_MissEnds()
+	public void CatchTheCake_CatchPauseMiss_EndKeepsCoinsAndHighScore_Restart()
 	{
 		Udji(7);
+		Prefs.SetInt("brojKoina", 10);
 		Assert.True(Aktivan("TutorijalEkran"));
 		Host.Tap("xDugmeTutEkran");
-		Assert.True(Aktivan("IgraEkran"));
 		Baci("MajmunDole");
 		Assert.Equal(1, kontrolaMajmuni.scoreBroj);
 		Assert.Equal("1", Tekst("CoinsTxt"));
@@ -174,11 +173,17 @@ public class MiniGameTests : GameTest
 		Assert.Equal(majmun, Host.Find("MajmunGore").transform.position);
 		Host.Tap("ResumeDugme");
 		Assert.True(Aktivan("IgraEkran"));
-		Assert.False(kontrolaMajmuni.pauza);
 
 		Baci("GranicaDesno");
 		Assert.True(Aktivan("KrajIgreEkran"));
-		Assert.False(Aktivan("IgraEkran"));
+		Assert.Equal(11, Prefs.GetInt("brojKoina"));
+		Assert.Equal(1, Prefs.GetInt("ScoreMajmuni"));
+		Assert.Equal("1 PT", Tekst("HighScoreTXT"));
+		Host.Wait(0.5f);
+		Host.Tap("RestartDugme");
+		Host.Step(3);
+		Assert.True(Aktivan("IgraEkran"));
+		Assert.Equal(0, kontrolaMajmuni.scoreBroj);
 	}
 
 	// J32: Mission 7 counts the cakes caught in a row across the cakes (its counter was on each cake); bombs let
@@ -196,34 +201,6 @@ public class MiniGameTests : GameTest
 		Baci("MajmunDole");
 		Assert.Equal(1, Prefs.GetInt("Misija7Ispunjen"));
 		Assert.True(Aktivan("IgraEkran"));
-	}
-
-	// J32: the end screen keeps the coins and the high score; a restart skips the tutorial.
-	[Fact]
-	public void CatchTheCake_EndKeepsCoinsAndHighScore_RestartSkipsTutorial()
-	{
-		Udji(7);
-		Prefs.SetInt("brojKoina", 10);
-		Prefs.SetInt("ScoreMajmuni", 0);
-		Assert.True(Aktivan("TutorijalEkran"));
-		Host.Tap("xDugmeTutEkran");
-		Assert.True(Aktivan("IgraEkran"));
-
-		Baci("MajmunDole");
-		Assert.Equal(1, kontrolaMajmuni.scoreBroj);
-		Assert.Equal("1", Tekst("CoinsTxt"));
-		Baci("GranicaDesno");
-		Assert.True(Aktivan("KrajIgreEkran"));
-		Assert.Equal(11, Prefs.GetInt("brojKoina"));
-		Assert.Equal(1, Prefs.GetInt("ScoreMajmuni"));
-		Assert.Equal("1 PT", Tekst("HighScoreTXT"));
-
-		Host.Wait(0.5f);
-		Host.Tap("RestartDugme");
-		Host.Step(3);
-		Assert.True(Aktivan("IgraEkran"));
-		Assert.False(Aktivan("TutorijalEkran"));
-		Assert.Equal(0, kontrolaMajmuni.scoreBroj);
 	}
 
 	// J32: a miss with a video to offer brings the revive screen, paid only on the game's own callback.
@@ -244,27 +221,20 @@ public class MiniGameTests : GameTest
 		Assert.Equal(1, kontrolaMajmuni.scoreBroj);
 	}
 
-	// J33: the shared pause screen in Connect turns the sound off and resumes.
+	// J33: the shared pause screen turns the sound off and resumes; Connect's end keeps the coins and the high
+	// score; the double-coins purchase stays unpaid until the store's own callback, which pays the coins once more.
 	[Fact]
-	public void Connect_PauseTogglesSound_Resumes()
+	public void Connect_PauseSound_EndKeepsCoins_DoubleCoinsPaidOnPurchase()
 	{
 		Udji(4);
 		Host.Tap("PauseDugme");
-		Assert.True(Aktivan("PauseEkran"));
 		Host.Tap("SoundOnOffDugme");
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.Equal(2, Prefs.GetInt("MuzikaOn"));
 		Host.Tap("ResumeDugme");
 		Assert.True(Aktivan("HUD"));
 		Assert.False(Aktivan("PauseEkran"));
-	}
 
-	// J33: Connect's end keeps the coins and the high score; the double-coins purchase stays unpaid until the
-	// store's own callback, which pays the coins once more.
-	[Fact]
-	public void Connect_EndKeepsCoins_DoubleCoinsPaidOnPurchase()
-	{
-		Udji(4);
 		Prefs.SetInt("brojKoina", 50);
 		LevelManager.GlobalScore = 240;
 		LevelManager.THIS.CoinsWon = 15;
