@@ -61,7 +61,7 @@ public class SharePonudeDijalog : MonoBehaviour
 		PodesiPonude();
 
 		if(GameObject.Find("Komunikacija") != null){
-			GameObject.Find("Komunikacija").SendMessage("ProveriNet");
+			GameObject.Find("Komunikacija").SendMessage("ProveraInterneta");
 		}
 	}
  
@@ -202,7 +202,6 @@ public class SharePonudeDijalog : MonoBehaviour
 	}
 
 	public void UspesanFacebookShare(){
-		if(PlayerPrefs.HasKey("ponudaShare1")) return; // vec placena ponuda (povratak u igru i odgovor Androida)
 		PlayerPrefs.SetString("ponudaShare1","sss");
 
 		if(Konstante.coinsShop){
@@ -216,7 +215,6 @@ public class SharePonudeDijalog : MonoBehaviour
 	}
 
 	public void UspesanInstagramShare(){
-		if(PlayerPrefs.HasKey("ponudaShare2")) return; // vec placena ponuda (povratak u igru i odgovor Androida)
 		PlayerPrefs.SetString("ponudaShare2","sss");
 
 		if(Konstante.coinsShop){
@@ -230,7 +228,6 @@ public class SharePonudeDijalog : MonoBehaviour
 	}
 
 	public void UspesanTwitterShare(){
-		if(PlayerPrefs.HasKey("ponudaShare3")) return; // vec placena ponuda (povratak u igru i odgovor Androida)
 		PlayerPrefs.SetString("ponudaShare3","sss");
 		if(Konstante.coinsShop){
 			coinsKontroler.PovecajBrojKoina(NadjiIndkesDugmetaIVratiVrednost("TwitterShare"));
@@ -244,7 +241,6 @@ public class SharePonudeDijalog : MonoBehaviour
 	}
 
 	public void UspesanDefaultShare(){
-		if(PlayerPrefs.HasKey("ponudaShare4")) return; // vec placena ponuda (povratak u igru i odgovor Androida)
 		PlayerPrefs.SetString("ponudaShare4","sss");
 		if(Konstante.coinsShop){
 			coinsKontroler.PovecajBrojKoina(NadjiIndkesDugmetaIVratiVrednost("DefaultShare"));
@@ -277,7 +273,7 @@ public class SharePonudeDijalog : MonoBehaviour
 			PodesiPonude();
 
 			if(GameObject.Find("Komunikacija") != null){
-				GameObject.Find("Komunikacija").SendMessage("ProveriNet");
+				GameObject.Find("Komunikacija").SendMessage("ProveraInterneta");
 			}
 		}
 	}

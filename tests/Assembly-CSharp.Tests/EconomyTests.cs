@@ -203,7 +203,7 @@ public class EconomyTests : GameTest
 		Host.Tap("Polje2");
 		Assert.True(AndroidCalled("RazneFunkcije", "ShareSlikeFBIzSharePonude") || AndroidJavaObject.Calls.Any(c => c.Args.Contains("ShareSlikeFBIzSharePonude")));
 		Host.Pause(true); Host.Pause(false);
-		Host.Send("Komunikacija", "UspesanFacebookShareShop", "");  // the Android side reports the same share
+		Host.Send("Komunikacija", "UspesanFacebookShareShop", "");  // the Android side reports the same share: the offers are closed by then
 		Host.Step();
 		Assert.Equal(500, PlayerPrefs.GetInt("brojKoina"));
 		Assert.True(Active("4.RewardDijalog"));
