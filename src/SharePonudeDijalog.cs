@@ -61,7 +61,7 @@ public class SharePonudeDijalog : MonoBehaviour
 		PodesiPonude();
 
 		if(GameObject.Find("Komunikacija") != null){
-			GameObject.Find("Komunikacija").SendMessage("ProveraInterneta");
+			GameObject.Find("Komunikacija").SendMessage("ProveriNet");
 		}
 	}
  
@@ -273,7 +273,7 @@ public class SharePonudeDijalog : MonoBehaviour
 			PodesiPonude();
 
 			if(GameObject.Find("Komunikacija") != null){
-				GameObject.Find("Komunikacija").SendMessage("ProveraInterneta");
+				GameObject.Find("Komunikacija").SendMessage("ProveriNet");
 			}
 		}
 	}
