@@ -311,7 +311,7 @@ public class NoviLevelUp : MonoBehaviour {
 
         RaycastHit hit;
         Ray ray = HUDCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-        if (Physics.Raycast(ray, out hit, 30))
+        if (UnityEngine.Physics.Raycast(ray, out hit, 30))
         {
             return hit.transform.name;
         }
