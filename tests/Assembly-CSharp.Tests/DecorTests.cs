@@ -1,0 +1,133 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// Issue 6: decorating the rooms, and the level-up dialog with its rewards, in the main scene.
+public class DecorTests : GameTest
+{
+	static void OpenLivingRoomDecor(int coins, int diamonds)
+	{
+		PlayerPrefs.SetString("PrviPut", "sad");
+		PlayerPrefs.SetInt("brojKoina", coins);
+		PlayerPrefs.SetInt("brojDijamanata", diamonds);
+		Load(2);
+		Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane").UpaliDecorSobuDnevnu();
+		Host.Step(2);
+		Assert.True(Host.Find("4DecorDnevna").activeInHierarchy);
+	}
+
+	static bool State(string state) { return Host.Find("4DecorDnevna/SelectButtons/" + state).activeSelf; }
+
+	[Fact]
+	public void LivingRoomDecor_BrowseBuyForCoinsSkipTimerWithDiamondsSelect_LockedStaysLocked()
+	{
+		OpenLivingRoomDecor(350, 20);
+		Assert.True(State("Selected"));
+
+		Host.Tap("DnevnaStrelicaDesno");
+		Assert.True(State("Buy"));
+		Assert.Equal("300", Host.Find("SelectButtons/Buy/Cena").GetComponent<TextMesh>().text);
+		Assert.Equal("Items 101", Host.Find("DnevnaImeElementa").GetComponent<TextMesh>().text);
+
+		Host.Tap("SelectButtons");
+		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(State("Timer"));
+		Assert.True(PlayerPrefs.HasKey("TimeOfPurchaseDnevna1"));
+		Assert.Equal("10", Host.Find("SelectButtons/Timer/Dijamanti").GetComponent<UnityEngine.UI.Text>().text);
+
+		Host.Tap("SelectButtons");
+		Assert.Equal(10, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.True(State("Selected"));
+		Assert.True(Host.Find("DnevnaNamestaj1").activeSelf);
+		Assert.False(Host.Find("DnevnaNamestaj0").activeSelf);
+
+		Host.Tap("DnevnaStrelicaDesno");
+		Assert.True(State("LockedUntilLevel"));
+		Assert.Equal("5", Host.Find("SelectButtons/LockedUntilLevel/Level").GetComponent<TextMesh>().text);
+		Host.Tap("SelectButtons");
+		Assert.True(State("LockedUntilLevel"));
+		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
+
+		Host.Tap("DnevnaExitDugme");
+		Assert.False(Host.Find("4DecorDnevna").activeInHierarchy);
+		Assert.Equal(1, PlayerPrefs.GetInt("dnevnaActive0"));
+		Assert.Equal(new[] { false, true, false }, PlayerPrefsX.GetBoolArray("boughtDnevna0", false, 3));
+	}
+
+	[Fact]
+	public void LivingRoomDecor_NotEnoughCoinsOrDiamonds_OpensNotEnoughCoinsAndTakesNothing()
+	{
+		OpenLivingRoomDecor(100, 2);
+		Host.Tap("DnevnaStrelicaDesno");
+		Host.Tap("SelectButtons");
+		Assert.True(State("Buy"));
+		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(2, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.False(PlayerPrefs.HasKey("TimeOfPurchaseDnevna1"));
+	}
+
+	[Fact]
+	public void LivingRoomDecor_TimerRunsOut_ItemBecomesSelectableForFree()
+	{
+		OpenLivingRoomDecor(350, 0);
+		Host.Tap("DnevnaStrelicaDesno");
+		Host.Tap("SelectButtons");
+		Assert.True(State("Timer"));
+
+		// the hour of the timer has passed on the device's clock
+		PlayerPrefs.SetString("TimeOfPurchaseDnevna1", DateTime.Now.AddHours(-2).ToBinary().ToString());
+		Host.Wait(1.1f);
+		Assert.True(State("Select"));
+		Host.Tap("SelectButtons");
+		Assert.True(State("Selected"));
+		Assert.Equal(0, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
+	}
+
+	[Fact]
+	public void BedroomDecor_KeepsItsOwnTimer_AndItsBannerOpensTheBedroom()
+	{
+		PlayerPrefs.SetString("PrviPut", "sad");
+		PlayerPrefs.SetInt("brojKoina", 350);
+		Load(2);
+		Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane").UpaliDecorSobuSpavacu();
+		Host.Step(2);
+		Host.Tap("SpavacaStrelicaDesno");
+		Host.Tap("7DecorSpavaca/SelectButtons");
+		Assert.True(Host.Find("7DecorSpavaca/SelectButtons/Timer").activeSelf);
+		Assert.True(PlayerPrefs.HasKey("TimeOfPurchaseSpavaca1"));
+		Assert.False(PlayerPrefs.HasKey("TimeOfPurchaseDnevna1"));
+
+		// two seconds of the hour are left when the player leaves: the banner comes down a few seconds later
+		PlayerPrefs.SetString("TimeOfPurchaseSpavaca1", DateTime.Now.AddSeconds(2 - 3600).ToBinary().ToString());
+		Host.Tap("SpavacaExitDugme");
+		Assert.False(Host.Find("7DecorSpavaca").activeInHierarchy);
+		Host.Wait(6f);
+		Assert.Equal("spustiAnim", Find<Animator>("SobaNotifikacija").LastTrigger);
+		Host.Tap("SobaNotifikacija");
+		Assert.True(Host.Find("7DecorSpavaca").activeInHierarchy);
+	}
+
+	[Fact]
+	public void LevelUp_RewardOnce_AndOnceMoreAfterTheVideo()
+	{
+		PlayerPrefs.SetString("PrviPut", "sad");
+		PlayerPrefs.SetInt("brojKoina", 0);
+		PlayerPrefs.SetInt("brojDijamanata", 0);
+		Load(0);
+		Host.LoadFirstScene(2);
+		Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane").UpaliLevelUp();
+		Host.Wait(2f);
+		Assert.True(Host.Find("NoviLevelUp").activeSelf);
+		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(2, PlayerPrefs.GetInt("brojDijamanata"));
+
+		Konstante.ImaNet = true;
+		Host.Tap("DoubleCoinsAndDiamondsVideoDugme");
+		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
+		Assert.Equal(200, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(4, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.False(Host.Find("NoviLevelUp").activeSelf);
+	}
+}
