@@ -28,17 +28,32 @@ public static partial class Scenes
 		items.decorKuhinja = DecorKuhinjaSoba(root, kpe, zvuk, coins, hud, roomFinished, lokalizacija);
 		items.decorKupatilo = DecorKupatiloSoba(root, kpe, zvuk, coins, hud, roomFinished, lokalizacija);
 		items.decorSpavaca = DecorSpavacaSoba(root, kpe, zvuk, coins, hud, roomFinished, lokalizacija);
+		items.dressCharacter = DecorDressUp(root, kpe, zvuk, coins, hud, lokalizacija);
+		GameObject frizider = Host.Find("9ShopFrizideriSviEkran");
+		if (frizider != null) items.frizideri = frizider.GetComponent<FrizideriSvi>();
 
 		DecorLevelUp(root, kpe, zvuk, items, hud);
 
 		if (kpe != null && kpe.hudEkrani != null)
 		{
 			KontrolaEkranaHUD hudEkrani = kpe.hudEkrani;
+			// each room's HUD has the "DecorDugme" and "DressUpDugme" its script hits; the new-items badges sit on them
+			GameObject[] badzevi = { items.decorDnevna.MainDressUpBadge, items.decorKuhinja.MainDressUpBadge,
+				items.decorKupatilo.MainDressUpBadge, items.decorSpavaca.MainDressUpBadge };
+			for (int i = 0; i < 4 && i < hudEkrani.sobe2D.Length; i++)
+			{
+				if (hudEkrani.sobe2D[i] == null) continue;
+				GameObject decorDugme = DecorDugmeSobe("DecorDugme", hudEkrani.sobe2D[i]);
+				GameObject dressDugme = DecorDugmeSobe("DressUpDugme", hudEkrani.sobe2D[i]);
+				badzevi[i].transform.SetParent(decorDugme.transform, false);
+				if (i == 0) items.dressCharacter.MainDressUpBadge.transform.SetParent(dressDugme.transform, false);
+			}
 			if (hudEkrani.sobe2D.Length < 11) System.Array.Resize(ref hudEkrani.sobe2D, 11);
 			hudEkrani.sobe2D[4] = Host.Find("4DecorDnevna");
 			hudEkrani.sobe2D[5] = Host.Find("5DecorKuhinja");
 			hudEkrani.sobe2D[6] = Host.Find("6DecorKupatilo");
 			hudEkrani.sobe2D[7] = Host.Find("7DecorSpavaca");
+			hudEkrani.sobe2D[10] = Host.Find("10ChangeDressUp");
 		}
 	}
 
@@ -103,6 +118,93 @@ public static partial class Scenes
 		brojac.fill = DecorObj("Fill", brojac.gameObject).AddComponent<Image>();
 		brojac.rightPart = (RectTransform)DecorObj("DesniDeo", brojac.gameObject).transform;
 		brojac.imeDela = DecorObj("DnevnaImeDela", ekran);
+		ekran.SetActive(false);
+		return logika;
+	}
+
+	// Dress-up: the pet's outfit logic ("DressCharacter", stays on) and its screen "10ChangeDressUp". Categories in the
+	// order the screen's buttons use: eyes, furs, costumes, outfits, glasses, hats and hair, face paint; each has the
+	// default, one to buy for coins, and the eyes one more locked until level 5.
+	static DressCharacter DecorDressUp(GameObject root, KontrolaProtokaKrozEkrane kpe, KontrolaZvuka zvuk, CoinsKontroler coins,
+		Camera hud, DressUpLocalization lokalizacija)
+	{
+		GameObject delovi = DecorObj("DressUpDelovi", root);
+		DressCharacter logika = DecorObj("DressCharacter", root).AddComponent<DressCharacter>();
+		logika.eyesMat = new Material(); logika.avatarMatTelo = new Material(); logika.avatarMatGlava = new Material();
+		logika.facePaintMat = new Material();
+		logika.projektorFacePaint = DecorObj("ProjektorFacePaint", delovi);
+		logika.projektorFacePaint.SetActive(false);
+		logika.palette = new DressCharacter.ColoringPalette[0];
+		logika.MainDressUpBadge = DecorObj("DressUpBadge", root);
+		logika.newElementsCountBadge = DecorObj("Broj", logika.MainDressUpBadge).AddComponent<TextMesh>();
+		logika.dressLocalization = lokalizacija;
+		DressCharacter.Category.Type[] tipovi = { DressCharacter.Category.Type.EyeColor, DressCharacter.Category.Type.Furs,
+			DressCharacter.Category.Type.Costumes, DressCharacter.Category.Type.OutFits, DressCharacter.Category.Type.Glasses,
+			DressCharacter.Category.Type.Hats, DressCharacter.Category.Type.FacePaint };
+		logika.catArray = new DressCharacter.Category[tipovi.Length];
+		for (int c = 0; c < tipovi.Length; c++)
+		{
+			logika.catArray[c] = new DressCharacter.Category { categoryName = tipovi[c].ToString(), categoryType = tipovi[c], elements = new DressCharacter.ElementList() };
+			int broj = c == 0 ? 3 : 2;
+			for (int i = 0; i < broj; i++)
+			{
+				DressCharacter.Element e = new DressCharacter.Element
+				{
+					elementName = tipovi[c] + " " + i, unlockAtLvl = i == 2 ? 5 : 1, price = i == 0 ? 0 : 200 + 100 * (i - 1),
+					bought = i == 0, active = i == 0, current = i == 0, materialID = i, mat = new Material(),
+					localizationIndex = 140 + 10 * c + i, partsOfCostumes = new GameObject[0],
+				};
+				if (c >= 2 && c <= 5 && i > 0)
+				{
+					e.partsOfCostumes = new[] { DecorObj(tipovi[c] + "Deo" + i, delovi) };
+					e.partsOfCostumes[0].SetActive(false);
+				}
+				logika.catArray[c].elements.Add(e);
+			}
+		}
+
+		GameObject ekran = DecorObj("10ChangeDressUp", root);
+		DressUpSoba ui = ekran.AddComponent<DressUpSoba>();
+		ui.animacije = kpe != null ? kpe.animacije : null;
+		ui.logicScript = logika;
+		ui.podModela = kpe != null ? kpe.podModela : null;
+		ui.btn_Oci = DecorDugme("DuggmeKategorijeOci", ekran).transform;
+		ui.btn_Krzna = DecorDugme("DuggmeKategorijeKrzna", ekran).transform;
+		ui.btn3_Kostimi = DecorDugme("DuggmeKategorijeKostimi", ekran).transform;
+		ui.btn3_OutFiti = DecorDugme("DuggmeKategorijeOutFiti", ekran).transform;
+		ui.btn_Naocare = DecorDugme("DuggmeKategorijeNaocare", ekran).transform;
+		ui.btn3_KapeKose = DecorDugme("DuggmeKategorijeKapeKose", ekran).transform;
+		ui.btn3_FacePaint = DecorDugme("DuggmeKategorijeFacePaint", ekran).transform;
+		ui.btnLeft = DecorDugme("DressUpStrelicaLevo", ekran).transform;
+		ui.btnRight = DecorDugme("DressUpStrelicaDesno", ekran).transform;
+		ui.btnExit = DecorDugme("DressUpExitDugme", ekran).transform;
+		ui.btnFriends = DecorDugme("DressUpFriendsDugme", ekran).transform;
+		ui.btnManikir = DecorDugme("DressUpManikirDugme", ekran).transform;
+		ui.btnManikir.gameObject.SetActive(false);
+		ui.btnSelect = DecorSelectDugme(ekran).transform;
+		ui.btnCoins = DecorDugme("DressUpCoinsDugme", ekran).transform;
+		ui.btnDiamonds = DecorDugme("DressUpDiamondsDugme", ekran).transform;
+		ui.btnScreenshot = DecorDugme("DressUpScreenshotDugme", ekran).transform;
+		ui.activeButtons = new GameObject[tipovi.Length];
+		ui.newItemBadges = new GameObject[tipovi.Length];
+		for (int i = 0; i < tipovi.Length; i++)
+		{
+			ui.activeButtons[i] = DecorObj("DressUpAktivnaKategorija" + i, ekran);
+			ui.newItemBadges[i] = DecorObj("DressUpNovo" + i, ekran);
+			DecorObj("Pozadina", ui.newItemBadges[i]);
+			DecorObj("Broj", ui.newItemBadges[i]).AddComponent<TextMesh>();
+		}
+		ui.newItemDugme = DecorObj("DressUpNoviItem", ekran);
+		ui.soundScript = zvuk;
+		ui.kolajderZaRotate = DecorDugme("PozadinaCol", ekran);
+		ui.kolajderZaRotate.SetActive(false);
+		ui.ElementName = DecorObj("DressUpImeElementa", ekran).AddComponent<TextMesh>();
+		ui.ElementNameFront = DecorObj("DressUpImeElementaPrednji", ekran).AddComponent<TextMesh>();
+		ui.ControlFlow = kpe != null ? kpe.transform : null;
+		ui.ControlCoins = coins != null ? coins.transform : null;
+		ui.HUDCamera = hud;
+		ui.rotateTransform = DecorObj("DressUpModel", delovi).transform;
+		ui.screenShootKontroler = ekran.AddComponent<ScreenShotKontroler>();
 		ekran.SetActive(false);
 		return logika;
 	}
@@ -329,6 +431,13 @@ public static partial class Scenes
 		GameObject g = new GameObject(name);
 		g.transform.SetParent(parent.transform, false);
 		return g;
+	}
+
+	// a room's button, unless that room's part made it already
+	static GameObject DecorDugmeSobe(string name, GameObject soba)
+	{
+		Transform t = soba.transform.Find(name);
+		return t != null ? t.gameObject : DecorDugme(name, soba);
 	}
 
 	static GameObject DecorDugme(string name, GameObject parent)
