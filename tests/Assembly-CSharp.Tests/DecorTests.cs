@@ -114,10 +114,16 @@ public class DecorTests : GameTest
 		PlayerPrefs.SetString("PrviPut", "sad");
 		PlayerPrefs.SetInt("brojKoina", 0);
 		PlayerPrefs.SetInt("brojDijamanata", 0);
+		PlayerPrefs.SetInt("velicinaModela", 5);
 		Load(0);
+		Host.Send("Komunikacija", "PodesiJezik", "Engleski");
 		Host.LoadFirstScene(2);
-		Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane").UpaliLevelUp();
-		Host.Wait(2f);
+		Host.Step(3);
+		Host.Tap("LazniLoaderDugme");
+		Host.Wait(1.2f);
+		Find<LevelKontroler>("LevelKontroler").PovecajPoene(1300);
+		Host.Wait(6f);
+		Assert.Equal(2, Konstante.level);
 		Assert.True(Host.Find("NoviLevelUp").activeSelf);
 		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(2, PlayerPrefs.GetInt("brojDijamanata"));
