@@ -84,6 +84,29 @@ public class DecorTests : GameTest
 		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
 	}
 
+	[Theory]
+	[InlineData(5, "Kuhinja", "TimeOfPurchaseKuhinja1")]
+	[InlineData(6, "Kupatilo", "TimeOfPurchaseKupatilo1")]
+	public void KitchenAndBathroomDecor_BuyStartsTheRoomsOwnTimer(int screen, string room, string timerKey)
+	{
+		PlayerPrefs.SetString("PrviPut", "sad");
+		PlayerPrefs.SetInt("brojKoina", 350);
+		Load(2);
+		KontrolaProtokaKrozEkrane kpe = Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane");
+		if (screen == 5) kpe.UpaliDecorSobuKuhinju(); else kpe.UpaliDecorSobuKupatilo();
+		Host.Step(2);
+		string ekran = screen + "Decor" + room;
+		Assert.True(Host.Find(ekran + "/SelectButtons/Selected").activeInHierarchy);
+		Host.Tap(room + "StrelicaDesno");
+		Assert.True(Host.Find(ekran + "/SelectButtons/Buy").activeSelf);
+		Host.Tap(ekran + "/SelectButtons");
+		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Host.Find(ekran + "/SelectButtons/Timer").activeSelf);
+		Assert.True(PlayerPrefs.HasKey(timerKey));
+		Host.Tap(room + "ExitDugme");
+		Assert.False(Host.Find(ekran).activeInHierarchy);
+	}
+
 	[Fact]
 	public void BedroomDecor_KeepsItsOwnTimer_AndItsBannerOpensTheBedroom()
 	{
