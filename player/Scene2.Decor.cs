@@ -1,7 +1,6 @@
 // Main scene, part: room decoration (the four decor screens, the living room's unlock countdown, the "room finished"
-// banner), dress-up, and the level-up dialog with its rewards. The screens go into the rooms' HUD and 3D switches
-// (KontrolaEkranaHUD 4-7 and 10, KontrolaEkrana3D 0-3), so KontrolaProtokaKrozEkrane opens them from the rooms' buttons.
-using System.Collections.Generic;
+// banner), dress-up, and the level-up dialog with its rewards. The screens take the HUD switch's slots 4-7 and 10, so
+// KontrolaProtokaKrozEkrane opens them from each room's "DecorDugme" and "DressUpDugme" (added here to the rooms' HUDs).
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -74,14 +73,13 @@ public static partial class Scenes
 		logika.nocnaOgrada = DecorObj("NocnaOgrada", sobaObjekti);
 		logika.nocnaOgrada.SetActive(false);
 
-		// category 0 (the room's upgrades): the starting room, one to buy with a timer, one locked until level 5
+		// category 0 (the room's upgrades); element 1's Objects[2] is where the night fence goes
 		DecorDnevna.Category upgrade = new DecorDnevna.Category { categoryName = "Upgrade", categoryType = DecorDnevna.Category.Type.Upgrade, elements = new DecorDnevna.ElementList() };
-		int[][] podaci = { new[] { 1, 0, 0, 0 }, new[] { 1, 300, 5, 3600 }, new[] { 5, 500, 10, 7200 } }; // unlockAtLvl, price, diamonds, timeForUnlock
-		for (int i = 0; i < podaci.Length; i++)
+		for (int i = 0; i < DecorPodaci.Length; i++)
 		{
 			DecorDnevna.Element e = new DecorDnevna.Element
 			{
-				elementName = "Dnevna" + i, unlockAtLvl = podaci[i][0], price = podaci[i][1], diamonds = podaci[i][2], timeForUnlock = podaci[i][3],
+				elementName = "Dnevna" + i, unlockAtLvl = DecorPodaci[i][0], price = DecorPodaci[i][1], diamonds = DecorPodaci[i][2], timeForUnlock = DecorPodaci[i][3],
 				ZidTextureName = i.ToString(), PodTextureName = i.ToString(), TepihTextureName = i.ToString(), localizationIndex = 100 + i,
 				materialElements = new[] { DecorTiling(), DecorTiling(), DecorTiling() },
 				Objects = new[] { DecorObj("DnevnaNamestaj" + i, sobaObjekti), null, null },
@@ -248,8 +246,8 @@ public static partial class Scenes
 		}
 	}
 
-	// Category 0 of the kitchen, bathroom and bedroom: the starting look, one to buy with a timer, one locked until
-	// level 5 (unlockAtLvl, price, diamonds, timeForUnlock).
+	// Category 0 (the room's upgrades) of each decor screen: the starting look, one to buy with a timer, one locked
+	// until level 5 (unlockAtLvl, price, diamonds, timeForUnlock).
 	static readonly int[][] DecorPodaci = { new[] { 1, 0, 0, 0 }, new[] { 1, 300, 5, 3600 }, new[] { 5, 500, 10, 7200 } };
 
 	static DecorKuhinja DecorKuhinjaSoba(GameObject root, KontrolaProtokaKrozEkrane kpe, KontrolaZvuka zvuk, CoinsKontroler coins,
