@@ -1,0 +1,253 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Prefs = UnityEngine.PlayerPrefs;
+
+// Issue 9: the mini-games Draw Lines (9), Catch the Cake (7) and Connect (4) with their HUD, pause, revive and
+// end screens. The games' cores aren't in src/, so a test sets what was won as the core would.
+public class MiniGameTests : GameTest
+{
+	// Enters a mini-game with scene 0's persistent Komunikacija alive.
+	static void Udji(int scena)
+	{
+		Load(0);
+		Host.LoadFirstScene(scena);
+		Host.Step(3);
+	}
+
+	static bool Aktivan(string ime) { return Host.Find(ime) != null && Host.Find(ime).activeInHierarchy; }
+	static string Tekst(string ime) { return Find<TextMesh>(ime).text; }
+	static bool Android(string metod, string arg)
+	{
+		return AndroidJavaObject.Calls.Any(c => c.Method == metod && c.Args.Length > 0 && (string)c.Args[0] == arg);
+	}
+
+	// J30: a tile of the main scene's menu loads its game, and leaving the game brings the menu back; a tired pet
+	// gets the too-tired dialog instead of a game and stays in the main scene.
+	[Fact]
+	public void Menu_TileLoadsGame_BackToMenu_TiredPetGetsDialog()
+	{
+		Load(0);
+		Host.LoadFirstScene(2);
+		Host.Step(3);
+		Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane").UpaliMiniGames();
+		Host.Step();
+		Assert.True(Aktivan("4MiniGamesScreenController"));
+		Host.Tap("MiniGamesDugme3");
+		Host.Wait(0.5f);
+		Assert.Equal(9, SceneManager.GetActiveScene().buildIndex);
+
+		Prefs.SetFloat("EnergijaSpavacaSoba", 5f);
+		Konstante.umoranJe = true;
+		Host.Tap("PocetniObjekat");
+		Host.Wait(16f);
+		Host.Tap("QuitDugme");
+		Host.Wait(1f);
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+		Assert.True(Aktivan("4MiniGamesScreenController"));
+
+		Host.Tap("MiniGamesDugme1");
+		Host.Wait(0.5f);
+		Assert.True(Aktivan("9.ToTiredDijalog"));
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+		Host.Tap("xDugmeToTired");
+		Assert.False(Aktivan("9.ToTiredDijalog"));
+	}
+
+	// J31: the time runs out without a video to offer: the end screen keeps the coins and the high score and counts
+	// the game for the Draw Lines missions; Quit leaves for the main scene with the winnings cleared.
+	[Fact]
+	public void DrawLines_TimeRunsOut_CoinsAndHighScoreKept_QuitToMainScene()
+	{
+		Udji(9);
+		Prefs.SetInt("brojKoina", 100);
+		SelectLevelManualy.brojOsvojenihNovcica = 12;
+		SelectLevelManualy.brojOsvojenihPoena = 30;
+		Host.Tap("PocetniObjekat");
+		Host.Wait(14f);
+		Assert.False(Aktivan("KrajIgriceDrawLines"));
+		Host.Wait(2f);
+		Assert.True(Aktivan("KrajIgriceDrawLines"));
+		Assert.False(Aktivan("HUD"));
+		Assert.Equal(112, Prefs.GetInt("brojKoina"));
+		Assert.Equal(30, Prefs.GetInt("scoreDrawLines"));
+		Assert.Equal("12", Tekst("NovcicTxt"));
+		Assert.Equal(1, Prefs.GetInt("Misija28"));
+
+		Host.Tap("QuitDugme");
+		Host.Wait(1f);
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+		Assert.Equal(0, SelectLevelManualy.brojOsvojenihNovcica);
+	}
+
+	// J31: pause stops the timer, resume runs it on.
+	[Fact]
+	public void DrawLines_PauseStopsTimer_ResumeRunsIt()
+	{
+		Udji(9);
+		Host.Tap("PocetniObjekat");
+		Host.Wait(1f);
+		Host.Tap("PauseDugme");
+		Assert.True(Aktivan("PauseEkran"));
+		Assert.False(GameManager.isRunning);
+		float sekunde = NoviTajmer.sekundeDoKraja;
+		Host.Wait(3f);
+		Assert.Equal(sekunde, NoviTajmer.sekundeDoKraja);
+
+		Host.Tap("ResumeDugme");
+		Assert.False(Aktivan("PauseEkran"));
+		Assert.True(Aktivan("HUD"));
+		Assert.True(GameManager.isRunning);
+		Host.Wait(1f);
+		Assert.True(NoviTajmer.sekundeDoKraja < sekunde - 0.5f);
+	}
+
+	// J31: with a video to offer, the revive screen asks for it; nothing is given until the game's own callback,
+	// which starts a new timer with the winnings kept.
+	[Fact]
+	public void DrawLines_ReviveForVideo_PaidOnlyOnCallback()
+	{
+		Udji(9);
+		Konstante.imaVideoReklame = true;
+		SelectLevelManualy.brojOsvojenihNovcica = 8;
+		Host.Tap("PocetniObjekat");
+		Host.Wait(16f);
+		Assert.True(Aktivan("RevievEkranPrvi"));
+		Host.Tap("YesDugme");
+		Assert.True(Android("PustiVideoReklame", "minigames"));
+		Assert.True(Aktivan("RevievEkranPrvi"));
+
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
+		Host.Step(3);
+		Assert.True(Aktivan("PocetniObjekat"));
+		Assert.False(Aktivan("RevievEkranPrvi"));
+		Assert.Equal(8, SelectLevelManualy.brojOsvojenihNovcica);
+		Assert.True(NoviTajmer.sekundeDoKraja > 13f);
+	}
+
+	// J31: declining the revive with 50 coins or more offers double coins for a video; the video doubles them.
+	[Fact]
+	public void DrawLines_DoubleCoinsScreen_VideoDoublesCoins()
+	{
+		Udji(9);
+		Prefs.SetInt("brojKoina", 0);
+		Konstante.imaVideoReklame = true;
+		SelectLevelManualy.brojOsvojenihNovcica = 60;
+		Host.Tap("PocetniObjekat");
+		Host.Wait(16f);
+		Host.Tap("NoDugme");
+		Assert.True(Aktivan("RevievEkranDrugi"));
+		Assert.Equal("120", Tekst("CoinsText"));
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
+		Host.Step(2);
+		Assert.True(Aktivan("KrajIgriceDrawLines"));
+		Assert.Equal(120, Prefs.GetInt("brojKoina"));
+	}
+
+	// Throws a cake at the named target's place.
+	static void Baci(string cilj, float sekunde = 1.5f)
+	{
+		Host.Tap(cilj);
+		Host.Wait(sekunde);
+	}
+
+	// J32: after the tutorial a cake thrown at a monkey is caught (a point, a coin); pause stops the monkeys;
+	// a cake thrown aside misses and, with no video, ends the game: the coins and the high score are kept; a
+	// restart skips the tutorial.
+	[Fact]
+	public void CatchTheCake_CatchPauseMiss_EndKeepsCoinsAndHighScore_Restart()
+	{
+		Udji(7);
+		Prefs.SetInt("brojKoina", 10);
+		Assert.True(Aktivan("TutorijalEkran"));
+		Host.Tap("xDugmeTutEkran");
+		Baci("MajmunDole");
+		Assert.Equal(1, kontrolaMajmuni.scoreBroj);
+		Assert.Equal("1", Tekst("CoinsTxt"));
+
+		Host.Tap("PauseDugme");
+		Assert.True(Aktivan("PauzaEkran"));
+		Vector3 majmun = Host.Find("MajmunGore").transform.position;
+		Host.Wait(1f);
+		Assert.Equal(majmun, Host.Find("MajmunGore").transform.position);
+		Host.Tap("ResumeDugme");
+		Assert.True(Aktivan("IgraEkran"));
+
+		Baci("GranicaDesno");
+		Assert.True(Aktivan("KrajIgreEkran"));
+		Assert.Equal(11, Prefs.GetInt("brojKoina"));
+		Assert.Equal(1, Prefs.GetInt("ScoreMajmuni"));
+		Assert.Equal("1 PT", Tekst("HighScoreTXT"));
+		Host.Wait(0.5f);
+		Host.Tap("RestartDugme");
+		Host.Step(3);
+		Assert.True(Aktivan("IgraEkran"));
+		Assert.Equal(0, kontrolaMajmuni.scoreBroj);
+	}
+
+	// J32: Mission 7 counts the cakes caught in a row across the cakes (its counter was on each cake); bombs let
+	// past don't break the row.
+	[Fact]
+	public void CatchTheCake_Mission7_ThirtyCakesInARow()
+	{
+		Udji(7);
+		Host.Tap("xDugmeTutEkran");
+		for (int i = 0; i < 60 && KretanjeBanana.brojPogodjenih < 29; i++)
+			Baci(kontrolaMajmuni.aktivnaBomba ? "GranicaDesno" : "MajmunDole");
+		Assert.Equal(29, KretanjeBanana.brojPogodjenih);
+		Assert.Equal(0, Prefs.GetInt("Misija7Ispunjen"));
+		if (kontrolaMajmuni.aktivnaBomba) Baci("GranicaDesno");
+		Baci("MajmunDole");
+		Assert.Equal(1, Prefs.GetInt("Misija7Ispunjen"));
+		Assert.True(Aktivan("IgraEkran"));
+	}
+
+	// J32: a miss with a video to offer brings the revive screen, paid only on the game's own callback.
+	[Fact]
+	public void CatchTheCake_ReviveForVideo_PaidOnlyOnCallback()
+	{
+		Udji(7);
+		Host.Tap("xDugmeTutEkran");
+		Baci("MajmunDole");
+		Konstante.imaVideoReklame = true;
+		Baci("GranicaDesno");
+		Assert.True(Aktivan("ReviveEkranPrvi"));
+		Host.Tap("YesDugme");
+		Assert.True(Android("PustiVideoReklame", "minigames"));
+		Assert.True(Aktivan("ReviveEkranPrvi"));
+		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
+		Assert.True(Aktivan("IgraEkran"));
+		Assert.Equal(1, kontrolaMajmuni.scoreBroj);
+	}
+
+	// J33: the shared pause screen turns the sound off and resumes; Connect's end keeps the coins and the high
+	// score; the double-coins purchase stays unpaid until the store's own callback, which pays the coins once more.
+	[Fact]
+	public void Connect_PauseSound_EndKeepsCoins_DoubleCoinsPaidOnPurchase()
+	{
+		Udji(4);
+		Host.Tap("PauseDugme");
+		Host.Tap("SoundOnOffDugme");
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.Equal(2, Prefs.GetInt("MuzikaOn"));
+		Host.Tap("ResumeDugme");
+		Assert.True(Aktivan("HUD"));
+		Assert.False(Aktivan("PauseEkran"));
+
+		Prefs.SetInt("brojKoina", 50);
+		LevelManager.GlobalScore = 240;
+		LevelManager.THIS.CoinsWon = 15;
+		LevelManager.THIS.KrajIgre();
+		Host.Step(2);
+		Assert.Equal(65, Prefs.GetInt("brojKoina"));
+		Assert.Equal(240, Prefs.GetInt("ConnectHighScore"));
+		Assert.Equal("15", Tekst("BrojKoina"));
+
+		Host.Tap("DoubleCoinsDugme");
+		Assert.True(Android("KupiConsumableInApp", "DoubleCoins"));
+		Assert.Equal(65, Prefs.GetInt("brojKoina"));
+		Host.Send("Komunikacija", "KupioInApp", "DoubleCoins");
+		Assert.Equal(80, Prefs.GetInt("brojKoina"));
+	}
+}
