@@ -139,7 +139,7 @@ float vremePocetkaMazenja;
 	}
 	void PodesiPozicijuUsta () {
 		int velicinaModela = PlayerPrefs.GetInt ("velicinaModela", 1);
-		pozicijaUsta.localPosition = new Vector3 (pozicijaUsta.localPosition.x, vrednostiPozicijeUsta [velicinaModela - 1], pozicijaUsta.localPosition.x);
+		pozicijaUsta.localPosition = new Vector3 (pozicijaUsta.localPosition.x, vrednostiPozicijeUsta [velicinaModela - 1], pozicijaUsta.localPosition.z);
 	}
 
 	void Update () {

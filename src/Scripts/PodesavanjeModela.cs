@@ -45,6 +45,9 @@ public class PodesavanjeModela : MonoBehaviour {
 	public void LerpujVelicinuModela (int pocetna) {
 		int leftscael = pocetna;
 		int rightscale= PlayerPrefs.GetInt ("velicinaModela", 1);
+		PodesiVelicinuModela (kojaSoba, rightscale);
+		finalnaSkala = velicinaModela.localScale;
+		PodesiVelicinuModela (kojaSoba, leftscael);
 		podesiVelicinu = true;
 	}
 

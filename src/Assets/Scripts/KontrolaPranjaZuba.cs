@@ -73,6 +73,7 @@ public class KontrolaPranjaZuba : MonoBehaviour
 		if (vrednostCistoce < 20) {
 			prljaviSuMuZubi = true;
 			Konstante.prljaviZubi = true;
+			cistoca = vrednostCistoce;
 		} else {
 			Konstante.prljaviZubi = false;
 			cistoca = 35;
@@ -362,8 +363,8 @@ public class KontrolaPranjaZuba : MonoBehaviour
 					if (prljaviSuMuZubi) {
 						PlayerPrefs.SetInt ("trenutnaVrednostCistoceZuba", 35);
 						Konstante.prljaviZubi = false;
-						int trenutniPoeni = PlayerPrefs.GetInt ("TrenutniPoeni");
-						PlayerPrefs.SetInt ("TrenutniPoeni", trenutniPoeni + 35);
+						prljaviSuMuZubi = false;
+						GameObject.Find ("KontrolaEnergija").GetComponent<KontrolaEnergija> ().levelKontroler.PovecajPoene (35);
 						if (kom != null) {
 							kom.LogujFlurryDogadjaj ("ZavrsioPranjeZuba");
 						}
@@ -391,8 +392,8 @@ public class KontrolaPranjaZuba : MonoBehaviour
 					if (prljaviSuMuZubi) {
 						PlayerPrefs.SetInt ("trenutnaVrednostCistoceZuba", 35);
 						Konstante.prljaviZubi = false;
-						int trenutniPoeni = PlayerPrefs.GetInt ("TrenutniPoeni");
-						PlayerPrefs.SetInt ("TrenutniPoeni", trenutniPoeni + 35);
+						prljaviSuMuZubi = false;
+						GameObject.Find ("KontrolaEnergija").GetComponent<KontrolaEnergija> ().levelKontroler.PovecajPoene (35);
 					}
 					StartCoroutine ("ZvukKadSuDobroPraniZubi");
 				} else if (!DaLiSisaljka () && prviPutSisaljka) {
@@ -526,7 +527,6 @@ public class KontrolaPranjaZuba : MonoBehaviour
 		strokaMaterijal.SetColor ("_TintColor", new Color (pomocnaBoja.r, pomocnaBoja.g, pomocnaBoja.b, 1f - cistoca / 35f));
 		GameObject.Find ("KontrolaEnergija").GetComponent<KontrolaEnergija> ().PodesiVrednostCistoceZuba (cistoca);
 		if (DaLiJeZavrsioPranjeZuba () && prljaviSuMuZubi) {
-			prljaviSuMuZubi = false;
 			if (!dodajNovcicPoslePranja) {
 				dodajNovcicPoslePranja = true;
 				DodajNovcice ();

@@ -463,6 +463,7 @@ public class TusiranjeSoba : MonoBehaviour
 	{
 		Debug.Log("PrekinuoTusiranjeIliSapunjanje");
 		animacije.PrekinuoTusiranjeIliSapunjanje();
+		energije.StaoPranje();
 	}
 
 	private void PranjeOpran()
