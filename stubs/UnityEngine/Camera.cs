@@ -8,6 +8,8 @@ namespace UnityEngine
 	{
 		const float PixelsPerUnit = 100f;
 		public float fieldOfView = 60f;
+		/// <summary>The layers this camera sees; its rays pass through objects on the other layers.</summary>
+		public int cullingMask = -1;
 
 		public static Camera main
 		{
@@ -47,7 +49,7 @@ namespace UnityEngine
 			Vector3 o = Origin;
 			return new Vector3((w.x - o.x) * PixelsPerUnit + Screen.width / 2f, (w.y - o.y) * PixelsPerUnit + Screen.height / 2f, w.z - o.z);
 		}
-		public Ray ScreenPointToRay(Vector3 p) { return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0f)), Vector3.forward); }
+		public Ray ScreenPointToRay(Vector3 p) { return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0f)), Vector3.forward) { camera = this }; }
 
 		internal static Vector3 ScreenOf(Vector3 world)
 		{

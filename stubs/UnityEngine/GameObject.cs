@@ -30,6 +30,7 @@ namespace UnityEngine
 
 		public Transform transform { get { return transformValue; } }
 		public GameObject gameObject { get { return this; } }
+		public int layer;
 		public bool activeSelf { get { return activeSelfValue; } }
 		public bool activeInHierarchy
 		{

@@ -205,6 +205,7 @@ namespace UnityEngine
     public struct Ray
     {
         public Vector3 origin, direction;
+        internal Camera camera;
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
         public Vector3 GetPoint(float distance) => origin + direction * distance;
         public override string ToString() => "Origin: " + origin + ", Dir: " + direction;

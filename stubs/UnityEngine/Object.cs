@@ -93,6 +93,7 @@ namespace UnityEngine
 		{
 			var go = new GameObject(source.name, false);
 			go.activeSelfValue = source.activeSelf;
+			go.layer = source.layer;
 			map[source] = go;
 			Transform t = go.transform;
 			t.localPosition = source.transform.localPosition;

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Physics and colliders (Unity can't run here): there is no renderer or physics world,
-// so a raycast hits the active object with an enabled collider that the host says is under the pointer.
+// so a raycast hits the active object with an enabled collider that the host says is under the pointer (a ray from a
+// camera only if the object is on a layer in the camera's cullingMask, as a HUD camera misses the 3D scene).
 namespace UnityEngine
 {
 	public class Collider : Component
@@ -24,16 +25,17 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Pick(out hitInfo); }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Pick(out hitInfo); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Pick(out hitInfo, ray.camera); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Pick(out hitInfo, ray.camera); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Pick(out hitInfo); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { return Pick(out hitInfo); }
 
-		static bool Pick(out RaycastHit hitInfo)
+		static bool Pick(out RaycastHit hitInfo, Camera from = null)
 		{
 			hitInfo = new RaycastHit();
 			GameObject g = Host.Pointed;
 			if (g == null || !g.activeInHierarchy) return false;
+			if (from != null && (from.cullingMask & (1 << g.layer)) == 0) return false;
 			Collider c = g.GetComponent<Collider>();
 			if (c == null || !c.enabled) return false;
 			hitInfo.hitCollider = c;
