@@ -13,6 +13,7 @@ namespace UnityEngine
 		public TextAsset() : this("") { }
 		public TextAsset(string text) { content = text; }
 		public string text { get { return content; } }
+		public override string ToString() { return content; }
 	}
 
 	public static class Resources
