@@ -36,8 +36,9 @@ namespace UnityEngine
 			GameObject g = Host.Pointed;
 			if (g == null || !g.activeInHierarchy) return false;
 			if (from != null && (from.cullingMask & (1 << g.layer)) == 0) return false;
-			Collider c = g.GetComponent<Collider>();
-			if (c == null || !c.enabled) return false;
+			Collider c = null;
+			foreach (Component k in g.components) if (k is Collider kc && !k.destroyed && kc.enabled) { c = kc; break; }
+			if (c == null) return false;
 			hitInfo.hitCollider = c;
 			return true;
 		}
