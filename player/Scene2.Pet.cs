@@ -25,7 +25,7 @@ public static partial class Scenes
 		if (ekrani3d.sve3D == null) ekrani3d.sve3D = Novi("Sve3D", ekrani3d.transform);
 
 		glavnaKamera = Kamera("Main Camera", Vector3.zero);
-		hudKamera = Kamera("HudKamera", new Vector3(100f, 0f, 0f));
+		hudKamera = Kamera("HUDCamera", new Vector3(100f, 0f, 0f));
 		hudKamera.cullingMask &= ~(1 << Sloj3D);
 
 		KontrolaZvuka zvuk = protok.kojiZvuk != null ? protok.kojiZvuk : Deo<KontrolaZvuka>("KontrolaZvuka");
@@ -33,19 +33,13 @@ public static partial class Scenes
 		{
 			int bilo = zvuk.sviZvuci == null ? 0 : zvuk.sviZvuci.Length;
 			Array.Resize(ref zvuk.sviZvuci, 200);
-			for (int i = bilo; i < 200; i++) zvuk.sviZvuci[i] = new KontrolaZvuka.Zvuci();
+			for (int i = bilo; i < 200; i++) zvuk.sviZvuci[i] = new KontrolaZvuka.Zvuci { clip = zvuk.gameObject.AddComponent<AudioSource>() };
 		}
 		CoinsKontroler novcici = protok.coinsKontroler != null ? protok.coinsKontroler : Deo<CoinsKontroler>("CoinsControler");
 		LevelKontroler level = protok.lvlKontroler != null ? protok.lvlKontroler : Object.FindObjectOfType<LevelKontroler>();
 		ScreenShotKontroler slikanje = Deo<ScreenShotKontroler>("ScreenShotKontroler");
 		xmlParserKojiVracaTekst tekstovi = protok.xmlParser != null && protok.xmlParser.GetComponent<xmlParserKojiVracaTekst>() != null
 			? protok.xmlParser.GetComponent<xmlParserKojiVracaTekst>() : Deo<xmlParserKojiVracaTekst>("xmlParser");
-		DecorDnevna decorDnevna = Deo<DecorDnevna>("DecorDnevna");
-		DecorKuhinja decorKuhinja = Deo<DecorKuhinja>("DecorKuhinja");
-		DecorKupatilo decorKupatilo = Deo<DecorKupatilo>("DecorKupatilo");
-		DecorSpavaca decorSpavaca = Deo<DecorSpavaca>("DecorSpavaca");
-		DressCharacter oblacenje = Deo<DressCharacter>("DressCharacter");
-		PotionsDijalog potioni = Deo<PotionsDijalog>("PotionsDijalog");
 
 		// the rooms
 		GameObject dnevna3d = Soba3D(ekrani3d, 0, "DnevnaSoba3D"), kuhinja3d = Soba3D(ekrani3d, 1, "KuhinjaSoba3D"),
@@ -81,6 +75,20 @@ public static partial class Scenes
 		DugmeSoba dnevnaDugme = DugmeSobe("DnevnaSobaDugme", zajednicko), kuhinjaDugme = DugmeSobe("KuhinjaSobaDugme", zajednicko),
 			kupatiloDugme = DugmeSobe("KupatiloSobaDugme", zajednicko), spavacaDugme = DugmeSobe("SpavacaSobaDugme", zajednicko);
 
+		// the need bubbles over the pet (KontrolaAnimacija's idles) and the bedroom's
+		if (protok.kontrolaBubbles == null)
+		{
+			KontrolaBubbles bubble = Novi("KontrolaBubbles", zajednicko).AddComponent<KontrolaBubbles>();
+			bubble.animacije = animacije; bubble.kontrolaZvuka = zvuk; bubble.slushanjeObjekat = animacije.objekatZaSlushanje;
+			bubble.bubbles = new GameObject[12];
+			for (int i = 0; i < 12; i++) bubble.bubbles[i] = Novi("Bubble" + i, bubble.transform, false);
+			bubble.bubblesZaSpavacu = new GameObject[5];
+			for (int i = 0; i < 5; i++) bubble.bubblesZaSpavacu[i] = Novi("BubbleSpavaca" + i, bubble.transform, false);
+			bubble.dugmiciSobe = new[] { Komp<Animator>(dnevnaDugme.gameObject), Komp<Animator>(kuhinjaDugme.gameObject),
+				Komp<Animator>(kupatiloDugme.gameObject), Komp<Animator>(spavacaDugme.gameObject) };
+			protok.kontrolaBubbles = bubble;
+		}
+
 		// needs
 		GameObject energijaObj = Host.Find("KontrolaEnergija") ?? Novi("KontrolaEnergija", null);
 		KontrolaEnergija energija = Komp<KontrolaEnergija>(energijaObj);
@@ -100,12 +108,11 @@ public static partial class Scenes
 		dnevna.HudCamera = hudKamera; dnevna.MainCamera = glavnaKamera;
 		dnevna.kontrolaNovcica = novcici; dnevna.vrednostiPozicijeUsta = VisineUsta(); dnevna.pozicijaUsta = usta;
 		dnevna.podModela = model; dnevna.energije = energija; dnevna.animacije = animacije; dnevna.kontrolaProtoka = protok;
-		dnevna.screenShootKontroler = slikanje; dnevna.zvuci = zvuk; dnevna.logicDnevna = decorDnevna; dnevna.logicDressUp = oblacenje;
+		dnevna.screenShootKontroler = slikanje; dnevna.zvuci = zvuk;
 		dnevna.stanjeDugmeta = dnevnaDugme;
 		dnevna.kovceziShopDugme = Dugme("PremiumShopDugme", dnevnaHud.transform);
 		dnevna.spinDugme = Dugme("SpinTheWheelDugme", dnevnaHud.transform);
 		dnevna.kutijaVideoReklame = Novi("KutijaVideoReklame", dnevnaHud.transform);
-		dnevna.potionsDialog = potioni;
 		foreach (string ime in new[] { "FunnyPotionDugme", "KupanjeDugme", "PranjeZubaDugme", "ScreenshotDugme" }) Dugme(ime, dnevnaHud.transform);
 		foreach (string ime in new[] { "KovcegPotionsKolider", "Kanvasi", "JajaKolider" }) Kolider3D(ime, dnevna3d.transform, Vector3.zero);
 		for (int i = 1; i <= 6; i++) Kolider3D("Potion_No" + i, dnevna3d.transform, new Vector3(-3f + i, -2f, 0f));
@@ -116,7 +123,7 @@ public static partial class Scenes
 		kuhinja.podModela = model; kuhinja.stanjeDugmeta = kuhinjaDugme; kuhinja.dugmiciZaGasenjePriscreenShootu = new GameObject[0];
 		kuhinja.vrednostiPozicijeUsta = VisineUsta(); kuhinja.pozicijaUsta = Novi("UstaKuhinja", hudKamera.transform).transform;
 		kuhinja.avatarAnim = avatar; kuhinja.animacije = animacije; kuhinja.HudCamera = hudKamera; kuhinja.MainCamera = glavnaKamera;
-		kuhinja.efekatHrana = Novi("EfekatHrana", kuhinjaHud.transform, false); kuhinja.logicKuhinja = decorKuhinja;
+		kuhinja.efekatHrana = Novi("EfekatHrana", kuhinjaHud.transform, false);
 		kuhinja.energije = energija; kuhinja.kontrolaZvuka = zvuk; kuhinja.kontrolaProtokaKrozEkrane = protok; kuhinja.frizideri = frizider;
 		kuhinja.screenShootKontroler = slikanje;
 		kuhinja.friziderDugme = Dugme("FriziderDugme", kuhinjaHud.transform); Komp<Animator>(kuhinja.friziderDugme);
@@ -152,7 +159,7 @@ public static partial class Scenes
 		KupatiloSoba kupatilo = Komp<KupatiloSoba>(kupatiloHud);
 		kupatilo.podModela = model; kupatilo.vrednostiPozicijeUsta = VisineUsta(); kupatilo.pozicijaUsta = usta;
 		kupatilo.animacije = animacije; kupatilo.avatarAnim = avatar; kupatilo.HudCamera = hudKamera; kupatilo.MainCamera = glavnaKamera;
-		kupatilo.logicKupatilo = decorKupatilo; kupatilo.kontrolaProtoka = protok; kupatilo.screenShootKontroler = slikanje;
+		kupatilo.kontrolaProtoka = protok; kupatilo.screenShootKontroler = slikanje;
 		kupatilo.energije = energija; kupatilo.kontrolaZvuka = zvuk; kupatilo.stanjeDugmeta = kupatiloDugme; kupatilo.Muve = energija.muve;
 		kupatilo.kutijaVideoReklame = Novi("KutijaVideoReklame", kupatiloHud.transform);
 		kupatilo.spinDugme = Dugme("SpinTheWheelDugme", kupatiloHud.transform);
@@ -171,7 +178,7 @@ public static partial class Scenes
 
 		// shower
 		TusiranjeSoba tus = Komp<TusiranjeSoba>(tusHud);
-		tus.dressCharacter = oblacenje; tus.kapa = Novi("KapaZaTusiranje", ljubimac.transform, false);
+		tus.kapa = Novi("KapaZaTusiranje", ljubimac.transform, false);
 		tus.HudCamera = hudKamera; tus.MainCamera = glavnaKamera; tus.podModel = model; tus.kontrolaProtoka = protok;
 		tus.animacije = animacije; tus.energije = energija; tus.kontrolaZvuka = zvuk; tus.screenShootKontroler = slikanje;
 		tus.strelicaAnim = Komp<Animator>(Dugme("CloseDuggme", tusHud.transform));
@@ -208,10 +215,11 @@ public static partial class Scenes
 		tajmer.brojDijamanataTextUI = Komp<Text>(Novi("BrojDijamanataZaBudjenje", spavacaHud.transform));
 		tajmer.brojDijamanataText2UI = Komp<Text>(Novi("BrojDijamanataZaBudjenje2", spavacaHud.transform));
 		tajmer.sleepDijalogImasDijamante = Dijalog(protok, 5, "5.SleepTajmerDijalogNormal");
+		Dijalog(protok, 6, "6.SleepTajmerBezDijamanata");
 		energija.kontrolaTajmer = tajmer;
 		SpavacaSoba spavaca = Komp<SpavacaSoba>(spavacaHud);
 		spavaca.podModel = model; spavaca.animacije = animacije; spavaca.HudCamera = hudKamera; spavaca.MainCamera = glavnaKamera;
-		spavaca.logicSpavaca = decorSpavaca; spavaca.kontrolaProtoka = protok; spavaca.kontrolaTajmeraSpavanje = tajmer;
+		spavaca.kontrolaProtoka = protok; spavaca.kontrolaTajmeraSpavanje = tajmer;
 		spavaca.screenShootKontroler = slikanje; spavaca.kontrolaNovcica = novcici; spavaca.energije = energija; spavaca.zvuci = zvuk;
 		spavaca.stanjeDugmeta = spavacaDugme;
 		spavaca.zvezdiceSpavanje = Novi("ZvezdiceSpavanje", spavaca3d.transform, false);
@@ -234,6 +242,19 @@ public static partial class Scenes
 		truth.duhEfekat = Novi("DuhEfekat", truth3d.transform, false);
 		Kolider3D("MagicBallColl", truth3d.transform, Vector3.zero);
 		Dugme("CloseDuggme", truthHud.transform);
+
+		// the decor logic, the dress-up and the potions shelf come from parts built after this one: wired once the
+		// whole scene is built, before any room opens
+		energijaObj.AddComponent<PovezivanjeSoba>().povezi = () =>
+		{
+			dnevna.logicDnevna = Nadji<DecorDnevna>("DecorDnevnaLogika");
+			dnevna.logicDressUp = Nadji<DressCharacter>("DressCharacter");
+			dnevna.potionsDialog = Nadji<PotionsDijalog>("PotionsDijalog");
+			kuhinja.logicKuhinja = Nadji<DecorKuhinja>("DecorKuhinjaLogika");
+			kupatilo.logicKupatilo = Nadji<DecorKupatilo>("DecorKupatiloLogika");
+			spavaca.logicSpavaca = Nadji<DecorSpavaca>("DecorSpavacaLogika");
+			tus.dressCharacter = dnevna.logicDressUp;
+		};
 
 		// the in-game microphone dialog (21)
 		MIkrofonEkranGlavnaScena mikrofon = Komp<MIkrofonEkranGlavnaScena>(Dijalog(protok, 21, "21.MikrofonDijalog"));
@@ -394,6 +415,19 @@ public static partial class Scenes
 	}
 
 	// ---- helpers ----
+
+	// runs the wiring once the scene is built (the builder's Awake comes after every part has made its objects)
+	sealed class PovezivanjeSoba : MonoBehaviour
+	{
+		public Action povezi;
+		void Awake() { povezi(); Destroy(this); }
+	}
+
+	static T Nadji<T>(string ime) where T : Component
+	{
+		T t = Object.FindObjectOfType<T>();
+		return t != null ? t : Host.Find(ime)?.GetComponent<T>();
+	}
 
 	static GameObject Novi(string ime, Transform roditelj, bool aktivan = true)
 	{

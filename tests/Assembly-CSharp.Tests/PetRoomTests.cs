@@ -1,0 +1,326 @@
+using System;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+// The pet and its rooms (issue 5), through the main scene's builder: taps and drags on the rooms' named objects.
+public class PetRoomTests : GameTest
+{
+	static KontrolaEnergija Energija => Find<KontrolaEnergija>("KontrolaEnergija");
+	static KontrolaAnimacija Animacije => Find<KontrolaAnimacija>("AnimationKontroler");
+	static KontrolaProtokaKrozEkrane Protok => Object.FindObjectOfType<KontrolaProtokaKrozEkrane>();
+	static int Anim => Animacije.avatarAnimator.GetInteger("BrojAnimacije");
+	static bool U<T>() where T : Component => Object.FindObjectOfType<T>() != null;
+	static bool Aktivan(string ime) => Host.Find(ime) != null && Host.Find(ime).activeInHierarchy;
+	static bool Dijalog(int i) => Protok.dijalozi.dijaloziSvi[i] != null && Protok.dijalozi.dijaloziSvi[i].activeSelf;
+	// the game was last left this many seconds ago
+	static void Napusteno(int sekundi)
+	{
+		PlayerPrefs.SetString("PrvuiPutPodesiVreme", "da");
+		PlayerPrefs.SetString("StaroVremeIzlaz", DateTime.Now.AddSeconds(-sekundi).ToBinary().ToString());
+	}
+
+	// scene 0, then the main scene as the loaders bring it (Komunikacija stays)
+	static void Glavna(Action pre = null)
+	{
+		Load(0);
+		pre?.Invoke();
+		Host.LoadFirstScene(2);
+		Host.Step(3);
+	}
+
+	// presses on one object, then keeps the pointer on another for some frames, and releases
+	static void Drzi(string ime, string preko, int frejmova)
+	{
+		Host.PointAt(Host.Find(ime)); Host.MouseDown(); Host.Step();
+		GameObject cilj = Host.Find(preko);
+		Host.PointAt(Input.mousePosition, cilj);
+		Host.Step(frejmova);
+		Host.MouseUp(); Host.Step();
+	}
+
+	[Fact]
+	public void HungryPetPlaysItsNeedIdlesRoomByRoom()
+	{
+		Glavna(() =>
+		{
+			PlayerPrefs.SetInt("EnergijaKuhinja", 5);
+		});
+		Assert.True(Konstante.gladanJe);
+		Assert.True(U<DnevnaSoba>());
+		Assert.Equal(3, Anim);
+		Host.Tap("KuhinjaSobaDugme");
+		Assert.True(U<KuhinjaSoba>());
+		Assert.Equal(7, Anim);
+		Assert.Equal(1, Animacije.lupanjeTanjiri.GetInteger("BrojAnimacije"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void NeedsFallOfflineAndInPlayAndAreSaved()
+	{
+		Glavna(() =>
+		{
+			Napusteno(1000);
+			PlayerPrefs.SetInt("EnergijaKuhinja", 55);
+		});
+		Assert.Equal(5, Energija.VratiEnergijuKuhinja());
+		Assert.True(Konstante.gladanJe);
+		Host.Wait(21);
+		Assert.Equal(4, Energija.VratiEnergijuKuhinja());
+		Host.LoadFirstScene(1);
+		Assert.Equal(4, PlayerPrefs.GetInt("EnergijaKuhinja"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void LampPutsThePetToSleepAndWakesIt()
+	{
+		Glavna(() =>
+		{
+			PlayerPrefs.SetFloat("EnergijaSpavacaSoba", 50);
+			PlayerPrefs.SetInt("brojDijamanata", 0);
+		});
+		Host.Tap("SpavacaSobaDugme");
+		Assert.True(U<SpavacaSoba>());
+		Host.Tap("Lampe");
+		Assert.True(Konstante.spavaAvatar);
+		Assert.Equal("da", PlayerPrefs.GetString("OstavljenDaSpava"));
+		Assert.Equal(6, Konstante.brojDijamanataZaBudjenje);
+		Assert.True(Dijalog(6));                    // no diamonds: the dialog without the diamond wake-up
+		Assert.False(Dijalog(5));
+		Host.Wait(37);
+		Assert.True(Energija.VratiEnergijuSpavaca() > 50);
+		Host.Tap("Lampe");
+		Assert.False(Konstante.spavaAvatar);
+		Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void APetLeftAsleepSleepsOnAfterARestartAndWakesForDiamonds()
+	{
+		Glavna(() =>
+		{
+			PlayerPrefs.SetInt("brojDijamanata", 10);
+			PlayerPrefs.SetFloat("EnergijaSpavacaSoba", 50);
+			PlayerPrefs.SetString("OstavljenDaSpava", "da");
+			Napusteno(360);
+		});
+		Assert.True(U<SpavacaSoba>());
+		Assert.True(Konstante.spavaAvatar);
+		Assert.Equal(60, Energija.VratiEnergijuSpavaca(), 1);
+		Assert.True(Dijalog(5));
+		Host.Tap("BudiDugme");                      // wake up now for ceil(40 * 36 s / 300) = 5 diamonds
+		Assert.False(Konstante.spavaAvatar);
+		Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
+		Assert.Equal(100, Energija.VratiEnergijuSpavaca());
+		Assert.Equal(5, PlayerPrefs.GetInt("brojDijamanata"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void PettingTheBellyForFiveSecondsEndsInTheHappyAnimation()
+	{
+		Glavna();
+		Host.Wait(1.1f);
+		GameObject stomak = Host.Find("StomakKol");
+		Host.PointAt(stomak); Host.MouseDown(); Host.Step();
+		Vector3 mis = Input.mousePosition;
+		for (int i = 1; i <= 12; i++) { Host.PointAt(mis + new Vector3(i * 3, 0, 0), stomak); Host.Wait(0.5f); }
+		Assert.True(Konstante.mazisAvatara);
+		Assert.Equal(41, Anim);
+		Host.MouseUp(); Host.Step();
+		Assert.False(Konstante.mazisAvatara);
+		Assert.Equal(43, Anim);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void SizePotionsResizeThePetAndTheFunnyPotionCosts200Coins()
+	{
+		Glavna(() =>
+		{
+			PlayerPrefs.SetInt("velicinaModela", 3);
+			PlayerPrefs.SetInt("brojKoina", 250);
+		});
+		PodesavanjeModela model = Protok.podModela;
+		Host.Tap("Potion_No5");
+		Assert.Equal(1, PlayerPrefs.GetInt("velicinaModela"));
+		Host.Wait(1);
+		Assert.Equal(model.dnevnaPodesavanja[0].Scale.x, model.velicinaModela.localScale.x, 2);
+		Host.Tap("Potion_No6");
+		Assert.Equal(5, PlayerPrefs.GetInt("velicinaModela"));
+		Host.Wait(1);
+		Assert.Equal(model.dnevnaPodesavanja[4].Scale.x, model.velicinaModela.localScale.x, 2);
+		Host.Tap("FunnyPotionDugme");
+		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(61, Anim);
+		Host.Wait(1);
+		Host.Tap("FunnyPotionDugme");                // 50 coins left: not enough, nothing taken
+		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
+		AssertNoErrors();
+	}
+
+	static void DajHranuUUsta(string hrana)
+	{
+		KuhinjaSoba kuhinja = Object.FindObjectOfType<KuhinjaSoba>();
+		Vector3 usta = kuhinja.pozicijaUsta.position - kuhinja.HudCamera.transform.position + Camera.main.transform.position;
+		Host.Drag(Host.Find(hrana), usta);
+	}
+
+	[Fact]
+	public void FoodBoughtInTheFridgeLandsOnAPlateAndFeedsThePet()
+	{
+		Glavna(() =>
+		{
+			PlayerPrefs.SetInt("brojKoina", 100);
+			PlayerPrefs.SetInt("EnergijaKuhinja", 50);
+		});
+		Host.Tap("KuhinjaSobaDugme");
+		Assert.False(Aktivan("HranaDrinks2"));
+		Host.Tap("FriziderDugme");
+		Assert.True(U<FrizideriSvi>());
+		Host.Tap("Hrana2");
+		Assert.Equal(80, PlayerPrefs.GetInt("brojKoina"));
+		Host.Tap("xDugmeFoodShop");
+		Assert.True(U<KuhinjaSoba>());
+		Assert.True(Aktivan("HranaDrinks2"));
+		Assert.Equal(1, Find<KontrolaHraneNova>("KontrolaHrane").VratiBrojHrana());
+		DajHranuUUsta("HranaDrinks2");
+		Assert.Equal(64, Energija.VratiEnergijuKuhinja());
+		Assert.False(Aktivan("HranaDrinks2"));
+		Assert.Equal(0, PlayerPrefsX.GetIntArray("kolicinaNamirnicaDrinks", 0, 8)[2]);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void AFullPetDoesntEatAndFoodCantBeBoughtWithoutCoins()
+	{
+		Glavna(() =>
+		{
+			PlayerPrefs.SetInt("EnergijaKuhinja", 100);
+			PlayerPrefs.SetInt("brojKoina", 0);
+			PlayerPrefsX.SetIntArray("kolicinaNamirnicaFruits", new[] { 0, 1, 0, 0, 0, 0, 0, 0 });
+		});
+		Host.Tap("KuhinjaSobaDugme");
+		DajHranuUUsta("HranaFruits1");
+		Assert.Equal(100, Energija.VratiEnergijuKuhinja());
+		Assert.True(Aktivan("HranaFruits1"));
+		Assert.Equal(1, PlayerPrefsX.GetIntArray("kolicinaNamirnicaFruits", 0, 8)[1]);
+		Host.Tap("FriziderDugme");
+		Host.Tap("Hrana0");
+		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Dijalog(10) || Protok.dijalozi.dijaloziSvi[10] == null);
+		Host.Tap("xDugmeFoodShop");
+		Assert.Equal(0, PlayerPrefsX.GetIntArray("kolicinaNamirnicaDrinks", 0, 8)[0]);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void ThePetUsesTheToiletOnlyWhenItNeedsTo()
+	{
+		Glavna(() =>
+		{
+			PlayerPrefs.SetInt("EnergijaKupatilo", 50);
+		});
+		Host.Tap("KupatiloSobaDugme");
+		Host.Tap("WC_Znak");
+		Assert.True(U<KupatiloSoba>());
+		Assert.False(U<klonjaSoba>());
+		Energija.SmanjiEnergijuKupatilo(45);
+		Assert.True(Konstante.pishkiMuSe);
+		Host.Tap("WC_Znak");
+		Assert.True(U<klonjaSoba>());
+		Host.Wait(12);
+		Assert.True(U<KupatiloSoba>());
+		Assert.False(Konstante.pishkiMuSe);
+		Assert.True(Energija.VratiEnergijuKupatilo() >= 45);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void SoapingADirtyPetPaysAndAnInterruptedShowerLetsTheNeedsFallAgain()
+	{
+		Glavna(() =>
+		{
+			PlayerPrefs.SetInt("trenutnaVrednostCistoce", 5);
+			PlayerPrefs.SetInt("brojKoina", 0);
+		});
+		Host.Tap("KupatiloSobaDugme");
+		Host.Tap("Kade");
+		Assert.True(U<TusiranjeSoba>());
+		Host.Drag(Host.Find("Sapunce"), new Vector3(0f, -10f, 0f), null, 300);
+		Assert.True(Object.FindObjectOfType<TusiranjeSoba>().drzacPene.childCount > 20);
+		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
+		Host.Drag(Host.Find("TUSSS"), new Vector3(0f, 0f, 0f));
+		int cistoca = Energija.VratiEnergijuCistoce();
+		Host.Wait(21);
+		Assert.True(Energija.VratiEnergijuCistoce() < cistoca);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void SuckingTheFoodBitsAndBrushingDirtyTeethPaysCoinsAndPoints()
+	{
+		Glavna(() =>
+		{
+			PlayerPrefs.SetInt("trenutnaVrednostCistoceZuba", 15);
+			PlayerPrefs.SetInt("brojKoina", 0);
+			PlayerPrefs.SetInt("TrenutniPoeni", 10);
+		});
+		Host.Tap("KupatiloSobaDugme");
+		Host.Tap("Lavaboi_Ogledala");
+		Assert.True(U<KontrolaPranjaZuba>());
+		Assert.True(Aktivan("komadici1"));
+		Host.PointAt(Host.Find("Sisaljka")); Host.MouseDown(); Host.Step();
+		foreach (string k in new[] { "komadici1", "komadici2", "komadici3" }) { Host.PointAt(Input.mousePosition, Host.Find(k)); Host.Step(20); }
+		Host.MouseUp(); Host.Step();
+		Assert.False(Aktivan("komadici1") || Aktivan("komadici2") || Aktivan("komadici3"));
+		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
+		Drzi("Cetkica", "UstaKolGoreLevo", 60);
+		Assert.Equal(20, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(35, PlayerPrefs.GetInt("trenutnaVrednostCistoceZuba"));
+		Assert.Equal(35, Energija.VratiEnergijuCistoceZuba());
+		Assert.Equal(45, PlayerPrefs.GetInt("TrenutniPoeni"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void TheTruthRoomsMagicBallShowsAFortune()
+	{
+		Glavna();
+		Protok.FortuneSoba();
+		Host.Step();
+		Assert.True(U<TruthSoba>());
+		Assert.True(Aktivan("TruthIntroDijalog"));
+		Host.Tap("xDugmeTruthIntro");
+		Assert.False(Aktivan("TruthIntroDijalog"));
+		Host.Tap("MagicBallColl");
+		Host.Wait(6);
+		Assert.True(Aktivan("DuhEfekat"));
+		Assert.True(Aktivan("TruthPorukaDijalog"));
+		Host.Tap("CloseDuggme");
+		Assert.True(U<DnevnaSoba>());
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void MicrophoneDialogsSendToTheSettingsAndCloseInGame()
+	{
+		Load(0);
+		Host.Send("Komunikacija", "PrikaziDrugiDijalog", "microphone");
+		Host.Tap("MikrofonEkranAndroid2/OkDugme");
+		Host.Wait(1);
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "RazneFunkcije" && (string)c.Args[0] == "GoToSettingsMicrophone");
+		Assert.False(Aktivan("MikrofonEkranAndroid2"));
+		Host.LoadFirstScene(2);
+		Host.Step(3);
+		Protok.UpaliMikrofonEkranIOS();
+		Host.Step();
+		Assert.True(Dijalog(21) && Konstante.dialogActive);
+		Host.Tap("21.MikrofonDijalog/OkDugme");
+		Assert.False(Dijalog(21) || Konstante.dialogActive);
+		AssertNoErrors();
+	}
+}
