@@ -1,8 +1,9 @@
 // The main scene's part for the pet and its rooms (living room, kitchen with the fridge, bathroom, toilet, shower,
 // tooth brushing, bedroom with the sleep timer, truth room): the objects the room scripts name, hit or use, with the
-// fields they read. Rooms are the base's KontrolaEkrana3D/KontrolaEkranaHUD room objects (made here where the base
-// left an index empty); each room script sits on its HUD room object, so its OnEnable is the room entry. The 3D
-// colliders the rooms hit through their main camera are on layer Sloj3D, which the HUD camera doesn't see.
+// fields they read. Rooms are the base's KontrolaEkrana3D/KontrolaEkranaHUD room objects (made here for the indexes
+// the base leaves empty: 8 toilet, 9 shower, 12 teeth, 13 truth); each room script sits on its HUD room object, so its
+// OnEnable is the room entry. The 3D colliders the rooms hit through their main camera are on layer Sloj3D, which the
+// HUD camera doesn't see.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -20,26 +21,14 @@ public static partial class Scenes
 		KontrolaProtokaKrozEkrane protok = Object.FindObjectOfType<KontrolaProtokaKrozEkrane>();
 		KontrolaEkrana3D ekrani3d = protok.ekrani3d;
 		KontrolaEkranaHUD ekraniHud = protok.hudEkrani;
-		if (ekrani3d.sobe3D == null || ekrani3d.sobe3D.Length < 14) Array.Resize(ref ekrani3d.sobe3D, 14);
-		if (ekraniHud.sobe2D == null || ekraniHud.sobe2D.Length < 14) Array.Resize(ref ekraniHud.sobe2D, 14);
-		if (ekrani3d.sve3D == null) ekrani3d.sve3D = Novi("Sve3D", ekrani3d.transform);
-
-		glavnaKamera = Kamera("Main Camera", Vector3.zero);
-		hudKamera = Kamera("HUDCamera", new Vector3(100f, 0f, 0f));
+		glavnaKamera = Host.Find("Main Camera").GetComponent<Camera>();
+		hudKamera = Host.Find("HUDCamera").GetComponent<Camera>();
 		hudKamera.cullingMask &= ~(1 << Sloj3D);
-
-		KontrolaZvuka zvuk = protok.kojiZvuk != null ? protok.kojiZvuk : Deo<KontrolaZvuka>("KontrolaZvuka");
-		if (zvuk.sviZvuci == null || zvuk.sviZvuci.Length < 200)
-		{
-			int bilo = zvuk.sviZvuci == null ? 0 : zvuk.sviZvuci.Length;
-			Array.Resize(ref zvuk.sviZvuci, 200);
-			for (int i = bilo; i < 200; i++) zvuk.sviZvuci[i] = new KontrolaZvuka.Zvuci { clip = zvuk.gameObject.AddComponent<AudioSource>() };
-		}
-		CoinsKontroler novcici = protok.coinsKontroler != null ? protok.coinsKontroler : Deo<CoinsKontroler>("CoinsControler");
-		LevelKontroler level = protok.lvlKontroler != null ? protok.lvlKontroler : Object.FindObjectOfType<LevelKontroler>();
-		ScreenShotKontroler slikanje = Deo<ScreenShotKontroler>("ScreenShotKontroler");
-		xmlParserKojiVracaTekst tekstovi = protok.xmlParser != null && protok.xmlParser.GetComponent<xmlParserKojiVracaTekst>() != null
-			? protok.xmlParser.GetComponent<xmlParserKojiVracaTekst>() : Deo<xmlParserKojiVracaTekst>("xmlParser");
+		KontrolaZvuka zvuk = protok.kojiZvuk;
+		CoinsKontroler novcici = protok.coinsKontroler;
+		xmlParserKojiVracaTekst tekstovi = protok.xmlParser.GetComponent<xmlParserKojiVracaTekst>();
+		KontrolaAnimacija animacije = protok.animacije;
+		ScreenShotKontroler slikanje = Novi("ScreenShotKontroler", null).AddComponent<ScreenShotKontroler>();
 
 		// the rooms
 		GameObject dnevna3d = Soba3D(ekrani3d, 0, "DnevnaSoba3D"), kuhinja3d = Soba3D(ekrani3d, 1, "KuhinjaSoba3D"),
@@ -51,11 +40,9 @@ public static partial class Scenes
 			wcHud = SobaHud(ekraniHud, 8, "WCSobaHUD"), tusHud = SobaHud(ekraniHud, 9, "TusiranjeSobaHUD"),
 			zubiHud = SobaHud(ekraniHud, 12, "PranjeZubaSobaHUD"), truthHud = SobaHud(ekraniHud, 13, "TruthSobaHUD");
 
-		// the pet: its animator and the colliders the rooms hit
-		KontrolaAnimacija animacije = protok.animacije != null ? protok.animacije : Deo<KontrolaAnimacija>("AnimationKontroler");
-		protok.animacije = animacije;
-		GameObject ljubimac = animacije.avatarAnimator != null ? animacije.avatarAnimator.gameObject : Novi("Ljubimac", ekrani3d.sve3D.transform);
-		Animator avatar = Komp<Animator>(ljubimac);
+		// the pet: the colliders the rooms hit, its mouth, its place and size in each room
+		Animator avatar = animacije.avatarAnimator;
+		GameObject ljubimac = avatar.gameObject;
 		Transform glava = null;
 		foreach (string ime in new[] { "GlavaKol", "StomakKol", "LevoUvoKol", "DesnoUvoKol", "DesnaRukaKol", "LevaRukaKol", "DesnaNogaKol", "LevaNogaKol" })
 		{
@@ -63,42 +50,36 @@ public static partial class Scenes
 			if (ime == "GlavaKol") glava = kol.transform;
 		}
 		Transform usta = Novi("Usta", glava).transform;
-		PodesiAnimacije(animacije, avatar, protok, zvuk, ekrani3d.sve3D, kuhinja3d, kupatilo3d, spavaca3d);
-
-		PodesavanjeModela model = protok.podModela != null ? protok.podModela : Deo<PodesavanjeModela>("PodesavanjeModela");
+		PodesavanjeModela model = Novi("PodesavanjeModela", null).AddComponent<PodesavanjeModela>();
 		protok.podModela = model;
 		PodesiModel(model, ljubimac.transform);
 
 		// the four room buttons of the HUD, with their need bars
-		if (protok.ZajednickoZaSobe == null) protok.ZajednickoZaSobe = Novi("ZajednickoZaSobe", ekraniHud.transform);
 		Transform zajednicko = protok.ZajednickoZaSobe.transform;
 		DugmeSoba dnevnaDugme = DugmeSobe("DnevnaSobaDugme", zajednicko), kuhinjaDugme = DugmeSobe("KuhinjaSobaDugme", zajednicko),
 			kupatiloDugme = DugmeSobe("KupatiloSobaDugme", zajednicko), spavacaDugme = DugmeSobe("SpavacaSobaDugme", zajednicko);
 
 		// the need bubbles over the pet (KontrolaAnimacija's idles) and the bedroom's
-		if (protok.kontrolaBubbles == null)
-		{
-			KontrolaBubbles bubble = Novi("KontrolaBubbles", zajednicko).AddComponent<KontrolaBubbles>();
-			bubble.animacije = animacije; bubble.kontrolaZvuka = zvuk; bubble.slushanjeObjekat = animacije.objekatZaSlushanje;
-			bubble.bubbles = new GameObject[12];
-			for (int i = 0; i < 12; i++) bubble.bubbles[i] = Novi("Bubble" + i, bubble.transform, false);
-			bubble.bubblesZaSpavacu = new GameObject[5];
-			for (int i = 0; i < 5; i++) bubble.bubblesZaSpavacu[i] = Novi("BubbleSpavaca" + i, bubble.transform, false);
-			bubble.dugmiciSobe = new[] { Komp<Animator>(dnevnaDugme.gameObject), Komp<Animator>(kuhinjaDugme.gameObject),
-				Komp<Animator>(kupatiloDugme.gameObject), Komp<Animator>(spavacaDugme.gameObject) };
-			protok.kontrolaBubbles = bubble;
-		}
+		KontrolaBubbles bubble = Novi("KontrolaBubbles", zajednicko).AddComponent<KontrolaBubbles>();
+		bubble.animacije = animacije; bubble.kontrolaZvuka = zvuk; bubble.slushanjeObjekat = animacije.objekatZaSlushanje;
+		bubble.bubbles = new GameObject[12];
+		for (int i = 0; i < 12; i++) bubble.bubbles[i] = Novi("Bubble" + i, bubble.transform, false);
+		bubble.bubblesZaSpavacu = new GameObject[5];
+		for (int i = 0; i < 5; i++) bubble.bubblesZaSpavacu[i] = Novi("BubbleSpavaca" + i, bubble.transform, false);
+		bubble.dugmiciSobe = new[] { Komp<Animator>(dnevnaDugme.gameObject), Komp<Animator>(kuhinjaDugme.gameObject),
+			Komp<Animator>(kupatiloDugme.gameObject), Komp<Animator>(spavacaDugme.gameObject) };
+		protok.kontrolaBubbles = bubble;
 
 		// needs
-		GameObject energijaObj = Host.Find("KontrolaEnergija") ?? Novi("KontrolaEnergija", null);
-		KontrolaEnergija energija = Komp<KontrolaEnergija>(energijaObj);
-		energija.strokaMat = energija.strokaMat ?? new Material();
-		energija.strokaZubi = energija.strokaZubi ?? new Material();
-		energija.muve = energija.muve ?? Novi("Muve", ekrani3d.sve3D.transform, false);
+		GameObject energijaObj = Novi("KontrolaEnergija", null);
+		KontrolaEnergija energija = energijaObj.AddComponent<KontrolaEnergija>();
+		energija.strokaMat = new Material();
+		energija.strokaZubi = new Material();
+		energija.muve = Novi("Muve", ekrani3d.sve3D.transform, false);
 		energija.dnevnaDugme = dnevnaDugme; energija.kuhinjaDugme = kuhinjaDugme; energija.kupatiloDugme = kupatiloDugme; energija.spavacaDugme = spavacaDugme;
 		energija.kontrolaProtoka = protok;
-		energija.levelKontroler = level;
-		energija.kontrolaNotif = energija.kontrolaNotif ?? Object.FindObjectOfType<KontrolaNotifikacija>();
+		energija.levelKontroler = protok.lvlKontroler;
+		energija.kontrolaNotif = Object.FindObjectOfType<KontrolaNotifikacija>();
 		energija.kontrolaZvuka = zvuk;
 		foreach (string ime in new[] { "healthEfekat", "sizeEfekat", "sleepEfekat", "hungryEfekat", "adultEfekat" })
 			typeof(KontrolaEnergija).GetField(ime).SetValue(energija, Novi(ime, ljubimac.transform, false));
@@ -214,8 +195,7 @@ public static partial class Scenes
 		tajmer.tajmer2 = Komp<TextMesh>(Novi("TajmerSpavanje2", spavacaHud.transform));
 		tajmer.brojDijamanataTextUI = Komp<Text>(Novi("BrojDijamanataZaBudjenje", spavacaHud.transform));
 		tajmer.brojDijamanataText2UI = Komp<Text>(Novi("BrojDijamanataZaBudjenje2", spavacaHud.transform));
-		tajmer.sleepDijalogImasDijamante = Dijalog(protok, 5, "5.SleepTajmerDijalogNormal");
-		Dijalog(protok, 6, "6.SleepTajmerBezDijamanata");
+		tajmer.sleepDijalogImasDijamante = protok.dijalozi.dijaloziSvi[5];
 		energija.kontrolaTajmer = tajmer;
 		SpavacaSoba spavaca = Komp<SpavacaSoba>(spavacaHud);
 		spavaca.podModel = model; spavaca.animacije = animacije; spavaca.HudCamera = hudKamera; spavaca.MainCamera = glavnaKamera;
@@ -257,53 +237,27 @@ public static partial class Scenes
 		};
 
 		// the in-game microphone dialog (21)
-		MIkrofonEkranGlavnaScena mikrofon = Komp<MIkrofonEkranGlavnaScena>(Dijalog(protok, 21, "21.MikrofonDijalog"));
+		MIkrofonEkranGlavnaScena mikrofon = Novi("21.MikrofonDijalog", protok.dijalozi.transform, false).AddComponent<MIkrofonEkranGlavnaScena>();
+		protok.dijalozi.dijaloziSvi[21] = mikrofon.gameObject;
 		mikrofon.HudCamera = hudKamera; mikrofon.kontrolaProtoka = protok;
 		Dugme("OkDugme", mikrofon.transform); Dugme("xDugme", mikrofon.transform);
-	}
-
-	static void PodesiAnimacije(KontrolaAnimacija animacije, Animator avatar, KontrolaProtokaKrozEkrane protok, KontrolaZvuka zvuk,
-		GameObject sve3D, GameObject kuhinja3d, GameObject kupatilo3d, GameObject spavaca3d)
-	{
-		if (animacije.niz_animacija == null || animacije.niz_animacija.Length < 80)
-		{
-			animacije.niz_animacija = new KontrolaAnimacija.Animacija[80];
-			for (int i = 0; i < 80; i++)
-				animacije.niz_animacija[i] = new KontrolaAnimacija.Animacija { ime_animacije = "anim" + i, brojka_animacije = i, blokirajKlik = false, specEfekti = new GameObject[0] };
-		}
-		animacije.avatarAnimator = avatar;
-		animacije.kontrolaProtoka = protok;
-		animacije.pustiZvuk = zvuk;
-		animacije.deloviZaFortune = animacije.deloviZaFortune ?? new GameObject[0];
-		animacije.vatreSvecice = animacije.vatreSvecice ?? new GameObject[0];
-		animacije.lupanjeTanjiri = animacije.lupanjeTanjiri ?? Komp<Animator>(Novi("LupanjeTanjiri", kuhinja3d.transform));
-		animacije.objekatZaSlushanje = animacije.objekatZaSlushanje ?? Novi("ObjekatZaSlushanje", sve3D.transform, false);
-		animacije.trideSve = animacije.trideSve ?? sve3D;
-		animacije.kuhinjaSoba = animacije.kuhinjaSoba ?? kuhinja3d;
-		animacije.kupanjeSoba = animacije.kupanjeSoba ?? kupatilo3d;
-		animacije.spavacaSoba = animacije.spavacaSoba ?? spavaca3d;
-		animacije.slepiMis = animacije.slepiMis ?? Novi("SlepiMis", sve3D.transform, false);
-		animacije.efekatMis = animacije.efekatMis ?? Novi("EfekatMis", sve3D.transform, false);
-		animacije.modelOskar = animacije.modelOskar ?? Novi("ModelOskar", sve3D.transform, false);
 	}
 
 	// the pet's place, size and turn in each room and size (1-6)
 	static void PodesiModel(PodesavanjeModela model, Transform ljubimac)
 	{
-		model.pozicijaModela = model.pozicijaModela ?? ljubimac;
-		model.velicinaModela = model.velicinaModela ?? ljubimac;
-		model.rotacijaModela = model.rotacijaModela ?? ljubimac;
+		model.pozicijaModela = ljubimac;
+		model.velicinaModela = ljubimac;
+		model.rotacijaModela = ljubimac;
 		foreach (string ime in new[] { "dnevnaPodesavanja", "kuhinjaPodesavanja", "kupatiloPodesavanja", "spavacaPodesavanja", "dressUpPodesavanja",
 			"pishanjePodesavanja", "sranjePodesavanja", "posleNuzdePodesavanja", "tushiranjePodesavanja" })
 		{
-			FieldInfo f = typeof(PodesavanjeModela).GetField(ime);
-			if (f.GetValue(model) is ModelPositions[] bilo && bilo.Length >= 6) continue;
 			var niz = new ModelPositions[6];
 			for (int i = 0; i < 6; i++) niz[i] = Polozaj(new Vector3(0f, -1f, 0f), Vector3.one * (0.5f + 0.1f * i));
-			f.SetValue(model, niz);
+			typeof(PodesavanjeModela).GetField(ime).SetValue(model, niz);
 		}
-		model.pranjeZubaPodesavanja = model.pranjeZubaPodesavanja ?? Polozaj(new Vector3(0f, -1f, 0f), Vector3.one);
-		model.slider = model.slider ?? Komp<Slider>(Novi("VelicinaModelaSlider", ljubimac, false));
+		model.pranjeZubaPodesavanja = Polozaj(new Vector3(0f, -1f, 0f), Vector3.one);
+		model.slider = Novi("VelicinaModelaSlider", ljubimac, false).AddComponent<Slider>();
 	}
 
 	static ModelPositions Polozaj(Vector3 pozicija, Vector3 skala)
@@ -443,50 +397,29 @@ public static partial class Scenes
 		return c != null ? c : g.AddComponent<T>();
 	}
 
-	// a component another part of the scene owns: the existing one, or a new object of that name for it
-	static T Deo<T>(string ime) where T : Component
-	{
-		GameObject g = Host.Find(ime);
-		if (g != null && g.GetComponent<T>() != null) return g.GetComponent<T>();
-		T postoji = Object.FindObjectOfType<T>();
-		if (postoji != null) return postoji;
-		return Komp<T>(g ?? Novi(ime, null));
-	}
-
-	static Camera Kamera(string ime, Vector3 pozicija)
-	{
-		GameObject g = Host.Find(ime);
-		if (g == null) { g = Novi(ime, null); g.transform.position = pozicija; }
-		return Komp<Camera>(g);
-	}
-
 	// a HUD button the rooms raycast through their HUD camera (collider on the default layer)
 	static GameObject Dugme(string ime, Transform roditelj)
 	{
-		Transform postoji = roditelj.Find(ime);
-		GameObject g = postoji != null ? postoji.gameObject : Novi(ime, roditelj);
-		Komp<BoxCollider>(g);
+		GameObject g = Novi(ime, roditelj);
+		g.AddComponent<BoxCollider>();
 		return g;
 	}
 
 	// a collider of the 3D scene, hit through the main camera only
 	static GameObject Kolider3D(string ime, Transform roditelj, Vector3 pozicija)
 	{
-		Transform postoji = roditelj.Find(ime);
-		GameObject g = postoji != null ? postoji.gameObject : Novi(ime, roditelj);
+		GameObject g = Novi(ime, roditelj);
 		g.transform.localPosition = pozicija;
 		g.layer = Sloj3D;
-		Komp<BoxCollider>(g);
+		g.AddComponent<BoxCollider>();
 		return g;
 	}
 
 	static DugmeSoba DugmeSobe(string ime, Transform roditelj)
 	{
-		GameObject g = Host.Find(ime) ?? Novi(ime, roditelj);
-		Komp<BoxCollider>(g);
-		DugmeSoba d = Komp<DugmeSoba>(g);
-		if (d.progres == null) d.progres = Komp<Image>(Novi("Progres", g.transform));
-		if (d.oznakaTrenutneSobe == null) d.oznakaTrenutneSobe = Novi("TrenutnaSoba", g.transform, false);
+		DugmeSoba d = Dugme(ime, roditelj).AddComponent<DugmeSoba>();
+		d.progres = Novi("Progres", d.transform).AddComponent<Image>();
+		d.oznakaTrenutneSobe = Novi("TrenutnaSoba", d.transform, false);
 		return d;
 	}
 
@@ -501,13 +434,5 @@ public static partial class Scenes
 	{
 		if (ekrani.sobe2D[i] == null) ekrani.sobe2D[i] = Novi(ime, ekrani.transform, false);
 		return ekrani.sobe2D[i];
-	}
-
-	static GameObject Dijalog(KontrolaProtokaKrozEkrane protok, int i, string ime)
-	{
-		KontrolaDijaloga dijalozi = protok.dijalozi;
-		if (dijalozi.dijaloziSvi == null || dijalozi.dijaloziSvi.Length <= i) Array.Resize(ref dijalozi.dijaloziSvi, Math.Max(38, i + 1));
-		if (dijalozi.dijaloziSvi[i] == null) dijalozi.dijaloziSvi[i] = Host.Find(ime) ?? Novi(ime, dijalozi.transform, false);
-		return dijalozi.dijaloziSvi[i];
 	}
 }
