@@ -40,7 +40,7 @@ public class PetRoomTests : GameTest
 	}
 
 	[Fact]
-	public void HungryPetPlaysItsNeedIdlesRoomByRoom()
+	public void AHungryPetsIdlesAskForFoodRoomByRoom()
 	{
 		Glavna(() =>
 		{
@@ -49,10 +49,13 @@ public class PetRoomTests : GameTest
 		Assert.True(Konstante.gladanJe);
 		Assert.True(U<DnevnaSoba>());
 		Assert.Equal(3, Anim);
+		Host.Tap("LazniLoaderDugme");               // the fake loader's dialog holds the bubbles back
+		Host.Wait(1.1f);
+		Host.Tap("SpavacaSobaDugme");               // the next idle asks for food with a bubble
+		Assert.Equal(68, Anim);
+		Assert.True(Aktivan("Bubble4"));
 		Host.Tap("KuhinjaSobaDugme");
-		Assert.True(U<KuhinjaSoba>());
-		Assert.Equal(7, Anim);
-		Assert.Equal(1, Animacije.lupanjeTanjiri.GetInteger("BrojAnimacije"));
+		Assert.Equal(5, Anim);
 		AssertNoErrors();
 	}
 
