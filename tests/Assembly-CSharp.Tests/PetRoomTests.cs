@@ -42,10 +42,7 @@ public class PetRoomTests : GameTest
 	[Fact]
 	public void AHungryPetsIdlesAskForFoodRoomByRoom()
 	{
-		Glavna(() =>
-		{
-			PlayerPrefs.SetInt("EnergijaKuhinja", 5);
-		});
+		Glavna(() => PlayerPrefs.SetInt("EnergijaKuhinja", 5));
 		Assert.True(Konstante.gladanJe);
 		Assert.True(U<DnevnaSoba>());
 		Assert.Equal(3, Anim);
@@ -223,10 +220,7 @@ public class PetRoomTests : GameTest
 	[Fact]
 	public void ThePetUsesTheToiletOnlyWhenItNeedsTo()
 	{
-		Glavna(() =>
-		{
-			PlayerPrefs.SetInt("EnergijaKupatilo", 50);
-		});
+		Glavna(() => PlayerPrefs.SetInt("EnergijaKupatilo", 50));
 		Host.Tap("KupatiloSobaDugme");
 		Host.Tap("WC_Znak");
 		Assert.True(U<KupatiloSoba>());
