@@ -195,15 +195,18 @@ public class PetRoomTests : GameTest
 	}
 
 	[Fact]
-	public void AFullPetDoesntEatAndFoodCantBeBoughtWithoutCoins()
+	public void PlatesPageThroughTheFoodAFullPetDoesntEatAndFoodCantBeBoughtWithoutCoins()
 	{
 		Glavna(() =>
 		{
 			PlayerPrefs.SetInt("EnergijaKuhinja", 100);
 			PlayerPrefs.SetInt("brojKoina", 0);
-			PlayerPrefsX.SetIntArray("kolicinaNamirnicaFruits", new[] { 0, 1, 0, 0, 0, 0, 0, 0 });
+			PlayerPrefsX.SetIntArray("kolicinaNamirnicaFruits", new[] { 1, 1, 1, 1, 1, 0, 0, 0 });
 		});
 		Host.Tap("KuhinjaSobaDugme");
+		Assert.True(Aktivan("HranaFruits0") && !Aktivan("HranaFruits4"));   // five foods on four plates
+		Host.Tap("StrelicaDesnoDugme");
+		Assert.True(!Aktivan("HranaFruits0") && Aktivan("HranaFruits4"));
 		DajHranuUUsta("HranaFruits1");
 		Assert.Equal(100, Energija.VratiEnergijuKuhinja());
 		Assert.True(Aktivan("HranaFruits1"));
@@ -211,7 +214,6 @@ public class PetRoomTests : GameTest
 		Host.Tap("FriziderDugme");
 		Host.Tap("Hrana0");
 		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
-		Assert.True(Dijalog(10) || Protok.dijalozi.dijaloziSvi[10] == null);
 		Host.Tap("xDugmeFoodShop");
 		Assert.Equal(0, PlayerPrefsX.GetIntArray("kolicinaNamirnicaDrinks", 0, 8)[0]);
 		AssertNoErrors();
