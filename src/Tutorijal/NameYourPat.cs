@@ -41,7 +41,7 @@ public class NameYourPat : MonoBehaviour
 
 		if (Input.GetKeyUp(KeyCode.Escape))
 		{
-            loader.SetActive(true);
+            StartCoroutine("SacekajZbogZvukaDugmeta", "xDugme");
 		}
 
 		if (Input.GetMouseButtonDown(0))

@@ -111,8 +111,8 @@ public class Rate1Dijalog : MonoBehaviour
             {
                 GameObject.Find("Komunikacija").GetComponent<Komunikacija>().LogujFlurryDogadjaj("Rate_I_like");
             }
-            kontrolaProtoka.UpaliRate2Dijalog();
             gameObject.SetActive(false);
+            kontrolaProtoka.UpaliRate2Dijalog();
         }
 
     }

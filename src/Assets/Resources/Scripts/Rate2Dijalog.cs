@@ -103,8 +103,8 @@ public class Rate2Dijalog : MonoBehaviour
             {
                 GameObject.Find("Komunikacija").GetComponent<Komunikacija>().LogujFlurryDogadjaj("Rate_4_stars_or_less");
             }
-            kontrolaProtoka.UpaliTellUsWhyDijalog();
             gameObject.SetActive(false);
+            kontrolaProtoka.UpaliTellUsWhyDijalog();
         }
         else if (imeObjekta == "iDontWantToSay_Button")
         {

@@ -76,6 +76,7 @@ public class ToTiredDijalog : MonoBehaviour
         }
         else if (imeObjekta == "PotionDugme")
         {
+            kontrolaProtoka.UgasiSveDijaloge();
             kontrolaProtoka.UpaliSobuSpavacu();
         }
 

@@ -71,7 +71,7 @@ public class SnapujSlider : MonoBehaviour
 	}
 
 	public int VratiTrenutnoGodishte(){
-		return 2017 - indexNajblizeg;
+		return System.DateTime.Now.Year - indexNajblizeg;
 	}
 
 	public void KlikStrelicaGore(){
