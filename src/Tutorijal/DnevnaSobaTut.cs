@@ -27,17 +27,10 @@ public class DnevnaSobaTut : MonoBehaviour
 				energije.Mazenje();
 			}
 		}
-		else if (Input.GetMouseButtonUp(0) && rez2dKamera == Raycast())
+		else if (Input.GetMouseButtonUp(0) && rez2dKamera == "KuhinjaSobaDugme" && Raycast() == rez2dKamera)
 		{
-			if (rez2dKamera == "KuhinjaSobaDugme")
-			{
-				KontrolaZvuka.kontrolaZvuka.PustiZvuk(0);
-				kontrolaProtokaKrozEkrane.UpaliSobuKuhinju();
-			}
-			else if (rez2dKamera == "SkipDugme")
-			{
-				kontrolaProtokaKrozEkrane.PreskociTutorijal();
-			}
+			KontrolaZvuka.kontrolaZvuka.PustiZvuk(0);
+			kontrolaProtokaKrozEkrane.UpaliSobuKuhinju();
 		}
 	}
 

@@ -15,7 +15,7 @@ public class SpavacaSobaTut : MonoBehaviour
 
 	void Update()
 	{
-		if (Input.GetKeyUp(KeyCode.Escape) && !Konstante.Chartboost && !Konstante.dialogActive)
+		if (Input.GetKeyUp(KeyCode.Escape) && !Konstante.Chartboost && !Konstante.dialogActive && !nameYourPet.activeSelf)
 		{
 			kontrolaProtokaKrozEkrane.PreskociTutorijal();
 		}
@@ -23,19 +23,12 @@ public class SpavacaSobaTut : MonoBehaviour
 		{
 			rez2dKamera = Raycast();
 		}
-		else if (Input.GetMouseButtonUp(0) && rez2dKamera == Raycast() && !nameYourPet.activeSelf)
+		else if (Input.GetMouseButtonUp(0) && rez2dKamera == "Lampe" && Raycast() == rez2dKamera && !spava)
 		{
-			if (rez2dKamera == "Lampe" && !spava)
-			{
-				spava = true;
-				KontrolaZvuka.kontrolaZvuka.PustiZvuk(0);
-				animacije.PripremaSpavanja();
-				energije.Invoke("SpavaTut", 5f);
-			}
-			else if (rez2dKamera == "SkipDugme")
-			{
-				kontrolaProtokaKrozEkrane.PreskociTutorijal();
-			}
+			spava = true;
+			KontrolaZvuka.kontrolaZvuka.PustiZvuk(0);
+			animacije.PripremaSpavanja();
+			energije.Invoke("SpavaTut", 5f);
 		}
 	}
 
