@@ -71,6 +71,11 @@ public class DialogTests : GameTest
 		Host.Step();
 		Host.Tap("OkDugme");
 		Assert.False(Host.Find("11.VolumeAndoridDijalog").activeSelf);
+		kpe.UpaliToTiredDijalog();                      // too tired: the potion button goes to the bedroom
+		Host.Step();
+		Host.Tap("PotionDugme");
+		Assert.False(Host.Find("9.ToTiredDijalog").activeSelf);    // mended: it closed the dialog too
+		Assert.Equal(3, Konstante.kojaSoba);
 		Assert.False(Konstante.dialogActive);
 
 		kpe.UpaliMiniGames();                           // the menu's native ad, with no ad loaded
