@@ -9,7 +9,6 @@ public class DnevnaSobaTut : MonoBehaviour
 	public KontrolaAnimacijaTut animacije;
 	public KontrolaEnergijaTut energije;
 	public KontrolaProtokaKrozEkraneTut kontrolaProtokaKrozEkrane;
-	private string rez2dKamera = string.Empty;
 
 	void Update()
 	{
@@ -17,31 +16,23 @@ public class DnevnaSobaTut : MonoBehaviour
 		{
 			kontrolaProtokaKrozEkrane.PreskociTutorijal();
 		}
-		if (Input.GetMouseButtonDown(0))
+		string pogodak = Input.GetMouseButtonDown(0) ? Raycast(MainCamera) : Input.GetMouseButtonUp(0) ? Raycast(HudCamera) : string.Empty;
+		if (pogodak == "StomakKol" || pogodak == "GlavaKol")
 		{
-			rez2dKamera = Raycast();
-			if (rez2dKamera == "StomakKol" || rez2dKamera == "GlavaKol")
-			{
-				kontrolaProtokaKrozEkrane.StopirajKorutinuMazenjeDnevna();
-				animacije.PoceoGolicanje();
-				energije.Mazenje();
-			}
+			kontrolaProtokaKrozEkrane.StopirajKorutinuMazenjeDnevna();
+			animacije.PoceoGolicanje();
+			energije.Mazenje();
 		}
-		else if (Input.GetMouseButtonUp(0) && rez2dKamera == "KuhinjaSobaDugme" && Raycast() == rez2dKamera)
+		else if (pogodak == "KuhinjaSobaDugme")
 		{
 			KontrolaZvuka.kontrolaZvuka.PustiZvuk(0);
 			kontrolaProtokaKrozEkrane.UpaliSobuKuhinju();
 		}
 	}
 
-	private string Raycast()
+	private string Raycast(Camera kamera)
 	{
 		RaycastHit hit;
-		if (Physics.Raycast(HudCamera.ScreenPointToRay(Input.mousePosition + Vector3.forward * 4.71f), out hit, 30)
-			|| Physics.Raycast(MainCamera.ScreenPointToRay(Input.mousePosition + Vector3.forward * 4.71f), out hit, 30))
-		{
-			return hit.transform.name;
-		}
-		return string.Empty;
+		return Physics.Raycast(kamera.ScreenPointToRay(Input.mousePosition + Vector3.forward * 4.71f), out hit, 30) ? hit.transform.name : string.Empty;
 	}
 }

@@ -4,13 +4,11 @@ using UnityEngine;
 // (KontrolaEnergijaTut.SpavaTut), which wakes it here (ProbudiAvataraKadaSeNaspava) and asks for its name.
 public class SpavacaSobaTut : MonoBehaviour
 {
-	public Camera HudCamera;
 	public Camera MainCamera;
 	public KontrolaAnimacijaTut animacije;
 	public KontrolaEnergijaTut energije;
 	public KontrolaProtokaKrozEkraneTut kontrolaProtokaKrozEkrane;
 	public GameObject nameYourPet;
-	private string rez2dKamera = string.Empty;
 	private bool spava;
 
 	void Update()
@@ -19,11 +17,9 @@ public class SpavacaSobaTut : MonoBehaviour
 		{
 			kontrolaProtokaKrozEkrane.PreskociTutorijal();
 		}
-		if (Input.GetMouseButtonDown(0))
-		{
-			rez2dKamera = Raycast();
-		}
-		else if (Input.GetMouseButtonUp(0) && rez2dKamera == "Lampe" && Raycast() == rez2dKamera && !spava)
+		RaycastHit hit;
+		if (Input.GetMouseButtonUp(0) && !spava && Physics.Raycast(MainCamera.ScreenPointToRay(Input.mousePosition + Vector3.forward * 4.71f), out hit, 30)
+			&& hit.transform.name == "Lampe")
 		{
 			spava = true;
 			KontrolaZvuka.kontrolaZvuka.PustiZvuk(0);
@@ -36,16 +32,5 @@ public class SpavacaSobaTut : MonoBehaviour
 	{
 		animacije.NaspavaoSe();
 		nameYourPet.SetActive(true);
-	}
-
-	private string Raycast()
-	{
-		RaycastHit hit;
-		if (Physics.Raycast(HudCamera.ScreenPointToRay(Input.mousePosition + Vector3.forward * 4.71f), out hit, 30)
-			|| Physics.Raycast(MainCamera.ScreenPointToRay(Input.mousePosition + Vector3.forward * 4.71f), out hit, 30))
-		{
-			return hit.transform.name;
-		}
-		return string.Empty;
 	}
 }
