@@ -15,6 +15,51 @@ public class DialogTests : GameTest
 		return Camera.main.ScreenToWorldPoint(Find<Camera>("HUDCamera").WorldToScreenPoint(tacka));
 	}
 
+	[Fact]
+	public void TutorialRunsFromPettingToNamingThePet()
+	{
+		Load(0);                                       // first run: scene 0, the loader, the tutorial
+		Host.Send("Komunikacija", "ImaPermisiju", "microphone");
+		Host.Wait(1f);
+		Assert.Equal(13, SceneManager.GetActiveScene().buildIndex);
+		Assert.True(Host.Find("SpeechBubble0").activeInHierarchy);
+
+		Host.Tap("StomakKol");                         // living room: stroke the pet
+		Host.Wait(3.5f);
+		Assert.Equal(2, KontrolaProtokaKrozEkraneTut.stepTutorial);
+		Host.Tap("KuhinjaSobaDugme");
+		Assert.True(Host.Find("KuhinjaSobaTutHUD").activeSelf);
+
+		GameObject hrana = Host.Find("Hrana");          // kitchen: feed it
+		Host.Drag(hrana, NaHudu(Host.Find("PozicijaUsta").transform.position));
+		Host.Wait(3f);
+		Assert.False(hrana.activeSelf);
+		Assert.Equal(4, KontrolaProtokaKrozEkraneTut.stepTutorial);
+		Host.Tap("KupatiloSobaDugme");
+
+		Host.Tap("WC_Znak");
+		Assert.True(Host.Find("WCSobaTutHUD").activeSelf);
+		Host.Wait(6f);
+		Assert.Equal(7, KontrolaProtokaKrozEkraneTut.stepTutorial);
+		Assert.True(Host.Find("KupatiloSobaTutHUD").activeSelf);
+		Assert.Equal(1f, Find<DugmeSoba>("KupatiloSobaTraka").progres.fillAmount, 2);
+
+		Host.Tap("SpavacaSobaDugme");                   // bedroom: the lamp, sleep, wake, name
+		Host.Tap("Lampe");
+		Host.Wait(6f);
+		Assert.True(Host.Find("NameYourPet").activeSelf);
+		Find<InputField>("ImeInput").text = "Rex";
+		Host.Tap("OkDugme");
+		Host.Wait(0.5f);
+
+		Assert.Equal("Rex", PlayerPrefs.GetString("imeAvatara"));
+		Assert.Equal(12, KontrolaProtokaKrozEkraneTut.stepTutorial);
+		Host.Wait(2f);
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+		Assert.True(Konstante.levelUpAktivan);          // the main scene gives the tutorial's level points
+		AssertNoErrors();
+	}
+
 	// the main scene as a run starts it: the fake loader's "tap to continue" asks for an interstitial and goes
 	static KontrolaProtokaKrozEkrane GlavnaScena()
 	{
@@ -30,6 +75,182 @@ public class DialogTests : GameTest
 	static int Poziva(string metod, string arg = null)
 	{
 		return AndroidJavaObject.Calls.Count(c => c.Method == metod && (arg == null || c.Args.Length > 0 && (string)c.Args[0] == arg));
+	}
+
+	[Fact]
+	public void QuitDialogStaysInTheGameOnNoAndQuitsOnYes()
+	{
+		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		Host.Key(KeyCode.Escape);                       // the living room's Escape asks
+		Assert.True(Host.Find("12.QuitDijalog").activeSelf);
+		Assert.True(Konstante.dialogActive);
+		Host.Tap("NoDugme");
+		Assert.False(Host.Find("12.QuitDijalog").activeSelf);
+		Assert.False(Konstante.dialogActive);
+		Host.Tap("NoDugme");                            // a second close on a closed dialog does nothing
+		Assert.False(Host.QuitRequested);
+
+		Host.Key(KeyCode.Escape);
+		Host.Tap("YesDugme");
+		Assert.True(Host.QuitRequested);
+		Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
+		Assert.True(PlayerPrefs.HasKey("ukupnoVremeUApplikaciji"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void RateFlowKeepsADialogUpAndSendsTheFeedback()
+	{
+		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		kpe.UpaliSobuSpavacu();
+		Host.Step();
+		Host.Tap("Lampe");                              // the first sleep asks
+		Assert.True(Host.Find("34.Rate1Dijalog").activeSelf);
+		Host.Tap("YesDugme");
+		Assert.True(Host.Find("35.Rate2Dijalog").activeSelf);
+		Assert.True(Konstante.dialogActive);            // mended: the next dialog is up, so it stays set
+		Host.Tap("4OrLess_Button");
+		Assert.True(Host.Find("36.TellUsWhyDijalog").activeSelf);
+		Assert.True(Konstante.dialogActive);
+
+		Host.Tap("Send_button");                        // nothing typed: cancelled, nothing sent
+		Assert.False(Host.Find("36.TellUsWhyDijalog").activeSelf);
+		Assert.Equal(1, Poziva("LogujFlurryDogadjaj", "Rate_feedback_canceled"));
+
+		kpe.UpaliTellUsWhyDijalog();
+		Host.Step();
+		Find<InputField>("FeedbackInput").text = "more cats";
+		Host.Tap("Send_button");
+		Assert.Contains("Engleski|", File.ReadAllText(Path.Combine(dataPath, "firebase-database.txt")));
+		Assert.Contains("more cats", File.ReadAllText(Path.Combine(dataPath, "firebase-database.txt")));
+
+		kpe.UpaliRate1Dijalog();
+		Host.Step();
+		Host.Tap("YesDugme");
+		Host.Tap("5Stars_Button");
+		Assert.Equal(1, Poziva("RazneFunkcije", "RateUS"));
+		Assert.False(Konstante.dialogActive);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void SettingsMuteTheMusicTurnNotificationsOffAndFollowTheLanguage()
+	{
+		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		Host.Tap("SettingsDugme");
+		Host.Wait(0.6f);
+		Assert.True(Host.Find("Drawer").activeInHierarchy);
+		Assert.Equal("English", Find<Text>("ImeJezika").text);
+		Assert.Equal("Interfejs 103", Find<Text>("ModelSize").text);
+
+		Host.Tap("SoundButton");
+		Assert.Equal(2, PlayerPrefs.GetInt("MuzikaOn"));
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.False(Host.Find("CheckMuzika").activeSelf);
+		Host.Tap("NotificationButton");
+		Assert.Equal(2, PlayerPrefs.GetInt("NotificationOn"));
+		Assert.False(Konstante.notifDozvojene);
+		Find<InputField>("ImeInput").text = "";
+		Host.Tap("xButton");
+		Host.Wait(0.6f);
+		Assert.False(Host.Find("Drawer").activeSelf);
+		Assert.Equal("Anna", PlayerPrefs.GetString("imeAvatara"));   // an emptied name falls back
+
+		string folder = Path.Combine(Resources.Root, "Lokalizacija", "Interfejs");
+		string francuski = Path.Combine(folder, "Francuski.xml");
+		File.WriteAllText(francuski, File.ReadAllText(Path.Combine(folder, "Engleski.xml")).Replace("Interfejs", "Interface"));
+		try
+		{
+			PlayerPrefs.SetString("jezik", "Francuski");     // as the language dialog leaves it
+			kpe.UpaliSettings();
+			Host.Wait(0.6f);
+			Assert.Equal("FRANÇAIS", Find<Text>("ImeJezika").text);
+			Assert.True(Host.Find("Zastava1").activeSelf);
+			Assert.False(Host.Find("Zastava0").activeSelf);
+			Assert.Equal("Interface 103", Find<Text>("ModelSize").text);
+		}
+		finally { File.Delete(francuski); PlayerPrefs.SetString("jezik", "Engleski"); }
+
+		Host.Tap("LegalAndSupportButton");
+		Assert.True(Host.Find("1.LegalAndSupportDijalog").activeSelf);
+		Host.Tap("PrivacyDugme");
+		Assert.Equal(1, Poziva("RazneFunkcije", "PrivacyPolicy"));
+		Host.Key(KeyCode.Escape);
+		Assert.False(Host.Find("1.LegalAndSupportDijalog").activeSelf);
+		Assert.True(Host.Find("ImeInput").activeSelf);
+
+		Host.Send("Komunikacija", "UpaliIgru", "pali");   // notifications may be scheduled, but are off
+		kpe.UpaliQuitDijalog();
+		Host.Step();
+		Host.Tap("YesDugme");
+		Assert.True(Host.QuitRequested);
+		Assert.Equal(0, Poziva("NotifikacijaStandardna"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void AgeScreenSendsTheBirthYearAndGenderAndTheNameFallsBackToAnna()
+	{
+		Load(0);                                        // Komunikacija stays through the scenes
+		Load(13);
+		GameObject godine = Host.Find("GodineEkran");
+		godine.SetActive(true);                         // the first run's screen
+		Host.Step(2);
+		AudioSource tik = Find<SliderZvuk>("Godine").zvuk;
+		Assert.Equal("21", Find<Text>("Godina21/Tekst").text);
+		Assert.False(tik.isPlaying);
+		Host.Tap("StrelicaGoreDugme");                  // one year down the slider: the next label ticks
+		Host.Wait(0.5f);
+		Assert.True(tik.isPlaying);
+		Host.Tap("TogglePol");                          // a short tap flips the toggle: male
+		Host.Wait(0.5f);
+		Assert.True(Host.Find("MuskiPol").activeSelf);
+		Host.Tap("OkDugme");
+
+		int godina = System.DateTime.Now.Year - 20;
+		Assert.Equal(godina, PlayerPrefs.GetInt("GodishteIgraca"));
+		AndroidCall poziv = AndroidJavaObject.Calls.Last(c => c.Method == "PodesiGodineIPol");
+		Assert.Equal(new object[] { godina, 1 }, poziv.Args);
+		Assert.Equal(1, Poziva("LogujFlurryDogadjaj", "PLAYER_AGE_18_TO_24"));
+		Host.Wait(1f);                                  // the loader goes on to the tutorial
+		Assert.Equal(13, SceneManager.GetActiveScene().buildIndex);
+
+		// the bedroom's name dialog: left empty, closed by Escape
+		Find<KontrolaProtokaKrozEkraneTut>("KontrolaProtokaKrozEkraneTut").UpaliSobuSpavacu();
+		Host.Step();
+		Host.Tap("Lampe");
+		Host.Wait(6f);
+		Find<InputField>("ImeInput").text = "";
+		Host.Key(KeyCode.Escape);
+		Host.Wait(0.2f);
+		Assert.Equal("Anna", PlayerPrefs.GetString("imeAvatara"));
+		Assert.Equal(12, KontrolaProtokaKrozEkraneTut.stepTutorial);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void FacebookScreensOpenAndCloseWithoutASignIn()
+	{
+		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		kpe.UpaliSobuSpavacu();
+		Host.Step();
+		Host.Tap("FacebookEkranDugme");                 // the bedroom's friends button
+		Animator drawer = Find<Animator>("FacebookEkranHolder");
+		Assert.Equal(1, drawer.GetInteger("param"));
+		Assert.True(Konstante.drawerActive);
+		Host.Tap("DugmeInvite");                        // the sign-in stand-in: nothing to invite, nobody listed
+		Assert.Equal(0, Host.Find("Content").transform.childCount);
+		Host.Tap("xButtonFacebook");
+		Assert.Equal(2, drawer.GetInteger("param"));
+		Assert.False(Konstante.drawerActive);
+
+		kpe.UpaliFacebookLogInDijalog();
+		Host.Step();
+		Host.Tap("LogInButton");
+		Assert.False(Host.Find("18.FaceLogInDijalog").activeSelf);
+		Assert.False(FacebookSve.facebooksve.DaLiSamLogovanNaFacebook());
+		Assert.False(Konstante.dialogActive);
+		AssertNoErrors();
 	}
 
 	[Fact]
