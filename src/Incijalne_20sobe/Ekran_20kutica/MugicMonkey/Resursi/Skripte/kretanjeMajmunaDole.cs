@@ -1,33 +1,6 @@
 using UnityEngine;
 
-// Catch the Cake: a monkey walking from side to side, turning at the borders; it stands still while the
-// game is paused, over or in its tutorial, and when a border stops it (GranicaLevo/GranicaDesno).
-public class kretanjeMajmunaDole : MonoBehaviour
+// Catch the Cake: the lower monkey, walking as the upper one does.
+public class kretanjeMajmunaDole : kretanjeMajmunaGore
 {
-	public float brzina = 2f;
-	bool kreceSe = true;
-	float smer = 1f;
-
-	void Update()
-	{
-		if (!kreceSe || kontrolaMajmuni.pauza || kontrolaMajmuni.krajIgre || kontrolaMajmuni.tutorijal)
-			return;
-		transform.Translate(Vector3.right * smer * brzina * Time.deltaTime);
-	}
-
-	void OnTriggerEnter2D(Collider2D collider)
-	{
-		if (collider.name.Contains("Granica"))
-			smer = -smer;
-	}
-
-	public void Stopiraj()
-	{
-		kreceSe = false;
-	}
-
-	public void NastaviKretnju()
-	{
-		kreceSe = true;
-	}
 }
