@@ -11,8 +11,7 @@ public class DecorTests : GameTest
 		PlayerPrefs.SetInt("brojKoina", coins);
 		PlayerPrefs.SetInt("brojDijamanata", diamonds);
 		Load(2);
-		Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane").UpaliDecorSobuDnevnu();
-		Host.Step(2);
+		Host.Tap("DecorDugme");
 		Assert.True(Host.Find("4DecorDnevna").activeInHierarchy);
 	}
 
@@ -64,6 +63,7 @@ public class DecorTests : GameTest
 		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(2, PlayerPrefs.GetInt("brojDijamanata"));
 		Assert.False(PlayerPrefs.HasKey("TimeOfPurchaseDnevna1"));
+		Assert.True(Host.Find("10.NotEnoughCoinsDijalog").activeSelf);
 	}
 
 	[Fact]
@@ -129,6 +129,41 @@ public class DecorTests : GameTest
 		Assert.Equal("spustiAnim", Find<Animator>("SobaNotifikacija").LastTrigger);
 		Host.Tap("SobaNotifikacija");
 		Assert.True(Host.Find("7DecorSpavaca").activeInHierarchy);
+	}
+
+	[Fact]
+	public void DressUp_BrowseBuyWear_LockedEyesStayLocked_OutfitSavedOnExit()
+	{
+		PlayerPrefs.SetString("PrviPut", "sad");
+		PlayerPrefs.SetInt("brojKoina", 500);
+		Load(2);
+		Host.Tap("DressUpDugme");
+		Assert.True(Host.Find("10ChangeDressUp").activeInHierarchy);
+		Assert.True(Host.Find("10ChangeDressUp/SelectButtons/Selected").activeSelf);
+
+		Host.Tap("DressUpStrelicaDesno");
+		Assert.True(Host.Find("10ChangeDressUp/SelectButtons/Buy").activeSelf);
+		Host.Tap("10ChangeDressUp/SelectButtons");
+		Assert.Equal(300, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Host.Find("10ChangeDressUp/SelectButtons/Selected").activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("characterActive0"));
+
+		Host.Tap("DressUpStrelicaDesno");
+		Assert.True(Host.Find("10ChangeDressUp/SelectButtons/LockedUntilLevel").activeSelf);
+		Host.Tap("10ChangeDressUp/SelectButtons");
+		Assert.Equal(300, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(1, PlayerPrefs.GetInt("characterActive0"));
+
+		Host.Tap("DuggmeKategorijeNaocare");
+		Assert.True(Host.Find("10ChangeDressUp/SelectButtons/Buy").activeSelf);
+		Host.Tap("10ChangeDressUp/SelectButtons");
+		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Host.Find("GlassesDeo1").activeSelf);
+
+		Host.Tap("DressUpExitDugme");
+		Assert.False(Host.Find("10ChangeDressUp").activeInHierarchy);
+		Assert.Equal("1#0#0#0#1#0#0#1", PlayerPrefs.GetString("PoslatoNaFirebase"));
+		Assert.Equal(new[] { true, true, false }, PlayerPrefsX.GetBoolArray("boughtCharacter0", false, 3));
 	}
 
 	[Fact]
