@@ -51,6 +51,7 @@ public class DecorTests : GameTest
 		Assert.False(Host.Find("4DecorDnevna").activeInHierarchy);
 		Assert.Equal(1, PlayerPrefs.GetInt("dnevnaActive0"));
 		Assert.Equal(new[] { false, true, false }, PlayerPrefsX.GetBoolArray("boughtDnevna0", false, 3));
+		AssertNoErrors();
 	}
 
 	[Fact]
@@ -64,6 +65,7 @@ public class DecorTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("brojDijamanata"));
 		Assert.False(PlayerPrefs.HasKey("TimeOfPurchaseDnevna1"));
 		Assert.True(Host.Find("10.NotEnoughCoinsDijalog").activeSelf);
+		AssertNoErrors();
 	}
 
 	[Fact]
@@ -82,6 +84,7 @@ public class DecorTests : GameTest
 		Assert.True(State("Selected"));
 		Assert.Equal(0, PlayerPrefs.GetInt("brojDijamanata"));
 		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
+		AssertNoErrors();
 	}
 
 	[Theory]
@@ -105,6 +108,7 @@ public class DecorTests : GameTest
 		Assert.True(PlayerPrefs.HasKey(timerKey));
 		Host.Tap(room + "ExitDugme");
 		Assert.False(Host.Find(ekran).activeInHierarchy);
+		AssertNoErrors();
 	}
 
 	[Fact]
@@ -129,6 +133,7 @@ public class DecorTests : GameTest
 		Assert.Equal("spustiAnim", Find<Animator>("SobaNotifikacija").LastTrigger);
 		Host.Tap("SobaNotifikacija");
 		Assert.True(Host.Find("7DecorSpavaca").activeInHierarchy);
+		AssertNoErrors();
 	}
 
 	[Fact]
@@ -164,6 +169,7 @@ public class DecorTests : GameTest
 		Assert.False(Host.Find("10ChangeDressUp").activeInHierarchy);
 		Assert.Equal("1#0#0#0#1#0#0#1", PlayerPrefs.GetString("PoslatoNaFirebase"));
 		Assert.Equal(new[] { true, true, false }, PlayerPrefsX.GetBoolArray("boughtCharacter0", false, 3));
+		AssertNoErrors();
 	}
 
 	[Fact]
@@ -193,5 +199,6 @@ public class DecorTests : GameTest
 		Assert.Equal(200, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(4, PlayerPrefs.GetInt("brojDijamanata"));
 		Assert.False(Host.Find("NoviLevelUp").activeSelf);
+		AssertNoErrors();
 	}
 }
