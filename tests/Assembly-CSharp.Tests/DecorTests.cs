@@ -11,8 +11,7 @@ public class DecorTests : GameTest
 		PlayerPrefs.SetInt("brojKoina", coins);
 		PlayerPrefs.SetInt("brojDijamanata", diamonds);
 		Load(2);
-		Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane").UpaliDecorSobuDnevnu();
-		Host.Step(2);
+		Host.Tap("DecorDugme");
 		Assert.True(Host.Find("4DecorDnevna").activeInHierarchy);
 	}
 
@@ -52,6 +51,7 @@ public class DecorTests : GameTest
 		Assert.False(Host.Find("4DecorDnevna").activeInHierarchy);
 		Assert.Equal(1, PlayerPrefs.GetInt("dnevnaActive0"));
 		Assert.Equal(new[] { false, true, false }, PlayerPrefsX.GetBoolArray("boughtDnevna0", false, 3));
+		AssertNoErrors();
 	}
 
 	[Fact]
@@ -64,6 +64,8 @@ public class DecorTests : GameTest
 		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(2, PlayerPrefs.GetInt("brojDijamanata"));
 		Assert.False(PlayerPrefs.HasKey("TimeOfPurchaseDnevna1"));
+		Assert.True(Host.Find("10.NotEnoughCoinsDijalog").activeSelf);
+		AssertNoErrors();
 	}
 
 	[Fact]
@@ -82,6 +84,7 @@ public class DecorTests : GameTest
 		Assert.True(State("Selected"));
 		Assert.Equal(0, PlayerPrefs.GetInt("brojDijamanata"));
 		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
+		AssertNoErrors();
 	}
 
 	[Theory]
@@ -105,6 +108,7 @@ public class DecorTests : GameTest
 		Assert.True(PlayerPrefs.HasKey(timerKey));
 		Host.Tap(room + "ExitDugme");
 		Assert.False(Host.Find(ekran).activeInHierarchy);
+		AssertNoErrors();
 	}
 
 	[Fact]
@@ -129,6 +133,43 @@ public class DecorTests : GameTest
 		Assert.Equal("spustiAnim", Find<Animator>("SobaNotifikacija").LastTrigger);
 		Host.Tap("SobaNotifikacija");
 		Assert.True(Host.Find("7DecorSpavaca").activeInHierarchy);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void DressUp_BrowseBuyWear_LockedEyesStayLocked_OutfitSavedOnExit()
+	{
+		PlayerPrefs.SetString("PrviPut", "sad");
+		PlayerPrefs.SetInt("brojKoina", 500);
+		Load(2);
+		Host.Tap("DressUpDugme");
+		Assert.True(Host.Find("10ChangeDressUp").activeInHierarchy);
+		Assert.True(Host.Find("10ChangeDressUp/SelectButtons/Selected").activeSelf);
+
+		Host.Tap("DressUpStrelicaDesno");
+		Assert.True(Host.Find("10ChangeDressUp/SelectButtons/Buy").activeSelf);
+		Host.Tap("10ChangeDressUp/SelectButtons");
+		Assert.Equal(300, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Host.Find("10ChangeDressUp/SelectButtons/Selected").activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("characterActive0"));
+
+		Host.Tap("DressUpStrelicaDesno");
+		Assert.True(Host.Find("10ChangeDressUp/SelectButtons/LockedUntilLevel").activeSelf);
+		Host.Tap("10ChangeDressUp/SelectButtons");
+		Assert.Equal(300, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(1, PlayerPrefs.GetInt("characterActive0"));
+
+		Host.Tap("DuggmeKategorijeNaocare");
+		Assert.True(Host.Find("10ChangeDressUp/SelectButtons/Buy").activeSelf);
+		Host.Tap("10ChangeDressUp/SelectButtons");
+		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Host.Find("GlassesDeo1").activeSelf);
+
+		Host.Tap("DressUpExitDugme");
+		Assert.False(Host.Find("10ChangeDressUp").activeInHierarchy);
+		Assert.Equal("1#0#0#0#1#0#0#1", PlayerPrefs.GetString("PoslatoNaFirebase"));
+		Assert.Equal(new[] { true, true, false }, PlayerPrefsX.GetBoolArray("boughtCharacter0", false, 3));
+		AssertNoErrors();
 	}
 
 	[Fact]
@@ -158,5 +199,6 @@ public class DecorTests : GameTest
 		Assert.Equal(200, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(4, PlayerPrefs.GetInt("brojDijamanata"));
 		Assert.False(Host.Find("NoviLevelUp").activeSelf);
+		AssertNoErrors();
 	}
 }
