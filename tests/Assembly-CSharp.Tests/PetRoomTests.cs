@@ -159,6 +159,7 @@ public class PetRoomTests : GameTest
 		Host.Wait(1);
 		Host.Tap("FunnyPotionDugme");                // 50 coins left: not enough, nothing taken
 		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Dijalog(10));
 		AssertNoErrors();
 	}
 
@@ -214,6 +215,7 @@ public class PetRoomTests : GameTest
 		Host.Tap("FriziderDugme");
 		Host.Tap("Hrana0");
 		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Dijalog(10));                   // not enough coins
 		Host.Tap("xDugmeFoodShop");
 		Assert.Equal(0, PlayerPrefsX.GetIntArray("kolicinaNamirnicaDrinks", 0, 8)[0]);
 		AssertNoErrors();
