@@ -5,69 +5,69 @@ using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
-    public static class MobileAds
-    {
-        public static string AppId { get; private set; }
-        public static void Initialize(string appId) { AppId = appId; }
-        public static void Initialize(Action<object> initCompleteAction) { initCompleteAction?.Invoke(null); }
-    }
+	public static class MobileAds
+	{
+		public static string AppId { get; private set; }
+		public static void Initialize(string appId) { AppId = appId; }
+		public static void Initialize(Action<object> initCompleteAction) { initCompleteAction?.Invoke(null); }
+	}
 
-    public class AdRequest
-    {
-        AdRequest() { }
-        public class Builder
-        {
-            public AdRequest Build() => new AdRequest();
-        }
-    }
+	public class AdRequest
+	{
+		AdRequest() { }
+		public class Builder
+		{
+			public AdRequest Build() => new AdRequest();
+		}
+	}
 
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message { get; set; }
-    }
+	public class AdFailedToLoadEventArgs : EventArgs
+	{
+		public string Message { get; set; }
+	}
 
-    public class UnifiedNativeAdEventArgs : EventArgs
-    {
-        public UnifiedNativeAd nativeAd { get; set; }
-    }
+	public class UnifiedNativeAdEventArgs : EventArgs
+	{
+		public UnifiedNativeAd nativeAd { get; set; }
+	}
 
-    public class AdLoader
-    {
-        public string AdUnitId { get; }
-        public event EventHandler<UnifiedNativeAdEventArgs> OnUnifiedNativeAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        AdLoader(string adUnitId) { AdUnitId = adUnitId; }
+	public class AdLoader
+	{
+		public string AdUnitId { get; }
+		public event EventHandler<UnifiedNativeAdEventArgs> OnUnifiedNativeAdLoaded;
+		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+		AdLoader(string adUnitId) { AdUnitId = adUnitId; }
 
-        public void LoadAd(AdRequest request)
-        {
-            OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
-        }
+		public void LoadAd(AdRequest request)
+		{
+			OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+		}
 
-        public class Builder
-        {
-            readonly string id;
-            public Builder(string adUnitId) { id = adUnitId; }
-            public Builder ForUnifiedNativeAd() => this;
-            public AdLoader Build() => new AdLoader(id);
-        }
-    }
+		public class Builder
+		{
+			readonly string id;
+			public Builder(string adUnitId) { id = adUnitId; }
+			public Builder ForUnifiedNativeAd() => this;
+			public AdLoader Build() => new AdLoader(id);
+		}
+	}
 
-    public class UnifiedNativeAd
-    {
-        UnifiedNativeAd() { }
-        public string GetHeadlineText() => "";
-        public string GetBodyText() => "";
-        public string GetCallToActionText() => "";
-        public string GetAdvertiserText() => "";
-        public Texture2D GetIconTexture() => null;
-        public Texture2D GetAdChoicesLogoTexture() => null;
-        public List<Texture2D> GetImageTextures() => new List<Texture2D>();
-        public bool RegisterHeadlineTextGameObject(GameObject go) => false;
-        public bool RegisterBodyTextGameObject(GameObject go) => false;
-        public bool RegisterCallToActionGameObject(GameObject go) => false;
-        public bool RegisterIconImageGameObject(GameObject go) => false;
-        public bool RegisterAdChoicesLogoGameObject(GameObject go) => false;
-        public int RegisterImageGameObjects(List<GameObject> gameObjects) => 0;
-        public void Destroy() { }
-    }
+	public class UnifiedNativeAd
+	{
+		UnifiedNativeAd() { }
+		public string GetHeadlineText() => "";
+		public string GetBodyText() => "";
+		public string GetCallToActionText() => "";
+		public string GetAdvertiserText() => "";
+		public Texture2D GetIconTexture() => null;
+		public Texture2D GetAdChoicesLogoTexture() => null;
+		public List<Texture2D> GetImageTextures() => new List<Texture2D>();
+		public bool RegisterHeadlineTextGameObject(GameObject go) => false;
+		public bool RegisterBodyTextGameObject(GameObject go) => false;
+		public bool RegisterCallToActionGameObject(GameObject go) => false;
+		public bool RegisterIconImageGameObject(GameObject go) => false;
+		public bool RegisterAdChoicesLogoGameObject(GameObject go) => false;
+		public int RegisterImageGameObjects(List<GameObject> gameObjects) => 0;
+		public void Destroy() { }
+	}
 }
