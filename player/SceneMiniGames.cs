@@ -30,6 +30,18 @@ public static partial class Scenes
 		return g;
 	}
 
+	// A board's places the user drags or taps (its stand-in raycasts them): name1..nameN.
+	static GameObject[] MgPolja(string name, GameObject parent, int n)
+	{
+		GameObject[] polja = new GameObject[n];
+		for (int i = 0; i < n; i++)
+		{
+			polja[i] = MgObj(name + (i + 1), parent);
+			polja[i].AddComponent<BoxCollider>();
+		}
+		return polja;
+	}
+
 	static TextMesh MgTekst(string name, GameObject parent)
 	{
 		return MgObj(name, parent).AddComponent<TextMesh>();
@@ -113,7 +125,7 @@ public static partial class Scenes
 		MgKrajEkran(kraj, out k.leaderBoardDugme, out k.restartDugme, out k.leaderBoardOkvir, out k.restartOkvir);
 	}
 
-	// Scene 9: Draw Lines. The timer starts at the first tap; the HUD shows coins and points won.
+	// Scene 9: Draw Lines. The timer starts at the first tap; the HUD shows what the board (a stand-in) wins.
 	static void DrawLines()
 	{
 		Camera kamera = MgObj("Main Camera", null).AddComponent<Camera>();
@@ -179,6 +191,9 @@ public static partial class Scenes
 		s.revievEkran = prvi;
 		s.missingBonus = drugi;
 		s.krajEkran = kraj;
+
+		GameObject tabla = MgObj("Tabla", null);
+		tabla.AddComponent<TablaDrawLines>().tacke = MgPolja("Tacka", tabla, 4);
 	}
 
 	// Scene 7: Catch the Cake. Cakes are thrown up from the bottom at two monkeys walking between the side borders.
@@ -302,8 +317,8 @@ public static partial class Scenes
 		km.majmunDole = dole.transform;
 	}
 
-	// Scene 4: Connect (Juicy Splash). Its board isn't in src/; LevelManager keeps the score and coins and ends
-	// the game; the shared pause screen (PauseScript) and Connect's own end screen.
+	// Scene 4: Connect (Juicy Splash). Its board isn't in src/ (a stand-in, on the HUD that the pause hides); LevelManager
+	// keeps the score and coins and ends the game; the shared pause screen (PauseScript) and Connect's own end screen.
 	static void Connect()
 	{
 		Camera kamera = MgObj("Main Camera", null).AddComponent<Camera>();
@@ -330,5 +345,8 @@ public static partial class Scenes
 
 		LevelManager lm = MgObj("LevelManager", null).AddComponent<LevelManager>();
 		lm.krajEkran = kraj;
+
+		GameObject tabla = MgObj("Tabla", hud);
+		tabla.AddComponent<TablaConnect>().kvadrati = MgPolja("Kvadrat", tabla, 4);
 	}
 }
