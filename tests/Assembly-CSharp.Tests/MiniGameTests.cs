@@ -5,7 +5,7 @@ using Xunit;
 using Prefs = UnityEngine.PlayerPrefs;
 
 // Issue 9: the mini-games Draw Lines (9), Catch the Cake (7) and Connect (4) with their HUD, pause, revive and
-// end screens. The games' cores aren't in src/, so a test sets what was won as the core would.
+// end screens. Draw Lines and Connect are played on the player's stand-in boards (issue 15).
 public class MiniGameTests : GameTest
 {
 	// Enters a mini-game with scene 0's persistent Komunikacija alive.
@@ -21,6 +21,14 @@ public class MiniGameTests : GameTest
 	static bool Android(string metod, string arg)
 	{
 		return AndroidJavaObject.Calls.Any(c => c.Method == metod && c.Args.Length > 0 && (string)c.Args[0] == arg);
+	}
+
+	// Joins both pairs of Draw Lines' dots, level after level.
+	static void Spoji(int nivoa)
+	{
+		for (int i = 0; i < nivoa; i++)
+			foreach (int t in new[] { 1, 3 })
+				Host.Drag(Host.Find("Tacka" + t), Vector3.zero, Host.Find("Tacka" + (t + 1)));
 	}
 
 	// J30: a tile of the main scene's menu loads its game, and leaving the game brings the menu back; a tired pet
@@ -55,24 +63,33 @@ public class MiniGameTests : GameTest
 		Assert.False(Aktivan("9.ToTiredDijalog"));
 	}
 
-	// J31: the time runs out without a video to offer: the end screen keeps the coins and the high score and counts
-	// the game for the Draw Lines missions; Quit leaves for the main scene with the winnings cleared.
+	// J31: a drag joins a dot to its pair only (the first drag starts the timer); both pairs joined win the level
+	// (points and coins on the HUD) and the next one starts. The time runs out without a video to offer: the end
+	// screen keeps the coins and the high score and counts the game for the Draw Lines missions; Quit leaves for the
+	// main scene with the winnings cleared.
 	[Fact]
-	public void DrawLines_TimeRunsOut_CoinsAndHighScoreKept_QuitToMainScene()
+	public void DrawLines_LevelsWon_TimeRunsOut_CoinsAndHighScoreKept_QuitToMainScene()
 	{
 		Udji(9);
-		Prefs.SetInt("brojKoina", 100);
-		SelectLevelManualy.brojOsvojenihNovcica = 12;
-		SelectLevelManualy.brojOsvojenihPoena = 30;
-		Host.Tap("PocetniObjekat");
-		Host.Wait(14f);
+		int koina = Prefs.GetInt("brojKoina");
+		Host.Drag(Host.Find("Tacka1"), Vector3.zero, Host.Find("Tacka3"));
+		Host.Drag(Host.Find("Tacka3"), Vector3.zero, Host.Find("Tacka4"));
+		Assert.False(Aktivan("PocetniObjekat"));
+		Assert.Equal("0", Tekst("PoeniTxt"));
+		Host.Drag(Host.Find("Tacka1"), Vector3.zero, Host.Find("Tacka2"));
+		Assert.Equal("10", Tekst("PoeniTxt"));
+		Assert.Equal("5", Tekst("NovciciTxt"));
+		Host.Drag(Host.Find("Tacka1"), Vector3.zero, Host.Find("Tacka2"));
+		Assert.Equal("10", Tekst("PoeniTxt"));
+		Spoji(1);
+		Host.Wait(13f);
 		Assert.False(Aktivan("KrajIgriceDrawLines"));
 		Host.Wait(2f);
 		Assert.True(Aktivan("KrajIgriceDrawLines"));
 		Assert.False(Aktivan("HUD"));
-		Assert.Equal(112, Prefs.GetInt("brojKoina"));
-		Assert.Equal(30, Prefs.GetInt("scoreDrawLines"));
-		Assert.Equal("12", Tekst("NovcicTxt"));
+		Assert.Equal(koina + 10, Prefs.GetInt("brojKoina"));
+		Assert.Equal(20, Prefs.GetInt("scoreDrawLines"));
+		Assert.Equal("10", Tekst("NovcicTxt"));
 		Assert.Equal(1, Prefs.GetInt("Misija28"));
 
 		Host.Tap("QuitDugme");
@@ -81,7 +98,7 @@ public class MiniGameTests : GameTest
 		Assert.Equal(0, SelectLevelManualy.brojOsvojenihNovcica);
 	}
 
-	// J31: pause stops the timer, resume runs it on.
+	// J31: pause stops the timer and the board, resume runs them on.
 	[Fact]
 	public void DrawLines_PauseStopsTimer_ResumeRunsIt()
 	{
@@ -94,6 +111,8 @@ public class MiniGameTests : GameTest
 		float sekunde = NoviTajmer.sekundeDoKraja;
 		Host.Wait(3f);
 		Assert.Equal(sekunde, NoviTajmer.sekundeDoKraja);
+		Spoji(1);
+		Assert.Equal("0", Tekst("PoeniTxt"));
 
 		Host.Tap("ResumeDugme");
 		Assert.False(Aktivan("PauseEkran"));
@@ -103,15 +122,20 @@ public class MiniGameTests : GameTest
 		Assert.True(NoviTajmer.sekundeDoKraja < sekunde - 0.5f);
 	}
 
-	// J31: with a video to offer, the revive screen asks for it; nothing is given until the game's own callback,
-	// which starts a new timer with the winnings kept.
+	// J31: with coins won and a video to offer, the revive screen asks for it; nothing is given until the game's own
+	// callback, which starts a new round with the winnings kept; that round's end screen pays them all.
 	[Fact]
-	public void DrawLines_ReviveForVideo_PaidOnlyOnCallback()
+	public void DrawLines_ReviveForVideo_PaidOnlyOnCallback_SecondRoundPays()
 	{
 		Udji(9);
-		Konstante.imaVideoReklame = true;
-		SelectLevelManualy.brojOsvojenihNovcica = 8;
+		int koina = Prefs.GetInt("brojKoina");
+		Host.Send("Komunikacija", "ProverioVideoReklame", "ima");
 		Host.Tap("PocetniObjekat");
+		Host.Wait(16f);
+		Assert.True(Aktivan("KrajIgriceDrawLines"));
+		Host.Tap("RestartDugme");
+		Host.Step(3);
+		Spoji(1);
 		Host.Wait(16f);
 		Assert.True(Aktivan("RevievEkranPrvi"));
 		Host.Tap("YesDugme");
@@ -122,8 +146,16 @@ public class MiniGameTests : GameTest
 		Host.Step(3);
 		Assert.True(Aktivan("PocetniObjekat"));
 		Assert.False(Aktivan("RevievEkranPrvi"));
-		Assert.Equal(8, SelectLevelManualy.brojOsvojenihNovcica);
+		Assert.Equal("5", Tekst("NovciciTxt"));
 		Assert.True(NoviTajmer.sekundeDoKraja > 13f);
+
+		Spoji(1);
+		Host.Wait(16f);
+		Host.Tap("NoDugme");
+		Host.Step();
+		Assert.True(Aktivan("KrajIgriceDrawLines"));
+		Assert.Equal(koina + 10, Prefs.GetInt("brojKoina"));
+		Assert.Equal(20, Prefs.GetInt("scoreDrawLines"));
 	}
 
 	// J31: declining the revive with 50 coins or more offers double coins for a video; the video doubles them.
@@ -131,18 +163,17 @@ public class MiniGameTests : GameTest
 	public void DrawLines_DoubleCoinsScreen_VideoDoublesCoins()
 	{
 		Udji(9);
-		Prefs.SetInt("brojKoina", 0);
-		Konstante.imaVideoReklame = true;
-		SelectLevelManualy.brojOsvojenihNovcica = 60;
-		Host.Tap("PocetniObjekat");
+		int koina = Prefs.GetInt("brojKoina");
+		Host.Send("Komunikacija", "ProverioVideoReklame", "ima");
+		Spoji(10);
 		Host.Wait(16f);
 		Host.Tap("NoDugme");
 		Assert.True(Aktivan("RevievEkranDrugi"));
-		Assert.Equal("120", Tekst("CoinsText"));
+		Assert.Equal("100", Tekst("CoinsText"));
 		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
 		Host.Step(2);
 		Assert.True(Aktivan("KrajIgriceDrawLines"));
-		Assert.Equal(120, Prefs.GetInt("brojKoina"));
+		Assert.Equal(koina + 100, Prefs.GetInt("brojKoina"));
 	}
 
 	// Throws a cake at the named target's place.
@@ -221,8 +252,10 @@ public class MiniGameTests : GameTest
 		Assert.Equal(1, kontrolaMajmuni.scoreBroj);
 	}
 
-	// J33: the shared pause screen turns the sound off and resumes; Connect's end keeps the coins and the high
-	// score; the double-coins purchase stays unpaid until the store's own callback, which pays the coins once more.
+	// J33: the shared pause screen turns the sound off and resumes; a tap on a square, then on another of its type,
+	// scores and wins a coin, one of another type doesn't; after 3 moves the round ends by itself: Connect's end
+	// keeps the coins and the high score; the double-coins purchase stays unpaid until the store's own callback,
+	// which pays the coins once more.
 	[Fact]
 	public void Connect_PauseSound_EndKeepsCoins_DoubleCoinsPaidOnPurchase()
 	{
@@ -235,19 +268,20 @@ public class MiniGameTests : GameTest
 		Assert.True(Aktivan("HUD"));
 		Assert.False(Aktivan("PauseEkran"));
 
-		Prefs.SetInt("brojKoina", 50);
-		LevelManager.GlobalScore = 240;
-		LevelManager.THIS.CoinsWon = 15;
-		LevelManager.THIS.KrajIgre();
-		Host.Step(2);
-		Assert.Equal(65, Prefs.GetInt("brojKoina"));
-		Assert.Equal(240, Prefs.GetInt("ConnectHighScore"));
-		Assert.Equal("15", Tekst("BrojKoina"));
+		int koina = Prefs.GetInt("brojKoina");
+		foreach (string kvadrat in new[] { "Kvadrat1", "Kvadrat2", "Kvadrat1", "Kvadrat3", "Kvadrat3" })
+			Host.Tap(kvadrat);
+		Assert.False(Aktivan("KrajIgriceConnect"));
+		Host.Tap("Kvadrat4");
+		Assert.True(Aktivan("KrajIgriceConnect"));
+		Assert.Equal(koina + 2, Prefs.GetInt("brojKoina"));
+		Assert.Equal(20, Prefs.GetInt("ConnectHighScore"));
+		Assert.Equal("2", Tekst("BrojKoina"));
 
 		Host.Tap("DoubleCoinsDugme");
 		Assert.True(Android("KupiConsumableInApp", "DoubleCoins"));
-		Assert.Equal(65, Prefs.GetInt("brojKoina"));
+		Assert.Equal(koina + 2, Prefs.GetInt("brojKoina"));
 		Host.Send("Komunikacija", "KupioInApp", "DoubleCoins");
-		Assert.Equal(80, Prefs.GetInt("brojKoina"));
+		Assert.Equal(koina + 4, Prefs.GetInt("brojKoina"));
 	}
 }
