@@ -252,14 +252,16 @@ public class MiniGameTests : GameTest
 		Assert.Equal(1, kontrolaMajmuni.scoreBroj);
 	}
 
-	// J33: the shared pause screen turns the sound off and resumes; a tap on a square, then on another of its type,
-	// scores and wins a coin, one of another type doesn't; after 3 moves the round ends by itself: Connect's end
-	// keeps the coins and the high score; the double-coins purchase stays unpaid until the store's own callback,
-	// which pays the coins once more.
+	// J33: the shared pause screen turns the sound off, resumes and restarts the round from 0; a tap on a square, then
+	// on another of its type, scores and wins a coin, one of another type doesn't; after 3 moves the round ends by
+	// itself: Connect's end keeps the coins and the high score; the double-coins purchase stays unpaid until the
+	// store's own callback, which pays the coins once more.
 	[Fact]
 	public void Connect_PauseSound_EndKeepsCoins_DoubleCoinsPaidOnPurchase()
 	{
 		Udji(4);
+		Host.Tap("Kvadrat1");
+		Host.Tap("Kvadrat2");
 		Host.Tap("PauseDugme");
 		Host.Tap("SoundOnOffDugme");
 		Assert.Equal(0f, AudioListener.volume);
@@ -267,6 +269,9 @@ public class MiniGameTests : GameTest
 		Host.Tap("ResumeDugme");
 		Assert.True(Aktivan("HUD"));
 		Assert.False(Aktivan("PauseEkran"));
+		Host.Tap("PauseDugme");
+		Host.Tap("RestartDugme");
+		Host.Step(3);
 
 		int koina = Prefs.GetInt("brojKoina");
 		foreach (string kvadrat in new[] { "Kvadrat1", "Kvadrat2", "Kvadrat1", "Kvadrat3", "Kvadrat3" })

@@ -13,6 +13,7 @@ public class LevelManager : MonoBehaviour
 	void Awake()
 	{
 		THIS = this;
+		GlobalScore = 0;
 	}
 
 	public void KrajIgre()
