@@ -229,6 +229,7 @@ public static partial class Scenes
 		wheeloffortune kolo = tocak.pivotTocak.gameObject.AddComponent<wheeloffortune>();
 		kolo.HudCamera = ekoKamera; kolo.tocak = tocak;
 		kolo.animTocka = tocak.pivotTocak.gameObject.AddComponent<Animator>();
+		tocak.pivotTocak.gameObject.AddComponent<WheelClip>().animator = kolo.animTocka;
 		kolo.strelica = EkoObj("Strelica", tocakGO.transform).transform;
 		kolo.lampiceGore = EkoObj("LampiceGore", tocakGO.transform).AddComponent<Animation>();
 		kolo.lampiceDole = EkoObj("LampiceDole", tocakGO.transform).AddComponent<Animation>();
@@ -434,5 +435,18 @@ public static partial class Scenes
 		GameObject g = new GameObject(name);
 		g.transform.SetParent(parent.transform, false);
 		return g;
+	}
+}
+
+// Stands in for the wheel of fortune's spinning clip (the Animator plays no clips here): while the wheel's animator
+// runs its spinning state (bool "pokreniTocak"), the clip turns the pivot one turn in 1.2 s at speed 1, faster at the
+// animator's speed, so the field the wheel stops on comes from how long and how fast it turned.
+public class WheelClip : MonoBehaviour
+{
+	public Animator animator;
+
+	void Update()
+	{
+		if (animator.enabled && animator.GetBool("pokreniTocak")) transform.Rotate(0f, 0f, animator.speed * Time.deltaTime * 360f / 1.2f);
 	}
 }

@@ -53,6 +53,10 @@ public static partial class Scenes
 		PodesavanjeModela model = Novi("PodesavanjeModela", null).AddComponent<PodesavanjeModela>();
 		protok.podModela = model;
 		PodesiModel(model, ljubimac.transform);
+		// its controller's behaviours: the reactions to taps on its body and to coming back from decor, dress-up and
+		// manicure go back to the idle; the dress-up's reactions and the fortune cookie give their length
+		Stanja<ReturnToIdlePatch>(avatar, 30, 31, 32, 33, 34, 35, 36, 37, 38, 43, 50, 51, 58);
+		Stanja<ReturnAnimDuration>(avatar, 47, 48, 52);
 
 		// the four room buttons of the HUD, with their need bars
 		Transform zajednicko = protok.ZajednickoZaSobe.transform;
@@ -319,7 +323,10 @@ public static partial class Scenes
 	static void PranjeZuba(KontrolaProtokaKrozEkrane protok, PodesavanjeModela model, KontrolaAnimacija animacije, KontrolaZvuka zvuk,
 		ScreenShotKontroler slikanje, CoinsKontroler novcici, GameObject zubiHud, GameObject zubi3d)
 	{
-		Komp<KontrolaAnimacija_PranjeZuba>(Host.Find("KontrolaAnimacija_PranjeZuba") ?? Novi("KontrolaAnimacija_PranjeZuba", zubi3d.transform)).animacije = animacije;
+		Komp<KontrolaAnimacija_PranjeZuba>(Host.Find("KontrolaAnimacija_PranjeZuba") ?? Novi("KontrolaAnimacija_PranjeZuba", null)).animacije = animacije;
+		// the pet's states in this room: its reactions go back to the room's idle, and in the idle it listens
+		Stanja<SkriptaZaStanjaScenaPranjaZuba>(animacije.avatarAnimator, 70, 71, 73, 74, 75, 76);
+		Stanja<SkriptaZaStanjeSlusanja_PranjeZuba>(animacije.avatarAnimator, 69);
 		PranjeZubaSobaPosebnaScena soba = Komp<PranjeZubaSobaPosebnaScena>(zubiHud);
 		soba.kontrolaProtoka = protok; soba.podesiModel = model; soba.HudCamera = hudKamera; soba.animacijePranjeZuba = animacije;
 		soba.kojiZvuk = zvuk; soba.screenShootKontroler = slikanje; soba.objektiPranjeZuba = new GameObject[0];
@@ -369,6 +376,12 @@ public static partial class Scenes
 	}
 
 	// ---- helpers ----
+
+	// attaches a behaviour of the pet's controller to the states of these animations (BrojAnimacije picks the state)
+	static void Stanja<T>(Animator animator, params int[] stanja) where T : StateMachineBehaviour, new()
+	{
+		foreach (int s in stanja) animator.AddBehaviour("BrojAnimacije", s, ScriptableObject.CreateInstance<T>());
+	}
 
 	// runs the wiring once the scene is built (the builder's Awake comes after every part has made its objects)
 	sealed class PovezivanjeSoba : MonoBehaviour

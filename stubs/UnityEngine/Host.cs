@@ -161,6 +161,10 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in LiveBehaviours()) if (Live(mb) && mb.started) mb.CallMessage("Update");
 			RunInvokes();
 			Resume("update");
+			foreach (GameObject g in AllObjects())
+				if (g.activeInHierarchy)
+					foreach (Component c in g.components.ToArray())
+						if (c is Animator a && a.enabled && !a.destroyed) a.UpdateStates();
 			foreach (MonoBehaviour mb in LiveBehaviours()) if (Live(mb) && mb.started) mb.CallMessage("LateUpdate");
 			Resume("end");
 			RunDestroys();

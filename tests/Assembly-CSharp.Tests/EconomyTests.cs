@@ -140,8 +140,12 @@ public class EconomyTests : GameTest
 		Assert.False(PlayerPrefs.HasKey("PokupioDnevnuNagradu4"));
 	}
 
+	// the field under the pointer: the wheel turned by its clip as long as it spun
+	static PodesavanjePoljaNaTocku FieldStoppedOn() =>
+		Find<PodesavanjePoljaNaTocku>("Polje" + (int)Host.Find("PivotTocak").transform.localEulerAngles.z / 45);
+
 	[Fact]
-	public void WheelOpensAfterTheShopVideoPaysItsFieldAndSpinsAgainForAnotherVideo()
+	public void WheelOpensAfterTheShopVideoPaysTheFieldItStopsOnAndSpinsAgainForAnotherVideo()
 	{
 		Main(coins: 0, diamonds: 0);
 		Host.Send("Komunikacija", "ProverioVideoReklame", "ima");  // the Android side has a video ready
@@ -151,24 +155,23 @@ public class EconomyTests : GameTest
 		Assert.True(AndroidCalled("PustiVideoReklame", "shopCoins"));
 		Assert.False(Active("13.TocakSreceEkran"));
 		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
-		Host.Wait(0.5f);
+		Host.Wait(0.6f);
 		Assert.True(Active("13.TocakSreceEkran") && Active("StopDugme"));
-
-		Transform pivot = Host.Find("PivotTocak").transform;
-		pivot.localEulerAngles = new Vector3(0, 0, 100);          // field 2: diamonds
-		int won = Find<PodesavanjePoljaNaTocku>("Polje2").VratiKolicinuNagrade();
-		Host.Tap("StopDugme");
+		Host.Tap("StopDugme");                                    // stopped by hand after 0.6 s: a diamond field
 		Host.Step(3);
-		Assert.Equal(won, PlayerPrefs.GetInt("brojDijamanata"));
+		PodesavanjePoljaNaTocku first = FieldStoppedOn();
+		Assert.Equal(PodesavanjePoljaNaTocku.TipPoljaNagrade.Dijamanti, first.VratiTipNagrade());
+		Assert.Equal(first.VratiKolicinuNagrade(), PlayerPrefs.GetInt("brojDijamanata"));
 		Host.Tap("CollectDugme");
 
 		Host.Wait(1.1f);
 		Host.Tap("WatchDugme");
 		Assert.True(AndroidCalled("PustiVideoReklame", "tocakSrece"));
 		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
-		pivot.localEulerAngles = new Vector3(0, 0, 10);           // field 0: coins
-		Host.Wait(6f);                                            // stops by itself after 5 s
-		Assert.Equal(Find<PodesavanjePoljaNaTocku>("Polje0").VratiKolicinuNagrade(), PlayerPrefs.GetInt("brojKoina"));
+		Host.Wait(6f);                                            // stops by itself after 5 s, on another field
+		PodesavanjePoljaNaTocku second = FieldStoppedOn();
+		Assert.Equal(PodesavanjePoljaNaTocku.TipPoljaNagrade.Koini, second.VratiTipNagrade());
+		Assert.Equal(second.VratiKolicinuNagrade(), PlayerPrefs.GetInt("brojKoina"));
 		Host.Tap("CollectDugme");
 		Host.Tap("CloseDugmeSaVideom");
 		Assert.False(Active("13.TocakSreceEkran"));

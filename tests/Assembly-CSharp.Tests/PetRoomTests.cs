@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -40,7 +41,7 @@ public class PetRoomTests : GameTest
 	}
 
 	[Fact]
-	public void AHungryPetsIdlesAskForFoodRoomByRoom()
+	public void TapsOnTheHeadAndBellyEndInTheIdlesOfAHungryPetThatAskForFoodRoomByRoom()
 	{
 		Glavna(() => PlayerPrefs.SetInt("EnergijaKuhinja", 5));
 		Assert.True(Konstante.gladanJe);
@@ -48,6 +49,14 @@ public class PetRoomTests : GameTest
 		Assert.Equal(3, Anim);
 		Host.Tap("LazniLoaderDugme");               // the fake loader's dialog holds the bubbles back
 		Host.Wait(1.1f);
+		Host.Tap("GlavaKol"); Host.Step();
+		Assert.Equal(30, Anim);
+		Host.Wait(1.1f);                            // the reaction's clip ends: back to the hungry idle
+		Assert.Equal(3, Anim);
+		Host.Tap("StomakKol");
+		Assert.True(Anim == 33 || Anim == 34);
+		Host.Wait(1.1f);
+		Assert.Equal(3, Anim);
 		Host.Tap("SpavacaSobaDugme");               // the next idle asks for food with a bubble
 		Assert.Equal(68, Anim);
 		Assert.True(Aktivan("Bubble4"));
@@ -273,6 +282,12 @@ public class PetRoomTests : GameTest
 		Host.Tap("KupatiloSobaDugme");
 		Host.Tap("Lavaboi_Ogledala");
 		Assert.True(U<KontrolaPranjaZuba>());
+		Assert.Equal(70, Anim);                     // dirty teeth: it complains, then goes back to the room's idle
+		Host.Wait(1.1f);
+		Assert.Equal(69, Anim);
+		int pitanja = AndroidJavaObject.Calls.Count(c => c.Method == "CheckMicPermision");
+		Host.Wait(1);                               // in the idle it tries to listen every 0.3 s
+		Assert.True(AndroidJavaObject.Calls.Count(c => c.Method == "CheckMicPermision") >= pitanja + 3);
 		Assert.True(Aktivan("komadici1"));
 		Host.PointAt(Host.Find("Sisaljka")); Host.MouseDown(); Host.Step();
 		foreach (string k in new[] { "komadici1", "komadici2", "komadici3" }) { Host.PointAt(Input.mousePosition, Host.Find(k)); Host.Step(20); }
