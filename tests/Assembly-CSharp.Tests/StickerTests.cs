@@ -75,6 +75,18 @@ public class StickerTests : GameTest
 	}
 
 	[Fact]
+	public void FirstVisitsTutorialOpensItsOneBag()
+	{
+		Load(11);
+		Assert.Equal("1", Find<TextMesh>("NumberOfBags").text);
+		Host.Tap("CloseTutorial1");
+		Host.Tap("CloseTutorial2");
+		Assert.True(Active("OpenBagOfStickers"));
+		Assert.Equal(0, PlayerPrefs.GetInt("NeotvoreniStikeri"));
+		AssertNoErrors();
+	}
+
+	[Fact]
 	public void FiveDuplicatesTradeForAPackFewerShowTheInfoEscapeGoesBack()
 	{
 		Album(0, 0);

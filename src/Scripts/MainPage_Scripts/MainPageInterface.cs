@@ -8,7 +8,7 @@ public class MainPageInterface : MonoBehaviour {
 
 	void OnEnable(){
 
-		int pom = PlayerPrefs.GetInt("NeotvoreniStikeri", 0);
+		int pom = PlayerPrefs.GetInt("NeotvoreniStikeri", 1);
 
 		if (pom > 0 && nemaStikere) {
 			//ima neotvorenih kesica
@@ -33,7 +33,7 @@ public class MainPageInterface : MonoBehaviour {
 
 	public void ProveriDugmice(){
 
-		int pom = PlayerPrefs.GetInt("NeotvoreniStikeri", 0);
+		int pom = PlayerPrefs.GetInt("NeotvoreniStikeri", 1);
 
 		if (pom > 0 && nemaStikere) {
 			//ima neotvorenih kesica

@@ -103,7 +103,7 @@ public class SwitchScene : MonoBehaviour
 
         }
 
-        int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 0);
+        int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 1);
         numberOfBagsText.text = numberOfBags.ToString();
         if(numberOfBags == 0)
         {
@@ -218,7 +218,7 @@ public class SwitchScene : MonoBehaviour
                                                 if (tutorial2Parent.activeInHierarchy == true)
                                                 {
                                                     tutorial2Parent.SetActive(false);
-                                                    int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 0);
+                                                    int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 1);
                                                     if (numberOfBags > 0)
                                                     {
                                                         numberOfBags = numberOfBags - 1;
@@ -305,7 +305,7 @@ public class SwitchScene : MonoBehaviour
 
         if (Input.GetKeyUp(KeyCode.B))
         {
-            int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 0);
+            int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 1);
             numberOfBags = numberOfBags + 1;
             PlayerPrefs.SetInt("NeotvoreniStikeri", numberOfBags);
             numberOfBagsText.text = numberOfBags.ToString();
@@ -348,7 +348,7 @@ public class SwitchScene : MonoBehaviour
                 Debug.Log("Klik na: " + hit.transform.name);
                 if (hit.transform == ButtonOpenBag || hit.transform == ButtonCloseTutorial2)
                 {
-                    int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 0);
+                    int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 1);
                     if (numberOfBags > 0)
                     {
                         numberOfBags = numberOfBags - 1;
@@ -762,7 +762,7 @@ public class SwitchScene : MonoBehaviour
 
     public void DobioKesicu()
     {
-        int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 0);
+        int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 1);
         numberOfBags = numberOfBags + 1;
         PlayerPrefs.SetInt("NeotvoreniStikeri", numberOfBags);
         numberOfBagsText.text = numberOfBags.ToString();
@@ -792,7 +792,7 @@ public class SwitchScene : MonoBehaviour
         nagrade[2].SetActive(false);
         kupljenoNesto.SetTrigger("KupioNesto");
         Debug.Log("KupiKesicu1");
-        int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 0);
+        int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 1);
         numberOfBags = numberOfBags + 1;
         PlayerPrefs.SetInt("NeotvoreniStikeri", numberOfBags);
         numberOfBagsText.text = numberOfBags.ToString();
@@ -820,7 +820,7 @@ public class SwitchScene : MonoBehaviour
         nagrade[2].SetActive(false);
         kupljenoNesto.SetTrigger("KupioNesto");
         Debug.Log("KupiKesicu2");
-        int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 0);
+        int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 1);
         numberOfBags = numberOfBags + 3;
         PlayerPrefs.SetInt("NeotvoreniStikeri", numberOfBags);
         numberOfBagsText.text = numberOfBags.ToString();
@@ -852,7 +852,7 @@ public class SwitchScene : MonoBehaviour
         nagrade[1].SetActive(false);
         kupljenoNesto.SetTrigger("KupioNesto");
         Debug.Log("KupiKesicu3");
-        int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 0);
+        int numberOfBags = PlayerPrefs.GetInt("NeotvoreniStikeri", 1);
         numberOfBags = numberOfBags + 10;
         PlayerPrefs.SetInt("NeotvoreniStikeri", numberOfBags);
         numberOfBagsText.text = numberOfBags.ToString();
