@@ -16,7 +16,6 @@ namespace Firebase.Database
 	{
 		public static FirebaseDatabase DefaultInstance { get; } = new FirebaseDatabase();
 
-		public DatabaseReference RootReference => new DatabaseReference("");
 		public DatabaseReference GetReference(string path) => new DatabaseReference(path.Trim('/'));
 
 		static string FilePath => Path.Combine(UnityEngine.Application.persistentDataPath, "firebase-database.txt");

@@ -7,8 +7,7 @@ namespace GoogleMobileAds.Api
 {
 	public static class MobileAds
 	{
-		public static string AppId { get; private set; }
-		public static void Initialize(string appId) { AppId = appId; }
+		public static void Initialize(string appId) { }
 		public static void Initialize(Action<object> initCompleteAction) { initCompleteAction?.Invoke(null); }
 	}
 
@@ -33,10 +32,9 @@ namespace GoogleMobileAds.Api
 
 	public class AdLoader
 	{
-		public string AdUnitId { get; }
 		public event EventHandler<UnifiedNativeAdEventArgs> OnUnifiedNativeAdLoaded;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-		AdLoader(string adUnitId) { AdUnitId = adUnitId; }
+		AdLoader() { }
 
 		public void LoadAd(AdRequest request)
 		{
@@ -45,10 +43,9 @@ namespace GoogleMobileAds.Api
 
 		public class Builder
 		{
-			readonly string id;
-			public Builder(string adUnitId) { id = adUnitId; }
+			public Builder(string adUnitId) { }
 			public Builder ForUnifiedNativeAd() => this;
-			public AdLoader Build() => new AdLoader(id);
+			public AdLoader Build() => new AdLoader();
 		}
 	}
 
@@ -58,9 +55,7 @@ namespace GoogleMobileAds.Api
 		public string GetHeadlineText() => "";
 		public string GetBodyText() => "";
 		public string GetCallToActionText() => "";
-		public string GetAdvertiserText() => "";
 		public Texture2D GetIconTexture() => null;
-		public Texture2D GetAdChoicesLogoTexture() => null;
 		public List<Texture2D> GetImageTextures() => new List<Texture2D>();
 		public bool RegisterHeadlineTextGameObject(GameObject go) => false;
 		public bool RegisterBodyTextGameObject(GameObject go) => false;

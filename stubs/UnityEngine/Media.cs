@@ -64,7 +64,6 @@ namespace UnityEngine
 		Material mat;
 		public bool enabled { get; set; } = true;
 		public Material material { get => mat ??= new Material(); set => mat = value; }
-		public Material sharedMaterial { get => material; set => mat = value; }
 		public int sortingOrder { get; set; }
 		public Bounds bounds { get; set; }
 	}
@@ -95,13 +94,10 @@ namespace UnityEngine
 	public class Texture2D : Texture
 	{
 		Color[] pixels;
-		public TextureFormat format { get; private set; }
 		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
-		public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) { format = textureFormat; Reinitialize(width, height); }
-		public bool Reinitialize(int w, int h)
+		public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
 		{
-			width = Math.Max(w, 0); height = Math.Max(h, 0); pixels = new Color[width * height];
-			return true;
+			this.width = Math.Max(width, 0); this.height = Math.Max(height, 0); pixels = new Color[this.width * this.height];
 		}
 		internal void SetAll(int w, int h, Color[] px) { width = w; height = h; pixels = px; }
 		public Color GetPixel(int x, int y)
@@ -129,12 +125,10 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
 		public Vector2 pivot { get; private set; }
-		public float pixelsPerUnit { get; private set; } = 100f;
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100f);
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) =>
-			new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit };
+			new Sprite { texture = texture, pivot = pivot };
 	}
 
 	public static class ImageConversion
@@ -269,7 +263,6 @@ namespace UnityEngine
 		public int index;
 		public float width;
 		public int size;
-		public int advance { get => (int)width; set => width = value; }
 	}
 
 	public class Font : Object
@@ -317,7 +310,6 @@ namespace UnityEngine
 	public sealed class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class Screen
@@ -325,12 +317,11 @@ namespace UnityEngine
 		public static int width { get; set; } = 1080;
 		public static int height { get; set; } = 1920;
 		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
-		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+		public static int sleepTimeout { get; set; }
 	}
 
 	public static class ScreenCapture
 	{
-		public static string LastPath { get; private set; }
 		public static void CaptureScreenshot(string filename) => CaptureScreenshot(filename, 1);
 		// As on mobile, the file goes under Application.persistentDataPath; writes a blank (black) screen-sized PNG.
 		public static void CaptureScreenshot(string filename, int superSize)
@@ -347,7 +338,6 @@ namespace UnityEngine
 				for (int i = 0; i < px.Length; i++) px[i] = Color.black;
 				tex.SetPixels(px);
 				File.WriteAllBytes(path, tex.EncodeToPNG());
-				LastPath = path;
 			}
 			catch (Exception e) { Debug.Log("ScreenCapture failed: " + e.Message); }
 		}
