@@ -28,8 +28,6 @@ public static partial class Scenes
 		items.decorKupatilo = DecorKupatiloSoba(root, kpe, zvuk, coins, hud, roomFinished, lokalizacija);
 		items.decorSpavaca = DecorSpavacaSoba(root, kpe, zvuk, coins, hud, roomFinished, lokalizacija);
 		items.dressCharacter = DecorDressUp(root, kpe, zvuk, coins, hud, lokalizacija);
-		GameObject frizider = Host.Find("9ShopFrizideriSviEkran");
-		if (frizider != null) items.frizideri = frizider.GetComponent<FrizideriSvi>();
 
 		DecorLevelUp(root, kpe, zvuk, items, hud);
 

@@ -1,8 +1,7 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 //na objektu "ItemsContoller": otkljucava kupljene stvari u sve cetiri sobe i oblacenju,
-//skuplja sta se otkljucava na novom levelu i daje nagradu za level
+//daje nagradu za level
 public class ItemsControllScript : MonoBehaviour {
 
 	public DecorDnevna decorDnevna;
@@ -10,13 +9,9 @@ public class ItemsControllScript : MonoBehaviour {
 	public DecorKupatilo decorKupatilo;
 	public DecorSpavaca decorSpavaca;
 	public DressCharacter dressCharacter;
-	public FrizideriSvi frizideri;
 
 	public int nagradaKoiniZaLevel = 100;
 	public int nagradaDijamantiZaLevel = 2;
-
-	//stvari koje se otkljucavaju na trenutnom levelu (za kartice na ekranu za level)
-	public List<LevelElement> elementiNaLevelu = new List<LevelElement> ();
 
 	int poslednjaNagradaKoini;
 	int poslednjaNagradaDijamanti;
@@ -37,19 +32,12 @@ public class ItemsControllScript : MonoBehaviour {
 		if (dressCharacter != null) dressCharacter.UnlockAllElementsForTesting ();
 	}
 
+	//LevelUpEkran ga zove, kartice ne citaju nista odavde
 	public void SetLevelUp () {
-		elementiNaLevelu.Clear ();
-		if (dressCharacter != null) elementiNaLevelu.AddRange (dressCharacter.ReturnElementsOnLevel (Konstante.level));
-		if (decorDnevna != null) elementiNaLevelu.AddRange (decorDnevna.ReturnElementsOnLevel (Konstante.level));
-		if (decorKuhinja != null) elementiNaLevelu.AddRange (decorKuhinja.ReturnElementsOnLevel (Konstante.level));
-		if (decorKupatilo != null) elementiNaLevelu.AddRange (decorKupatilo.ReturnElementsOnLevel (Konstante.level));
-		if (decorSpavaca != null) elementiNaLevelu.AddRange (decorSpavaca.ReturnElementsOnLevel (Konstante.level));
-		if (frizideri != null) elementiNaLevelu.AddRange (frizideri.ReturnElementsOnLevel (Konstante.level));
 	}
 
 	//nagrada za novi level (NoviLevelUp je ne daje sam)
 	public void SetNewLevelUpDrop () {
-		SetLevelUp ();
 		poslednjaNagradaKoini = nagradaKoiniZaLevel;
 		poslednjaNagradaDijamanti = nagradaDijamantiZaLevel;
 		DodeliNagradu ();
