@@ -40,7 +40,7 @@ public class SleepTajmerNormal : MonoBehaviour {
 		}
 	}
 
-	void KlikNa2DObjekat(string imeObjekta)
+	protected virtual void KlikNa2DObjekat(string imeObjekta)
 	{
 		if (imeObjekta == "BudiDugme")
 		{

@@ -19,7 +19,7 @@ public class tocakSrece : MonoBehaviour {
 	private int redniBrojDobitneNagrade;
 	private int dobitnaKolicinaKoina;
 	private int dobitnaKolicinaDijamanata;
-	private bool mozeDaIzadje = false;
+	protected bool mozeDaIzadje = false;
 	public GameObject [] sviDugmici;
 	public Transform pivotTocak;
 	public Animator animReward;
@@ -40,7 +40,7 @@ public class tocakSrece : MonoBehaviour {
 		CancelInvoke("Proveravaj");
 	}
 	
-	public void IzadjiIzEkrana()
+	public virtual void IzadjiIzEkrana()
 	{
 		if(mozeDaIzadje)
 		{
@@ -63,7 +63,7 @@ public class tocakSrece : MonoBehaviour {
 		ResetujSve();
 	}
 	
-	private void ResetujSve()
+	protected virtual void ResetujSve()
 	{
 		kotrolaProtoka.UgasiSveDijalogeBezPustanjeAnimcije();
 		mozeDaIzadje = false;
@@ -104,7 +104,7 @@ public class tocakSrece : MonoBehaviour {
 		}
 	}
 	
-	private void PodesiDugmice(int stanje)
+	protected void PodesiDugmice(int stanje)
 	{
 		for(int i=0; i<sviDugmici.Length; i++)
 		{
@@ -187,7 +187,7 @@ public class tocakSrece : MonoBehaviour {
 		PodesiPolja();
 	}
 	
-	private void PodesiPolja()
+	protected void PodesiPolja()
 	{
 		
 		Debug.Log("Dobitno Polje je : " + dobitnoPolje);
