@@ -240,6 +240,12 @@ public class EconomyTests : GameTest
 		Assert.True(PlayerPrefs.HasKey("kovceg1kupljen") && Active("KovceziSoba"));
 		Host.Wait(0.5f);
 		Assert.Equal(1500, PlayerPrefs.GetInt("brojKoina"));
+		Host.Key(KeyCode.Escape);                                 // back to the shop: a code counts once
+		Host.Tap("DugmeKovceg1");
+		Find<InputField>("UnosKoda").text = "prijatelj";
+		Host.Tap("EnterCodeDugme");
+		Host.Step(2);
+		Assert.True(Active("IncorrectCodeText"));
 
 		Kpe.UpaliPromoCodesDijalog();                             // Settings' promo-codes button
 		Host.Step();

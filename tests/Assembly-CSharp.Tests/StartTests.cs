@@ -248,41 +248,4 @@ public class StartTests : GameTest
 		Host.Send("GooglePlay", "_SaveToCloud", ""); // not signed in to Google Play
 		Assert.True(Aktivan("25.CheckInternetConncetion"));
 	}
-
-	[Fact]
-	public void FriendCodesAreCheckedAgainstTheDatabase()
-	{
-		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
-		Komunikacija kom = Find<Komunikacija>("Komunikacija");
-		FirebaseSve firebase = kpe.GetComponent<FirebaseSve>();
-		string odgovor = null;
-		var slusalac = kom.gameObject.AddComponent<OdgovorKoda>();
-		slusalac.primi = s => odgovor = s;
-
-		firebase.CheckCode("ABC123");
-		Host.Step(2);
-		Assert.Equal("InvalidCode ABC123", odgovor);
-
-		firebase.GetMyCode();
-		Host.Step(2);
-		string mojKod = PlayerPrefs.GetString("MojKodZaDeljenje");
-		Assert.Equal("MyCode " + mojKod, odgovor);
-
-		PlayerPrefs.DeleteKey("MojKodZaDeljenje"); // a friend's device
-		firebase.CheckCode(mojKod);
-		Host.Step(2);
-		Assert.Equal("ValidCode " + mojKod, odgovor);
-		firebase.CheckCode(mojKod);
-		Host.Step(2);
-		Assert.Equal("InvalidCode " + mojKod, odgovor);
-	}
-}
-
-// hears what FirebaseSve answers through Komunikacija (the shop's code panel does this in the game)
-public class OdgovorKoda : MonoBehaviour
-{
-	public System.Action<string> primi;
-	public void MyCode(string s) { primi("MyCode " + s); }
-	public void ValidCode(string s) { primi("ValidCode " + s); }
-	public void InvalidCode(string s) { primi("InvalidCode " + s); }
 }
