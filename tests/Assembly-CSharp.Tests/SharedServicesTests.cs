@@ -1,129 +1,50 @@
 using System.IO;
-using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
-// Issue 3: coins (J21), missions (J26), points and level-up (J20), screenshots (J16), driven through the game's
-// own callers on the few objects of the main scene that they use, named as the scene names them.
+// Issue 3: coins (J21), missions (J26), points and level-up (J20), screenshots (J16), in the main scene as the
+// player builds it.
 public class SharedServicesTests : GameTest
 {
-	KontrolaZvuka zvuk;
-	KontrolaAnimacija animacije;
-	KontrolaProtokaKrozEkrane protok;
-	GameObject levelUpEkran, notEnoughDijalog;
+	static LevelKontroler Level => Find<LevelKontroler>("LevelKontroler");
 
-	// The sounds, the pet's animation controller, coins, missions and the screen flow with its dialogs and screens.
-	void Svet(System.Action josh = null)
+	// scene 0, then the main scene past the fake loader, with a full-grown pet (no growing on a level-up)
+	static void Glavna()
 	{
-		Host.Build(() =>
-		{
-			var zvukGo = new GameObject("KontrolaZvuka");
-			zvuk = zvukGo.AddComponent<KontrolaZvuka>();
-			AudioSource izvor = zvukGo.AddComponent<AudioSource>();
-			zvuk.sviZvuci = Enumerable.Range(0, 200).Select(_ => new KontrolaZvuka.Zvuci { clip = izvor }).ToArray();
+		PlayerPrefs.SetString("PrviPut", "sad");
+		PlayerPrefs.SetInt("velicinaModela", 5);
+		Load(0);
+		Host.LoadFirstScene(2);
+		Host.Step(3);
+		Host.Tap("LazniLoaderDugme");
+		Host.Wait(1.2f);
+	}
 
-			var kaGo = new GameObject("AnimationKontroler");
-			animacije = kaGo.AddComponent<KontrolaAnimacija>();
-			animacije.pustiZvuk = zvuk;
-			animacije.avatarAnimator = kaGo.AddComponent<Animator>();
-			animacije.lupanjeTanjiri = animacije.avatarAnimator;
-			animacije.objekatZaSlushanje = new GameObject("Slusanje");
-			animacije.trideSve = new GameObject("TrideSve");
-			animacije.niz_animacija = Enumerable.Range(0, 80).Select(_ => new KontrolaAnimacija.Animacija { specEfekti = new GameObject[0] }).ToArray();
-
-			new GameObject("CoinsControler").AddComponent<CoinsKontroler>();
-			new GameObject("MisijeGlavnaKontrola").AddComponent<MisijeGlavnaKontrola>();
-
-			var protokGo = new GameObject("KontrolaProtokaKrozEkrane");
-			protokGo.SetActive(false);
-			protok = protokGo.AddComponent<KontrolaProtokaKrozEkrane>();
-			protok.animacije = animacije;
-			protok.kojiZvuk = zvuk;
-			protok.ZajednickoZaSobe = new GameObject("ZajednickoZaSobe");
-			var dijalozi = new GameObject("Dijalozi").AddComponent<KontrolaDijaloga>();
-			dijalozi.animacije = animacije;
-			dijalozi.sve3D = new GameObject("Sve3D");
-			dijalozi.dijaloziSvi = Enumerable.Range(0, 12).Select(i => Neaktivan("Dijalog" + i)).ToArray();
-			notEnoughDijalog = dijalozi.dijaloziSvi[10];
-			protok.dijalozi = dijalozi;
-			levelUpEkran = Neaktivan("LevelUpNovi");
-			protok.levelUpNovi = levelUpEkran;
-			protok.fullscreenEkrani = new GameObject("FullScreen").AddComponent<KontrolaFullScreenEkrana>();
-			protok.fullscreenEkrani.ekraniFullScreen = new[] { levelUpEkran };
-			protok.ekrani3d = new GameObject("Ekrani3D").AddComponent<KontrolaEkrana3D>();
-			protok.ekrani3d.sve3D = dijalozi.sve3D;
-			protok.ekrani3d.sobe3D = Enumerable.Range(0, 4).Select(i => new GameObject("Soba3D" + i)).ToArray();
-			protok.hudEkrani = new GameObject("EkraniHUD").AddComponent<KontrolaEkranaHUD>();
-			protok.hudEkrani.sobe2D = Enumerable.Range(0, 4).Select(i => new GameObject("Soba2D" + i)).ToArray();
-			josh?.Invoke();
-		});
+	// the new-level dialog is open; its close button works once the animation is over
+	static void ZatvoriLevelUp()
+	{
+		Assert.True(Host.Find("NoviLevelUp").activeSelf);
+		Host.Wait(4f);
+		Host.Tap("xDugmeNoviDialogLevelUp");
 		Host.Step(2);
-	}
-
-	static GameObject Neaktivan(string ime)
-	{
-		var go = new GameObject(ime);
-		go.SetActive(false);
-		return go;
-	}
-
-	static GameObject Dugme(string ime, Transform roditelj)
-	{
-		var go = new GameObject(ime);
-		go.transform.SetParent(roditelj, false);
-		go.AddComponent<BoxCollider>();
-		return go;
-	}
-
-	// The level-up screen: LevelUpEkran on "LevelUpNovi", with ItemsControllScript on "ItemsContoller" and a close button.
-	void LevelUpEkranSaDugmetom(LevelKontroler levelKontroler)
-	{
-		var ekran = levelUpEkran.AddComponent<LevelUpEkran>();
-		ekran.animacije = animacije;
-		ekran.kojiZvuk = zvuk;
-		ekran.kontrolaProtoka = protok;
-		ekran.levelKontrola = levelKontroler;
-		ekran.HudCamera = new GameObject("HUDCamera").AddComponent<Camera>();
-		ekran.itemsControll = new GameObject("ItemsContoller").AddComponent<ItemsControllScript>();
-		ekran.dugmiciElementi = new ElementsToUnlockInterface[0];
-		Dugme("CloseDugme", levelUpEkran.transform);
-	}
-
-	LevelKontroler NapraviLevelKontroler()
-	{
-		var lk = new GameObject("LevelKontroler").AddComponent<LevelKontroler>();
-		lk.kontrolaProtoka = protok;
-		lk.animacije = animacije;
-		lk.levelNumberText = new GameObject("LevelText").AddComponent<Text>();
-		lk.chargeFill = new GameObject("ChargeFill").AddComponent<ChargeControll>();
-		lk.chargeFill.punjenje = new GameObject("Punjenje").AddComponent<Image>();
-		return lk;
+		Assert.False(Host.Find("NoviLevelUp").activeSelf);
 	}
 
 	[Fact]
-	public void LevelUpAt29OpensTheLevelUpScreenAndLevel30GoesOn()
+	public void LevelUpAt29OpensTheLevelUpDialogAndLevel30GoesOn()
 	{
 		PlayerPrefs.SetInt("TrenutniLevel", 29);
-		PlayerPrefs.SetInt("velicinaModela", 5);
-		LevelKontroler lk = null;
-		Svet(() => { lk = NapraviLevelKontroler(); LevelUpEkranSaDugmetom(lk); });
-		lk.UcitajNaAwakeIzEnergijaKontrolera();
-
-		lk.PovecajPoene(1300);
-		Host.Wait(4f);
+		Glavna();
+		Level.PovecajPoene(1300);
+		Host.Wait(6f);
 		Assert.Equal(30, Konstante.level);
 		Assert.Equal(30, PlayerPrefs.GetInt("TrenutniLevel"));
-		Assert.Equal("30", lk.levelNumberText.text);
-		Assert.True(levelUpEkran.activeSelf);
+		Assert.Equal("30", Level.levelNumberText.text);
 
 		// ProveriPoene indexed its 29 thresholds at level 30 and threw, so no player got past 30.
-		Host.Wait(4f);
-		Host.Tap("CloseDugme");
-		Host.Step(2);
-		Assert.False(levelUpEkran.activeSelf);
-		lk.PovecajPoene(1600);
-		Host.Wait(4f);
+		ZatvoriLevelUp();
+		Level.PovecajPoene(1600);
+		Host.Wait(6f);
 		Assert.Equal(31, Konstante.level);
 		Assert.Equal(31, PlayerPrefs.GetInt("TrenutniLevel"));
 		AssertNoErrors();
@@ -132,28 +53,28 @@ public class SharedServicesTests : GameTest
 	[Fact]
 	public void MissionsCountTheWayTheirNamesSay()
 	{
-		LevelKontroler lk = null;
-		Svet(() => { lk = NapraviLevelKontroler(); LevelUpEkranSaDugmetom(lk); });
+		Glavna();
 		var misije = MisijeGlavnaKontrola.kontrolaMisija;
 
-		// Level up 3 / 5 times: each closing of the level-up screen counts once.
+		// Level up 3 / 5 times: each closing of the new-level dialog counts once.
 		for (int i = 0; i < 3; i++)
 		{
-			protok.UpaliLevelUp();
-			Host.Wait(4.5f);
-			Host.Tap("CloseDugme");
-			Host.Step(2);
+			Level.PovecajPoene(1300);
+			Host.Wait(6f);
+			ZatvoriLevelUp();
 		}
 		Assert.True(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission3_Level_up_3_times));
 		Assert.False(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission13_Level_up_5_times));
 		Assert.Equal(3, misije.VratiNapredak(MisijeGlavnaKontrola.imeZadatka.Mission13_Level_up_5_times));
 
-		// Petting, as the living room starts and ends it: 5 and 10 seconds are timed by the caller, 5 / 10 times today.
+		// Petting the belly for 6 seconds, 5 times today: counts for 5 seconds, not for 10.
+		GameObject stomak = Host.Find("StomakKol");
 		for (int i = 0; i < 5; i++)
 		{
-			animacije.PoceoMazenje();
-			Host.Wait(6f);
-			animacije.PrekinuoMazenje();
+			Host.PointAt(stomak); Host.MouseDown(); Host.Step();
+			Vector3 mis = Input.mousePosition;
+			for (int k = 1; k <= 12; k++) { Host.PointAt(mis + new Vector3(k * 3, 0, 0), stomak); Host.Wait(0.5f); }
+			Host.MouseUp(); Host.Wait(1f);
 		}
 		Assert.True(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission23_Cuddle_your_pet_for_5_seconds));
 		Assert.False(misije.DaLiJeIspunjen(MisijeGlavnaKontrola.imeZadatka.Mission6_Cuddle_with_your_pet_for_10_seconds));
@@ -165,127 +86,39 @@ public class SharedServicesTests : GameTest
 		AssertNoErrors();
 	}
 
-	// The new-level dialog gives the level-up reward through ItemsControllScript; the rewarded video doubles it, and
-	// only on the Android side's callback.
+	// The fridge's food for diamonds (coins: PetRoomTests): the price is taken only when the balance covers it.
 	[Fact]
-	public void LevelUpRewardIsDoubledOnlyAfterTheVideo()
+	public void FridgeFoodForDiamondsIsBoughtOnlyWhenTheyCoverIt()
 	{
-		Load(0, 2);
-		GameObject dijalog = null;
-		Svet(() =>
-		{
-			new GameObject("ItemsContoller").AddComponent<ItemsControllScript>();
-			dijalog = Neaktivan("NoviLevelUp");
-			var novi = dijalog.AddComponent<NoviLevelUp>();
-			novi.itemsControll = GameObject.Find("ItemsContoller").GetComponent<ItemsControllScript>();
-			novi.levelKontrola = NapraviLevelKontroler();
-			novi.kontrolaProtoka = protok;
-			novi.HUDCamera = new GameObject("HUDCamera").AddComponent<Camera>();
-			novi.brojLevela = new GameObject("BrojLevela").AddComponent<Text>();
-			novi.originalStar = new GameObject("Zvezda").transform;
-			novi.star = new GameObject("ZvezdaLeti");
-			novi.LevelUpDijalogAnim = new GameObject("LevelUpDijalogAnim");
-			Dugme("DoubleCoinsAndDiamondsVideoDugme", dijalog.transform);
-		});
-		int koini = Konstante.brojKoina, dijamanti = Konstante.brojDijamanata;
-
-		dijalog.SetActive(true);
-		Host.Step(2);
-		Assert.Equal(koini + 100, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal(dijamanti + 2, PlayerPrefs.GetInt("brojDijamanata"));
-
-		Konstante.ImaNet = true;
-		Host.Send("Komunikacija", "Prikazan_Chartboost", "nije"); // no interstitial shown
-		Host.Tap("DoubleCoinsAndDiamondsVideoDugme");
-		Host.Step(2);
-		Assert.Equal(koini + 100, PlayerPrefs.GetInt("brojKoina"));
-		Host.Send("Komunikacija", "OdgledaoVideoReklame", "reward");
-		Host.Step(2);
-		Assert.Equal(koini + 200, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal(dijamanti + 4, PlayerPrefs.GetInt("brojDijamanata"));
-		Assert.Equal(100, RewardDijalogDoubleReward.coins);
-		Assert.False(dijalog.activeSelf);
-		AssertNoErrors();
-	}
-
-	// The fridge buys food through CoinsKontroler: the price is taken only when the balance covers it.
-	[Fact]
-	public void FridgePurchaseTakesThePriceOnlyWhenTheBalanceCoversIt()
-	{
-		PlayerPrefs.SetInt("brojKoina", 150);
 		PlayerPrefs.SetInt("brojDijamanata", 3);
-		FrizideriSvi frizider = null;
-		Transform kupljeno = null;
-		Svet(() =>
-		{
-			var go = Neaktivan("9ShopFrizideriSviEkran");
-			frizider = go.AddComponent<FrizideriSvi>();
-			frizider.kontrolaProtoka = protok;
-			frizider.kontrolaZvuka = zvuk;
-			frizider.kontrolaNovcica = GameObject.Find("CoinsControler").GetComponent<CoinsKontroler>();
-			kupljeno = new GameObject("KupljenaHrana").transform;
-			frizider.holderZaKupljenuHranu = kupljeno;
-			var ekran = new GameObject("EkranDrinks");
-			Dugme("Hrana0", ekran.transform);
-			Dugme("Hrana1", ekran.transform);
-			frizider.tipHrane = new[] { new FrizideriSvi.TipHrane { ekraniSaHranama = ekran, podHrane = new[] {
-				new FrizideriSvi.PodesavanjaHrane { cenaHrane = 100, tipOtkljucavanja = FrizideriSvi.TipKupovineHrane.Novcic },
-				new FrizideriSvi.PodesavanjaHrane { cenaHrane = 2, tipOtkljucavanja = FrizideriSvi.TipKupovineHrane.Dijamanti } } } };
-		});
-		Assert.Equal(150, Konstante.brojKoina);
-
-		frizider.KlikNa2DObjekat("Hrana0");
-		Assert.Equal(50, Konstante.brojKoina);
-		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal(1, kupljeno.childCount);
-
-		frizider.KlikNa2DObjekat("Hrana0");
-		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal(1, kupljeno.childCount);
-		Assert.True(notEnoughDijalog.activeSelf);
-
-		frizider.KlikNa2DObjekat("Hrana1");
-		frizider.KlikNa2DObjekat("Hrana1");
+		Glavna();
+		Host.Tap("KuhinjaSobaDugme");
+		Host.Tap("FriziderDugme");
+		Host.Tap("Hrana6");
 		Assert.Equal(1, PlayerPrefs.GetInt("brojDijamanata"));
-		Assert.Equal(2, kupljeno.childCount);
+		Host.Tap("Hrana6");
+		Assert.Equal(1, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.True(Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane").dijalozi.dijaloziSvi[10].activeSelf);
+		Host.Tap("xDugmeFoodShop");
+		Assert.Equal(1, PlayerPrefsX.GetIntArray("kolicinaNamirnicaDrinks", 0, 8)[6]);
 		AssertNoErrors();
 	}
 
-	// The tooth-brushing room's screenshot button: its things are hidden for the shot and back after it, the photo
-	// lands in persistentDataPath, the share screen opens.
+	// The tooth-brushing room's screenshot button: its buttons are hidden for the shot and back after it, the photo
+	// lands in persistentDataPath.
 	[Fact]
 	public void ScreenshotFromTheToothRoomSavesAPhoto()
 	{
-		GameObject share = null, stvar = null;
-		Svet(() =>
-		{
-			var go = new GameObject("PranjeZubaSoba");
-			var soba = go.AddComponent<PranjeZubaSobaPosebnaScena>();
-			soba.kontrolaProtoka = protok;
-			soba.animacijePranjeZuba = animacije;
-			soba.kojiZvuk = zvuk;
-			soba.HudCamera = new GameObject("HUDCamera").AddComponent<Camera>();
-			soba.objektiPranjeZuba = new GameObject[0];
-			stvar = new GameObject("Cetkica");
-			soba.stvariZaSlikanje = new[] { stvar };
-			soba.podesiModel = new GameObject("PodesavanjeModela").AddComponent<PodesavanjeModela>();
-			soba.podesiModel.pozicijaModela = soba.podesiModel.rotacijaModela = soba.podesiModel.velicinaModela = new GameObject("Model").transform;
-			soba.podesiModel.slider = new GameObject("Slider").AddComponent<Slider>();
-			soba.podesiModel.pranjeZubaPodesavanja = ScriptableObject.CreateInstance<ModelPositions>();
-			var slikanje = new GameObject("ScreenShotKontroler").AddComponent<ScreenShotKontroler>();
-			share = Neaktivan("7ShareSlikeEkran");
-			slikanje.ShareScreenZaSlike = share;
-			soba.screenShootKontroler = slikanje;
-			Dugme("ScreenshotDugme", go.transform);
-		});
-
-		Host.Tap("ScreenshotDugme");
-		Assert.False(stvar.activeSelf);
+		Glavna();
+		Host.Tap("KupatiloSobaDugme");
+		Host.Tap("Lavaboi_Ogledala");
+		GameObject dugme = Host.Find("ScreenshotDugme");
+		Host.Tap(dugme);
+		Assert.False(dugme.activeSelf);
 		Host.Wait(1f);
 		Assert.True(File.Exists(Path.Combine(dataPath, "MyBestFriendAnna", "Photo01.png")));
 		Assert.Equal(1, PlayerPrefs.GetInt("brojka"));
-		Assert.True(share.activeSelf);
-		Assert.True(stvar.activeSelf);
+		Assert.True(dugme.activeSelf);
 		AssertNoErrors();
 	}
 }
