@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// A card of the level-up screen (LevelUpEkran, objects "Unlocked<N>"): shows what the new level unlocks and,
-// clicked, opens the room or screen where it is found.
+//kartica na ekranu za level (LevelUpEkran, objekti "Unlocked<N>"): sta novi level otkljucava; klik otvara sobu
+//ili ekran gde se nalazi
 public class ElementsToUnlockInterface : MonoBehaviour {
 
 	public KontrolaProtokaKrozEkrane kontrolaProtoka;

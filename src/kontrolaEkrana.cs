@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// Catch the Cake's screens (object "EkraniMajmuni"): ekraniSvi 0 tutorial, 1 revive, 2 pause, 3 play,
-// 4 double coins, 5 end. Takes the rewarded video's answer (Komunikacija.OdgledaoVideoReklame, scene 7).
+//na objektu "EkraniMajmuni", ekrani Catch the Cake: ekraniSvi 0 tutorijal, 1 revive, 2 pauza, 3 igra,
+//4 dupli koini, 5 kraj; prima odgovor video reklame (Komunikacija.OdgledaoVideoReklame, scena 7)
 public class kontrolaEkrana : MonoBehaviour
 {
 	public GameObject[] ekraniSvi;
@@ -14,7 +14,7 @@ public class kontrolaEkrana : MonoBehaviour
 			kontrolaMajmuni.pauza = false;
 	}
 
-	// 1: the cake was missed or a bomb caught; a revive is offered only when a video can pay for it.
+	//1: promasena torta ili uhvacena bomba; revive se nudi samo kad ima video da ga plati
 	public void UpaliNoviEkran(int ekran)
 	{
 		if (ekran == 1 && !(Konstante.imaVideoReklame && kontrolaMajmuni.coinsBroj > 0))

@@ -1,9 +1,8 @@
 using UnityEngine;
 
-// Catch the Cake (object "GamePlay"): the game's state and its cakes. A tap on the play screen throws the
-// next cake (KretanjeBanana) from the start point toward the pointer; a monkey that catches it scores a point
-// and a coin. Every seventh cake is a bomb, to be let past the monkeys; every tenth shrinks the monkey that
-// catches it. The tutorial shows on a game's first load, not on a restart.
+//na objektu "GamePlay", Catch the Cake: stanje igre i torte. Tap na ekran igre baca sledecu tortu
+//(KretanjeBanana) od pocetne tacke ka prstu; majmun koji je uhvati donosi poen i koin. Svaka sedma torta je
+//bomba, nju treba propustiti; svaka deseta smanjuje majmuna koji je uhvati. Tutorijal samo na prvom ucitavanju.
 public class kontrolaMajmuni : MonoBehaviour
 {
 	public static bool aktivnaBomba, aktivnoSmanjivanje, krajIgre, pauza, prviUdario, restart, tutorijal;

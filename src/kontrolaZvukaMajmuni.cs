@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Catch the Cake's sounds: Zvuci[i] holds an AudioSource (0 the background loop, 1 a click, 7 the bomb).
+//zvuci Catch the Cake: Zvuci[i] drzi AudioSource (0 muzika u petlji, 1 klik, 7 bomba)
 public class kontrolaZvukaMajmuni : MonoBehaviour
 {
 	public GameObject[] Zvuci;

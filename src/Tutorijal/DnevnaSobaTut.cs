@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// The tutorial's living room (step 1): stroking the pet fills the living-room bar, which brings up the kitchen
-// button (KontrolaEnergijaTut.Mazenje -> UpaliDugmeKuhinja); that button leads to the kitchen (step 3).
+//dnevna soba tutorijala (korak 1): mazenje puni traku dnevne sobe, pa se pali dugme za kuhinju
+//(KontrolaEnergijaTut.Mazenje -> UpaliDugmeKuhinja); ono vodi u kuhinju (korak 3)
 public class DnevnaSobaTut : MonoBehaviour
 {
 	public Camera HudCamera;

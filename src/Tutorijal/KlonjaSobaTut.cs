@@ -1,8 +1,8 @@
 using System.Collections;
 using UnityEngine;
 
-// The tutorial's toilet (step 6, opened by the WC sign in the bathroom): the pet pees, the bathroom bar fills
-// (KontrolaEnergijaTut.Pishkio), then it goes back to the bathroom tired, with the bedroom button (step 7).
+//wc tutorijala (korak 6, otvara ga znak WC u kupatilu): ljubimac pishki, traka kupatila se puni
+//(KontrolaEnergijaTut.Pishkio), pa se umoran vraca u kupatilo, sa dugmetom za spavacu sobu (korak 7)
 public class KlonjaSobaTut : MonoBehaviour
 {
 	public KontrolaAnimacijaTut animacije;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// The tutorial's bedroom (step 8), on "3SobaSpavaca2d": the lamp puts the pet to sleep until its bar is full
-// (KontrolaEnergijaTut.SpavaTut), which wakes it here (ProbudiAvataraKadaSeNaspava) and asks for its name.
+//na objektu "3SobaSpavaca2d", spavaca soba tutorijala (korak 8): lampa uspavljuje ljubimca dok mu se traka ne
+//napuni (KontrolaEnergijaTut.SpavaTut), tada ga budi (ProbudiAvataraKadaSeNaspava) i trazi mu ime
 public class SpavacaSobaTut : MonoBehaviour
 {
 	public Camera MainCamera;

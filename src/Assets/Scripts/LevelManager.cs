@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// Connect (Juicy Splash, scene 4): the score and coins of the game being played; at its end the coins are kept
-// and the end screen shows them with the score.
+//Connect (Juicy Splash, scena 4): poeni i koini igre koja traje; na kraju se koini cuvaju, a ekran za kraj
+//ih prikazuje sa poenima
 public class LevelManager : MonoBehaviour
 {
 	public static LevelManager THIS;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Outline effect of a UI text: the scripts set only its colour.
+//obrub UI teksta: skripte mu menjaju samo boju
 public class NicerOutline : MonoBehaviour {
 
 	public Color effectColor = new Color(0f, 0f, 0f, 0.5f);

@@ -1,4 +1,4 @@
-// Connect: what a square of the board holds (SquareBlocks.block, .obstacle); src/ names no value.
+//Connect: sta drzi polje table (SquareBlocks.block, .obstacle); skripte ne imenuju nijednu vrednost
 public enum SquareTypes
 {
 	NONE

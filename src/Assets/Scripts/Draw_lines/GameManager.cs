@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Draw Lines: whether the game takes moves; running from the scene's load until the time runs out or a pause.
+//Draw Lines: da li igra prima poteze; od ucitavanja scene dok ne istekne vreme ili do pauze
 public class GameManager : MonoBehaviour
 {
 	public static bool isRunning;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Draw Lines' HUD (object "HUD"): shows the coins and points won so far.
+//na objektu "HUD" u Draw Lines: prikazuje do sada osvojene koine i poene
 public class HudKontrola : MonoBehaviour
 {
 	public static HudKontrola hudKontrola;

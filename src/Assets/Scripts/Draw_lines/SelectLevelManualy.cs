@@ -1,8 +1,8 @@
 using UnityEngine;
 
-// Draw Lines: what the player has won in this run of games (coins, points, games in a row), kept in statics
-// across the scene reloads; takes the rewarded video's answer (Komunikacija.OdgledaoVideoReklame, scene 9) for
-// the revive screen (a new timer, winnings kept) and the double-coins screen (the end screen doubles them).
+//Draw Lines: sta je igrac osvojio u ovom nizu igara (koini, poeni, igre zaredom), u statikama kroz ponovna
+//ucitavanja scene; prima odgovor video reklame (Komunikacija.OdgledaoVideoReklame, scena 9) za revive ekran
+//(novi tajmer, osvojeno ostaje) i za ekran duplih koina (kraj igre ih duplira)
 public class SelectLevelManualy : MonoBehaviour
 {
 	public static int brojOsvojenihNovcica;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Draw Lines' pause button (its onClick) and the pause screen's resume.
+//Draw Lines: dugme za pauzu (onClick) i nastavak sa ekrana pauze
 public class UIEvents : MonoBehaviour
 {
 	public GameObject HUD;

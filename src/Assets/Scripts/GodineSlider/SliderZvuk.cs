@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// The age slider's tick. Sits on the slider's content; each year label (PozicijaGodine) calls ProveriSlider
-// every frame it is in the middle band, so a call after a frame without one means a new label came in.
+//zvuk slajdera za godine, na sadrzaju slajdera: svaka godina (PozicijaGodine) zove ProveriSlider dok je u
+//sredini, pa poziv posle frejma bez poziva znaci da je usla nova godina
 public class SliderZvuk : MonoBehaviour {
 
 	public AudioSource zvuk;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Colour buttons of a decor screen: one child a colour of the element's palette, the chosen one marked.
+//dugmici za boje na ekranu za dekor: svako dete jedna boja elementa, izabrana je oznacena
 public class BojaDugmeMenjanjeBoja : MonoBehaviour {
 
 	public Color[] boje = new Color[0];

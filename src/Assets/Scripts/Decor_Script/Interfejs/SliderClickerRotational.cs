@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Rotating colour wheel of a decor screen: one child a colour of the element's palette, turned to the chosen one.
+//tocak sa bojama na ekranu za dekor: svako dete jedna boja elementa, okrenut na izabranu
 public class SliderClickerRotational : MonoBehaviour {
 
 	public Color[] boje = new Color[0];

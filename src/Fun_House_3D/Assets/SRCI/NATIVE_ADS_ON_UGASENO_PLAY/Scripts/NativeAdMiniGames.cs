@@ -16,7 +16,7 @@ public class NativeAdMiniGames : MonoBehaviour {
 		if (Komunikacija.instance.iconBubble != null) {
 			Texture2D myTexture = Komunikacija.instance.iconBubble;
 			adImage.sprite  = Sprite.Create (myTexture, new Rect (0, 0, myTexture.width, myTexture.height), new Vector2 (0.5f, 0.5f));
-		} else if (Komunikacija.instance.texturesBubble?.Count > 0 && Komunikacija.instance.texturesBubble[0] != null) {
+		} else if (Komunikacija.instance.texturesBubble != null && Komunikacija.instance.texturesBubble.Count > 0 && Komunikacija.instance.texturesBubble[0] != null) {
 			Texture2D myTexture = Komunikacija.instance.texturesBubble[0];
 			adImage.sprite  = Sprite.Create (myTexture, new Rect (0, 0, myTexture.width, myTexture.height), new Vector2 (0.5f, 0.5f));
 		} else {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Catch the Cake: the lower monkey, walking as the upper one does.
+//Catch the Cake: donji majmun, hoda kao gornji
 public class kretanjeMajmunaDole : kretanjeMajmunaGore
 {
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// Catch the Cake: a monkey walking from side to side, turning at the borders; it stands still while the
-// game is paused, over or in its tutorial, and when a border stops it (GranicaLevo/GranicaDesno).
+//Catch the Cake: majmun hoda levo-desno i okrece se na granicama; stoji dok je igra pauzirana, gotova ili u
+//tutorijalu, i kad ga granica zaustavi (GranicaLevo/GranicaDesno)
 public class kretanjeMajmunaGore : MonoBehaviour
 {
 	public float brzina = 2f;
