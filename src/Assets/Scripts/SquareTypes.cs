@@ -1,5 +1,4 @@
-// Connect: what a square of the board holds (SquareBlocks.block, .obstacle); src/ names no value, the player's
-// board stand-in (TablaConnect) uses BLOCK and SOLIDBLOCK.
+//Connect: sta drzi polje table (SquareBlocks.block, .obstacle); skripte ne imenuju vrednost, BLOCK i SOLIDBLOCK koristi tabla igraca (TablaConnect)
 public enum SquareTypes
 {
 	NONE,
