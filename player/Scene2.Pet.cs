@@ -94,7 +94,7 @@ public static partial class Scenes
 		dnevna.kovceziShopDugme = Dugme("PremiumShopDugme", dnevnaHud.transform);
 		dnevna.spinDugme = Dugme("SpinTheWheelDugme", dnevnaHud.transform);
 		dnevna.kutijaVideoReklame = Novi("KutijaVideoReklame", dnevnaHud.transform);
-		foreach (string ime in new[] { "FunnyPotionDugme", "KupanjeDugme", "PranjeZubaDugme", "ScreenshotDugme" }) Dugme(ime, dnevnaHud.transform);
+		foreach (string ime in new[] { "FunnyPotionDugme", "KupanjeDugme", "PranjeZubaDugme", "ScreenshotDugme", "GalleryDugme" }) Dugme(ime, dnevnaHud.transform);
 		foreach (string ime in new[] { "KovcegPotionsKolider", "Kanvasi", "JajaKolider" }) Kolider3D(ime, dnevna3d.transform, Vector3.zero);
 		for (int i = 1; i <= 6; i++) Kolider3D("Potion_No" + i, dnevna3d.transform, new Vector3(-3f + i, -2f, 0f));
 
@@ -110,7 +110,7 @@ public static partial class Scenes
 		kuhinja.friziderDugme = Dugme("FriziderDugme", kuhinjaHud.transform); Komp<Animator>(kuhinja.friziderDugme);
 		kuhinja.spinDugme = Dugme("SpinTheWheelDugme", kuhinjaHud.transform);
 		kuhinja.rukaZaHranu = Novi("RukaZaHranu", kuhinjaHud.transform, false);
-		Dugme("StrelicaLevoDugme", kuhinjaHud.transform); Dugme("StrelicaDesnoDugme", kuhinjaHud.transform);
+		Dugme("StrelicaLevoDugme", kuhinjaHud.transform); Dugme("StrelicaDesnoDugme", kuhinjaHud.transform); Dugme("GalleryDugme", kuhinjaHud.transform);
 		KontrolaHraneNova hrana = Komp<KontrolaHraneNova>(Novi("KontrolaHrane", kuhinjaHud.transform));
 		hrana.tanjiri = new ProveraHranaNaTanjiru[4];
 		kuhinja.tanjiriAnim = new Animator[4];

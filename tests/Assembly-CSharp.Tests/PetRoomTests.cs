@@ -120,7 +120,7 @@ public class PetRoomTests : GameTest
 	}
 
 	[Fact]
-	public void PettingTheBellyForFiveSecondsEndsInTheHappyAnimation()
+	public void PettingTheBellyForFiveSecondsEndsInTheHappyAnimation_AndItsPhotoOpensInTheGallery()
 	{
 		Glavna();
 		Host.Wait(1.1f);
@@ -133,6 +133,10 @@ public class PetRoomTests : GameTest
 		Host.MouseUp(); Host.Step();
 		Assert.False(Konstante.mazisAvatara);
 		Assert.Equal(43, Anim);
+		Host.Tap("ScreenshotDugme");
+		Host.Wait(1);
+		Host.Tap("GalleryDugme");
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "RazneFunkcije" && Equals(c.Args[0], "OtvoriGaleriju"));
 		AssertNoErrors();
 	}
 
