@@ -54,6 +54,9 @@ public static partial class Scenes
 		protok.podModela = model;
 		PodesiModel(model, ljubimac.transform);
 
+		// each room's button to the missions screen
+		foreach (GameObject soba in new[] { dnevnaHud, kuhinjaHud, kupatiloHud, spavacaHud }) Dugme("MisijeNotifikacija", soba.transform);
+
 		// the four room buttons of the HUD, with their need bars
 		Transform zajednicko = protok.ZajednickoZaSobe.transform;
 		DugmeSoba dnevnaDugme = DugmeSobe("DnevnaSobaDugme", zajednicko), kuhinjaDugme = DugmeSobe("KuhinjaSobaDugme", zajednicko),

@@ -1,7 +1,7 @@
 // Scene 2, the main scene (18 is the same scene with the big pet): KontrolaProtokaKrozEkrane with the switches it runs
 // (KontrolaEkrana3D rooms, KontrolaEkranaHUD rooms, KontrolaFullScreenEkrana screens, KontrolaDijaloga dialogs, slots
 // sized for every index it opens), the controllers it and its screens and dialogs use ("CoinsControler",
-// "AnimationKontroler", sounds, level, missions, texts, the fake loader, the stickers badge, notifications), the
+// "AnimationKontroler", sounds, level, missions with their screen (14), texts, the fake loader, the stickers badge, notifications), the
 // living room, kitchen, bathroom and bedroom room objects, and the dialogs of the start: sleep timer (5, 6) and
 // save/load (17, 22-26, 28, 29). The other areas add their objects in MainSceneParts() (player/Scene2.<Area>.cs),
 // taking the slots left empty here; then the references to their objects are wired.
@@ -59,6 +59,26 @@ public static partial class Scenes
 			KontrolaFullScreenEkrana ekrani = new GameObject("KontrolaFullScreenEkrana").AddComponent<KontrolaFullScreenEkrana>();
 			ekrani.ekraniFullScreen = new GameObject[20];
 			kpe.fullscreenEkrani = ekrani;
+
+			// the missions screen (14): a row for each mission MisijeGlavnaKontrola counts, with the states DugmeZadatak
+			// switches (children 0, 1, 3) and the progress; "xDugmeMisije" goes back to the room
+			GameObject misijeEkran = PocObj("14.MisijeEkran", ekrani.gameObject, false);
+			MisijeEkran misijeSkripta = misijeEkran.AddComponent<MisijeEkran>();
+			misijeSkripta.HudCamera = hud; misijeSkripta.kontrolaProtoka = kpe;
+			PocDugme("xDugmeMisije", misijeEkran);
+			KontrolaZadataka spisak = misije.GetComponent<KontrolaZadataka>();
+			spisak.zadaci = (MisijeGlavnaKontrola.imeZadatka[])Enum.GetValues(typeof(MisijeGlavnaKontrola.imeZadatka));
+			spisak.dugmiciZadataka = new DugmeZadatak[spisak.zadaci.Length];
+			spisak.napredakZadataka = new TextMesh[spisak.zadaci.Length];
+			for (int i = 0; i < spisak.zadaci.Length; i++)
+			{
+				GameObject red = PocObj(spisak.zadaci[i].ToString(), misijeEkran);
+				PocObj("ToggleOff", red); PocObj("Aktivno", red);
+				spisak.napredakZadataka[i] = PocObj("Napredak", red).AddComponent<TextMesh>();
+				PocObj("Neaktivno", red);
+				spisak.dugmiciZadataka[i] = red.AddComponent<DugmeZadatak>();
+			}
+			ekrani.ekraniFullScreen[14] = misijeEkran;
 
 			// the pet and its animations
 			GameObject ljubimac = PocObj("Ljubimac", ekrani3d.sve3D);

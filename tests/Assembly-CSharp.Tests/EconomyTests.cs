@@ -292,4 +292,39 @@ public class EconomyTests : GameTest
 		Host.Step(3);
 		Assert.Equal(11, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
 	}
+
+	// Missions (J26): the room's missions button opens the list; a six-second cuddle completes "cuddle for 5 seconds"
+	// and counts once towards the petting missions; x goes back to the room. No mission pays.
+	[Fact]
+	public void MissionsScreenShowsProgressAndDoneMissionsAfterACuddle()
+	{
+		Load(0);
+		Load(2);
+		Host.Tap("LazniLoaderDugme");
+		int coins = PlayerPrefs.GetInt("brojKoina");
+		string Row(string mission) => "14.MisijeEkran/" + mission;
+		string Progress(string mission) => Find<TextMesh>(Row(mission) + "/Napredak").text;
+		const string cuddle5 = "Mission23_Cuddle_your_pet_for_5_seconds", pet5 = "Mission57_Pet_your_little_monster_5_times_today";
+		Host.Tap("MisijeNotifikacija");
+		Assert.True(Active("14.MisijeEkran") && !Active("DnevnaSobaHUD"));
+		Assert.True(Active(Row(cuddle5) + "/Neaktivno") && !Active(Row(cuddle5) + "/Aktivno"));
+		Assert.Equal("0/5", Progress(pet5));
+		Host.Tap("xDugmeMisije");
+		Assert.True(Active("DnevnaSobaHUD") && !Active("14.MisijeEkran"));
+
+		Host.Wait(1.1f);
+		GameObject stomak = Host.Find("StomakKol");
+		Host.PointAt(stomak); Host.MouseDown(); Host.Step();
+		Vector3 mis = Input.mousePosition;
+		for (int i = 1; i <= 12; i++) { Host.PointAt(mis + new Vector3(i * 3, 0, 0), stomak); Host.Wait(0.5f); }
+		Host.MouseUp(); Host.Step();
+		Host.Tap("MisijeNotifikacija");
+		Assert.True(Active(Row(cuddle5) + "/Aktivno") && !Active(Row(cuddle5) + "/Neaktivno"));
+		Assert.Equal("1/1", Progress(cuddle5));
+		Assert.Equal("1/5", Progress(pet5));
+		Assert.Equal("1/10", Progress("Mission68_Cuddle_your_pet_10_times_today"));
+		Assert.True(Active(Row("Mission6_Cuddle_with_your_pet_for_10_seconds") + "/Neaktivno"));
+		Assert.Equal(coins, PlayerPrefs.GetInt("brojKoina"));
+		AssertNoErrors();
+	}
 }
