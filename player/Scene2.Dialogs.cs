@@ -50,6 +50,14 @@ public static partial class Scenes
 		WatchVideoAwesome video = Dijalog(37, "37.WatchVideoAwesome", "xDugmeWatchDijalog", "OKDugme").AddComponent<WatchVideoAwesome>();
 		video.HudCamera = hud; video.kontrolaZvuka = zvuk; video.kontrolaProtoka = kpe;
 		video.tekstovi = new[] { PocObj("TekstKutija", video.gameObject), PocObj("TekstHrana", video.gameObject), PocObj("TekstDressUp", video.gameObject) };
+		// the exchange (30): its buy button buys the open decor screen's (4-7) or dress-up's (10) item
+		MenjacnicaDijalog menjacnica = Dijalog(30, "30.MenjacnicaDijalog", "xDugmeMenjacnica", "BuyDugme").AddComponent<MenjacnicaDijalog>();
+		menjacnica.HudCamera = hud; menjacnica.kontrolaProtoka = kpe;
+		menjacnica.tradeText = PocObj("TradeText", menjacnica.gameObject).AddComponent<Text>();
+		menjacnica.diamondsText = PocObj("DiamondsText", menjacnica.gameObject).AddComponent<Text>();
+		GameObject[] sobe = kpe.hudEkrani.sobe2D;
+		menjacnica.dnevnaSoba = sobe[4]; menjacnica.kuhinjaSoba = sobe[5]; menjacnica.kupatiloSoba = sobe[6]; menjacnica.spavacaSoba = sobe[7];
+		menjacnica.dressUpSoba = sobe[10];
 
 		// the settings drawer: "LevelDugme" beside the panel whose first child holds Drawer and the settings; the rooms
 		// open it by their "SettingsDugme" and "LevelDugme", the bedroom the friends screen by "FacebookEkranDugme"

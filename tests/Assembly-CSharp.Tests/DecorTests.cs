@@ -90,10 +90,11 @@ public class DecorTests : GameTest
 	[Theory]
 	[InlineData(5, "Kuhinja", "TimeOfPurchaseKuhinja1")]
 	[InlineData(6, "Kupatilo", "TimeOfPurchaseKupatilo1")]
-	public void KitchenAndBathroomDecor_BuyStartsTheRoomsOwnTimer(int screen, string room, string timerKey)
+	public void KitchenAndBathroomDecor_BuyThroughTheExchangeStartsTheRoomsOwnTimer(int screen, string room, string timerKey)
 	{
 		PlayerPrefs.SetString("PrviPut", "sad");
-		PlayerPrefs.SetInt("brojKoina", 350);
+		PlayerPrefs.SetInt("brojKoina", 200);
+		PlayerPrefs.SetInt("brojDijamanata", 5);
 		Load(2);
 		KontrolaProtokaKrozEkrane kpe = Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane");
 		if (screen == 5) kpe.UpaliDecorSobuKuhinju(); else kpe.UpaliDecorSobuKupatilo();
@@ -102,8 +103,12 @@ public class DecorTests : GameTest
 		Assert.True(Host.Find(ekran + "/SelectButtons/Selected").activeInHierarchy);
 		Host.Tap(room + "StrelicaDesno");
 		Assert.True(Host.Find(ekran + "/SelectButtons/Buy").activeSelf);
-		Host.Tap(ekran + "/SelectButtons");
-		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
+		Host.Tap(ekran + "/SelectButtons");        // 100 coins short: 2 diamonds make them up
+		Assert.Equal("2", Host.Find("30.MenjacnicaDijalog/DiamondsText").GetComponent<UnityEngine.UI.Text>().text);
+		Host.Tap("BuyDugme");
+		Assert.False(Host.Find("30.MenjacnicaDijalog").activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(3, PlayerPrefs.GetInt("brojDijamanata"));
 		Assert.True(Host.Find(ekran + "/SelectButtons/Timer").activeSelf);
 		Assert.True(PlayerPrefs.HasKey(timerKey));
 		Host.Tap(room + "ExitDugme");
@@ -137,10 +142,11 @@ public class DecorTests : GameTest
 	}
 
 	[Fact]
-	public void DressUp_BrowseBuyWear_LockedEyesStayLocked_OutfitSavedOnExit()
+	public void DressUp_BrowseBuyWear_ShortCoinsExchanged_LockedEyesStayLocked_OutfitSavedOnExit()
 	{
 		PlayerPrefs.SetString("PrviPut", "sad");
 		PlayerPrefs.SetInt("brojKoina", 500);
+		PlayerPrefs.SetInt("brojDijamanata", 5);
 		Load(2);
 		Host.Tap("DressUpDugme");
 		Assert.True(Host.Find("10ChangeDressUp").activeInHierarchy);
@@ -165,9 +171,16 @@ public class DecorTests : GameTest
 		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
 		Assert.True(Host.Find("GlassesDeo1").activeSelf);
 
+		Host.Tap("DuggmeKategorijeKrzna");          // 100 coins short: the exchange takes them all and 2 diamonds
+		Host.Tap("10ChangeDressUp/SelectButtons");
+		Host.Tap("BuyDugme");
+		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(3, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(1, PlayerPrefs.GetInt("characterActive1"));
+
 		Host.Tap("DressUpExitDugme");
 		Assert.False(Host.Find("10ChangeDressUp").activeInHierarchy);
-		Assert.Equal("1#0#0#0#1#0#0#1", PlayerPrefs.GetString("PoslatoNaFirebase"));
+		Assert.Equal("1#1#0#0#1#0#0#1", PlayerPrefs.GetString("PoslatoNaFirebase"));
 		Assert.Equal(new[] { true, true, false }, PlayerPrefsX.GetBoolArray("boughtCharacter0", false, 3));
 		AssertNoErrors();
 	}
