@@ -12,6 +12,9 @@ public static partial class Scenes
 		Host.RegisterScene(2, "2.GlavnaScena", MainScene);
 		Host.RegisterScene(18, "18.GlavnaScenaVeliki", MainScene);
 		Host.RegisterScene(13, "13.Tutorijal", TutorialScene);
+		Host.RegisterScene(16, "16.MedjuScenaMali", LoaderKaMalom(2));
+		Host.RegisterScene(17, "17.MedjuScenaVeliki", LoaderKaMalom(18));
+		Host.RegisterScene(19, "19.MedjuScenaVelikiRaste", LoaderKaMalom(18));
 	}
 
 	static void StartScene()

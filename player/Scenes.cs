@@ -13,7 +13,7 @@ public static partial class Scenes
 		RegisterMiniGames();
 	}
 
-	// Scenes 0, 1, 2, 18 and 13 (Scene0.cs, Scene1.cs, Scene2.cs, Scene13.cs).
+	// Scenes 0, 1, 2, 18, 13 and the loaders 16, 17, 19 (Scene0.cs, Scene1.cs, Scene2.cs, Scene13.cs).
 	static partial void RegisterStart();
 	// Scene 11, the sticker album (Scene11.cs).
 	static partial void RegisterStickers();

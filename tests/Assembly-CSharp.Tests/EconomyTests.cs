@@ -189,6 +189,17 @@ public class EconomyTests : GameTest
 		Host.Tap("DugmePotionBaby");
 		Assert.Equal(8, PlayerPrefs.GetInt("brojDijamanata"));
 		Assert.True(Active("6.ShopZaCoinsEkran") && Konstante.diamondsShop);
+
+		Host.Send("Komunikacija", "KupioInApp", "PaketDijamanti3");  // the store pays: the pet grows up, then back to a baby
+		foreach (var (potion, scene, size) in new[] { ("DugmePotionAdult", 18, 5), ("DugmePotionBaby", 2, 1) })
+		{
+			Find<PotionsDijalog>("PotionsDijalog").PrikaziEkran();
+			Host.Tap(potion);
+			Host.Wait(6f);                                        // through its loader scene (17, 16)
+			Assert.Equal(scene, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+			Assert.Equal(Kpe.podModela.dnevnaPodesavanja[size - 1].Scale, Kpe.podModela.velicinaModela.localScale);
+		}
+		AssertNoErrors();
 	}
 
 	[Fact]
