@@ -80,6 +80,10 @@ public static partial class Scenes
 			animacije.slepiMis = PocObj("SlepiMis", ekrani3d.sve3D, false);
 			animacije.efekatMis = PocObj("EfekatMis", ekrani3d.sve3D, false);
 			animacije.modelOskar = PocObj("ModelOskar", ekrani3d.sve3D, false);
+			GameObject pinjata = PocObj("Pinjata", ljubimac);   // the funny potion's balloon: its mesh, then the burst
+			pinjata.AddComponent<MeshRenderer>();
+			PocObj("PinjataPukla", pinjata, false);
+			animacije.pinjata = pinjata.AddComponent<BalonPinjata>();
 			kpe.animacije = animacije;
 
 			KontrolaDijaloga dijalozi = new GameObject("KontrolaDijaloga").AddComponent<KontrolaDijaloga>();

@@ -156,7 +156,8 @@ public class PetRoomTests : GameTest
 		Host.Tap("FunnyPotionDugme");
 		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(61, Anim);
-		Host.Wait(1);
+		Host.Wait(14);                               // the pinata pops
+		Assert.True(Aktivan("PinjataPukla") && !Host.Find("Pinjata").GetComponent<MeshRenderer>().enabled);
 		Host.Tap("FunnyPotionDugme");                // 50 coins left: not enough, nothing taken
 		Assert.Equal(50, PlayerPrefs.GetInt("brojKoina"));
 		Assert.True(Dijalog(10));
