@@ -122,7 +122,9 @@ public static partial class Scenes
 
 	// Dress-up: the pet's outfit logic ("DressCharacter", stays on) and its screen "10ChangeDressUp". Categories in the
 	// order the screen's buttons use: eyes, furs, costumes, outfits, glasses, hats and hair, face paint; each has the
-	// default, one to buy for coins, and the eyes one more locked until level 5.
+	// default, one to buy for coins, and the eyes one more locked until level 5; hats and hair three more unlocked
+	// elsewhere (no level): by a sticker page (game stone), by installing a partner game, by the chest bought for diamonds.
+	static readonly Konstante.DayType[] DressUpDrugde = { Konstante.DayType.StickerCollection1, Konstante.DayType.InstallGame1, Konstante.DayType.Chest2 };
 	static DressCharacter DecorDressUp(GameObject root, KontrolaProtokaKrozEkrane kpe, KontrolaZvuka zvuk, CoinsKontroler coins,
 		Camera hud, DressUpLocalization lokalizacija)
 	{
@@ -143,12 +145,13 @@ public static partial class Scenes
 		for (int c = 0; c < tipovi.Length; c++)
 		{
 			logika.catArray[c] = new DressCharacter.Category { categoryName = tipovi[c].ToString(), categoryType = tipovi[c], elements = new DressCharacter.ElementList() };
-			int broj = c == 0 ? 3 : 2;
+			int broj = c == 0 ? 3 : c == 5 ? 5 : 2;
 			for (int i = 0; i < broj; i++)
 			{
 				DressCharacter.Element e = new DressCharacter.Element
 				{
-					elementName = tipovi[c] + " " + i, unlockAtLvl = i == 2 ? 5 : 1, price = i == 0 ? 0 : 200 + 100 * (i - 1),
+					elementName = tipovi[c] + " " + i, unlockAtLvl = c == 5 && i > 1 ? 0 : i == 2 ? 5 : 1, price = i == 0 ? 0 : 200 + 100 * (i - 1),
+					tipOtklj = c == 5 && i > 1 ? DressUpDrugde[i - 2] : Konstante.DayType.Default,
 					bought = i == 0, active = i == 0, current = i == 0, materialID = i, mat = new Material(),
 					localizationIndex = 140 + 10 * c + i, partsOfCostumes = new GameObject[0],
 				};

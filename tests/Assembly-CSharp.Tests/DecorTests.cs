@@ -173,6 +173,30 @@ public class DecorTests : GameTest
 	}
 
 	[Fact]
+	public void DressUp_GameStoneAndInstallGameItemsOpenTheirDialogs_TheChestUnlocksItsItem()
+	{
+		PlayerPrefs.SetString("PrviPut", "sad");
+		PlayerPrefs.SetInt("brojDijamanata", 1500);
+		Load(2);
+		Host.Tap("DressUpDugme");
+		Host.Tap("DuggmeKategorijeKapeKose");                    // hats: one to buy, then one of each kind
+		foreach (string dijalog in new[] { "14.DijalogZaGameStone", "13.DijalogZaInstallGame" })
+		{
+			Host.Tap("DressUpStrelicaDesno");
+			Host.Tap("10ChangeDressUp/SelectButtons");
+			Assert.True(Host.Find(dijalog).activeSelf);
+			Host.Tap(dijalog + "/xDugme");
+		}
+		Host.Tap("DressUpStrelicaDesno");
+		Assert.True(Host.Find("10ChangeDressUp/SelectButtons/Premium").activeSelf);
+		Host.Tap("10ChangeDressUp/SelectButtons");               // the premium shop: its chest for diamonds
+		Host.Tap("DugmeKovceg2");
+		Host.Tap("KovceziSoba/CloseDuggme");
+		Assert.Equal(new[] { true, false, false, false, true }, PlayerPrefsX.GetBoolArray("boughtCharacter5", false, 5));
+		AssertNoErrors();
+	}
+
+	[Fact]
 	public void LevelUp_RewardOnce_AndOnceMoreAfterTheVideo()
 	{
 		PlayerPrefs.SetString("PrviPut", "sad");
