@@ -21,6 +21,25 @@ public static partial class Scenes
 			dijalozi.dijaloziSvi[slot] = d;
 			return d;
 		}
+		// the texts of a screen that its xmlParser (TextMesh) or xmlParserUIText (UI Text) takes from Lokalizacija/Interfejs
+		xmlParser.TextElementList Natpisi(GameObject roditelj, params (string ime, int xml)[] natpisi)
+		{
+			xmlParser.TextElementList lista = new xmlParser.TextElementList();
+			foreach (var (ime, xml) in natpisi)
+			{
+				GameObject g = PocObj(ime, roditelj);
+				g.AddComponent<MeshRenderer>();
+				lista.Add(new xmlParser.Texts { textTransform = g.AddComponent<TextMesh>().transform, xmlIndex = xml });
+			}
+			return lista;
+		}
+		xmlParserUIText.TextElementList NatpisiUI(GameObject roditelj, params (string ime, int xml)[] natpisi)
+		{
+			xmlParserUIText.TextElementList lista = new xmlParserUIText.TextElementList();
+			foreach (var (ime, xml) in natpisi)
+				lista.Add(new xmlParserUIText.Texts { textTransform = PocObj(ime, roditelj).AddComponent<Text>().transform, xmlIndex = xml });
+			return lista;
+		}
 
 		QuitDijalog quit = Dijalog(12, "12.QuitDijalog", "xDugme", "YesDugme", "NoDugme").AddComponent<QuitDijalog>();
 		quit.HudCamera = hud; quit.kojiZvuk = zvuk; quit.kontrolaProtoka = kpe; quit.energije = Object.FindObjectOfType<KontrolaEnergija>();
@@ -66,8 +85,8 @@ public static partial class Scenes
 		drawer.input = PocObj("ImeInput", drawerGO).AddComponent<InputField>();
 		kpe.drawer = drawer;
 		SettingsScreenController settings = drawerGO.AddComponent<SettingsScreenController>();
-		drawerGO.AddComponent<xmlParser>().texts = new xmlParser.TextElementList();
-		drawerGO.AddComponent<xmlParserUIText>().texts = new xmlParserUIText.TextElementList();
+		drawerGO.AddComponent<xmlParser>().texts = Natpisi(drawerGO, ("SettingsNaslov", 100));
+		drawerGO.AddComponent<xmlParserUIText>().texts = NatpisiUI(drawerGO, ("DateOfBirthNaslov", 101), ("ModelSizeNaslov", 102));
 		settings.kontrolaProtoka = kpe; settings.kontrolaZvuka = zvuk; settings.HudCamera = hud;
 		settings.screenShootKontroler = Object.FindObjectOfType<ScreenShotKontroler>();
 		settings.saveloadDijalog = dijalozi.dijaloziSvi[17].GetComponent<SaveLoadDijalog>();
@@ -79,7 +98,7 @@ public static partial class Scenes
 		settings.dateOfBirthTextMesh = PocObj("DateOfBirth", drawerGO).AddComponent<Text>();
 		settings.modelSizeTextMesh = PocObj("ModelSize", drawerGO).AddComponent<Text>();
 		settings.misijeNotif = PocObj("MisijeNotif", drawerGO);
-		settings.misijeNotif.AddComponent<xmlParser>().texts = new xmlParser.TextElementList();
+		settings.misijeNotif.AddComponent<xmlParser>().texts = Natpisi(settings.misijeNotif, ("MisijeNotifTekst", 109));
 		settings.loadDugme = PocDugme("LoadButton", drawerGO);
 		foreach (string dugme in new[] { "IspredGlavneKamere", "ChangeNameButton", "xButton", "xSettingsDugme", "SoundButton", "NotificationButton",
 			"LanguageButton", "GalleryButton", "LegalAndSupportButton", "HowToPlayButton", "MoreGamesButton", "SaveButton", "LogInButton",
@@ -95,8 +114,8 @@ public static partial class Scenes
 		faceEkran.drawerAnim = fbHolder.AddComponent<Animator>();
 		faceEkran.scroll = PocObj("Scroll", fbGO).AddComponent<ScrollRect>();
 		faceEkran.scroll.content = (RectTransform)PocObj("Content", faceEkran.scroll.gameObject).transform;
-		fbGO.AddComponent<xmlParser>().texts = new xmlParser.TextElementList();
-		fbGO.AddComponent<xmlParserUIText>().texts = new xmlParserUIText.TextElementList();
+		fbGO.AddComponent<xmlParser>().texts = Natpisi(fbGO, ("FacebookNaslov", 110));
+		fbGO.AddComponent<xmlParserUIText>().texts = NatpisiUI(fbGO, ("FacebookPozoviTekst", 111));
 		FacebookSve facebook = fbGO.AddComponent<FacebookSve>();
 		facebook.kontrolaNovcica = kpe.coinsKontroler;
 		facebook.facebookHolder = faceEkran.scroll.content;

@@ -195,7 +195,9 @@ public static partial class Scenes
 			GameObject dan = EkoObj("Dan" + (i + 1), slajder);
 			dan.AddComponent<DugmeZadatak>();
 			foreach (string stanje in new[] { "Aktivno", "Pokupljeno", "Okvir", "Neaktivno" }) EkoObj(stanje, dan.transform);
+			dan.transform.GetChild(2).gameObject.AddComponent<Text>();   // "Day N", written by LokalizujDane
 		}
+		slajder.gameObject.AddComponent<LokalizujDane>().texts = new LokalizujDane.TextElementList();
 		dnevne.animatorHolder = EkoObj("AnimatorHolder", dnevneGO.transform).transform;
 		GameObject[] kovceziDnevni = new GameObject[3];
 		for (int i = 0; i < 3; i++)

@@ -168,6 +168,8 @@ public class DialogTests : GameTest
 			Assert.True(Host.Find("Zastava1").activeSelf);
 			Assert.False(Host.Find("Zastava0").activeSelf);
 			Assert.Equal("Interface 103", Find<Text>("ModelSize").text);
+			Assert.Equal("Interface 100 Interface 101 Interface 109 Interface 110", string.Join(" ", Find<TextMesh>("SettingsNaslov").text,
+				Find<Text>("DateOfBirthNaslov").text, Find<TextMesh>("MisijeNotifTekst").text, Find<TextMesh>("FacebookNaslov").text));
 		}
 		finally { File.Delete(francuski); PlayerPrefs.SetString("jezik", "Engleski"); }
 

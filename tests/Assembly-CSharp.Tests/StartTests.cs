@@ -96,34 +96,22 @@ public class StartTests : GameTest
 	[Fact]
 	public void TextsComeFromTheChosenLanguageAndStayWhenItsFileIsMissing()
 	{
-		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		Load(0);
+		Host.LoadFirstScene(1);                                  // the loader's hint, then the main scene
+		Host.Step();
+		Assert.Matches("^Interfejs (136|141|142|148|149|233|236|237|238)$", Find<Text>("HintText").text);
+		Host.Wait(2);
+		KontrolaProtokaKrozEkrane kpe = Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane");
 		Assert.Equal("Install [APP NAME] and get a reward!", kpe.xmlParser.GetComponent<xmlParserKojiVracaTekst>().VratiMiTekstInterfejs(213));
+		Assert.Equal("Interfejs 110", Find<TextMesh>("FacebookNaslov").text);
+		kpe.UpaliDnevneNagradeEkran();
+		Host.Step();
+		Assert.Equal("Day 30", Find<Text>("Dan30/Okvir").text);
 
-		TextMesh engleski = Tekst(213);
-		Assert.Equal("Install [APP NAME] and get a reward!", engleski.text);
-
-		PlayerPrefs.SetString("jezik", "Francuski");
-		TextMesh francuski = Tekst(213);
-		Assert.Equal("text", francuski.text);
+		PlayerPrefs.SetString("jezik", "Francuski");             // no file for it: the texts stay as the scene has them
+		GlavnaScena();
+		Assert.True(string.IsNullOrEmpty(Find<TextMesh>("FacebookNaslov").text));
 		AssertNoErrors();
-	}
-
-	// a TextMesh localised by xmlParser, as the scene's texts are
-	static TextMesh Tekst(int xmlIndex)
-	{
-		TextMesh tekst = null;
-		Host.Build(() =>
-		{
-			GameObject g = new GameObject("Tekst");
-			tekst = g.AddComponent<TextMesh>();
-			tekst.text = "text";
-			g.AddComponent<MeshRenderer>();
-			xmlParser parser = g.AddComponent<xmlParser>();
-			parser.texts = new xmlParser.TextElementList();
-			parser.texts.Add(new xmlParser.Texts { textTransform = g.transform, xmlIndex = xmlIndex });
-		});
-		Host.Step(2);
-		return tekst;
 	}
 
 	[Fact]
