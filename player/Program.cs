@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class Program
@@ -20,14 +21,14 @@ public static class Program
 		{
 			string[] p = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (p.Length == 0 || p[0].StartsWith("#")) continue;
-			try { Run(p); }
+			try { Run(p, line); }
 			catch (Exception e) { Console.WriteLine("> " + e.Message); }
 		}
 		Host.Quit();
 		return 0;
 	}
 
-	static void Run(string[] p)
+	static void Run(string[] p, string line)
 	{
 		switch (p[0])
 		{
@@ -36,10 +37,17 @@ public static class Program
 				Host.Step();
 				break;
 			case "tap":
-				Host.Tap(Need(p[1]));
+				Host.Tap(Rest(line, 1).Trim());
 				break;
 			case "drag":
-				Host.Drag(Need(p[1]), Need(p[2]).transform.position, Need(p[2]));
+				string[] d = Regex.Matches(Rest(line, 1), "\"([^\"]*)\"|\\S+").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
+				Host.Drag(d[0], d[1], d.Length > 2 ? float.Parse(d[2], CultureInfo.InvariantCulture) : 0f);
+				break;
+			case "type":
+				Host.Type(p[1], Rest(line, 2));
+				break;
+			case "pause":
+				Host.PauseAndResume();
 				break;
 			case "key":
 				Host.Key((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true));
@@ -67,13 +75,14 @@ public static class Program
 				Host.Quit();
 				break;
 			default:
-				Console.WriteLine("> commands: send OBJECT METHOD [ARG] | tap OBJECT | drag OBJECT TARGET | key KEY | wait SECONDS | frames N | prefs | scene [FILTER] | android | quit");
+				Console.WriteLine("> commands: send OBJECT METHOD [ARG] | tap OBJECT | drag OBJECT TARGET [SECONDS] | type OBJECT TEXT | pause | key KEY | wait SECONDS | frames N | prefs | scene [FILTER] | android | quit");
 				break;
 		}
 	}
 
-	static GameObject Need(string name)
+	// the line less its first n words
+	static string Rest(string line, int n)
 	{
-		return Host.Find(name) ?? throw new ArgumentException("no object " + name);
+		return Regex.Replace(line, "^\\s*(\\S+\\s+){" + n + "}", "");
 	}
 }

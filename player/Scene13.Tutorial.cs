@@ -41,11 +41,10 @@ public static partial class Scenes
 		tut.ZajednickoZaSobe = new[] { tut.ZajednickoZaSobe[0], PocDugme("KuhinjaSobaDugme", tut.hudEkrani.gameObject),
 			PocDugme("KupatiloSobaDugme", tut.hudEkrani.gameObject), PocDugme("SpavacaSobaDugme", tut.hudEkrani.gameObject) };
 
-		// the pet: body and head to stroke, its mouth, the model places the kitchen and bathroom set
+		// the pet: body and head to stroke, the model places the kitchen and bathroom set
 		GameObject ljubimac = Host.Find("Ljubimac");
 		PocObj("StomakKol", ljubimac).AddComponent<BoxCollider>();
 		PocObj("GlavaKol", ljubimac).AddComponent<BoxCollider>();
-		Transform usta = PocObj("PozicijaUsta", ljubimac).transform;
 		PodesavanjeModela model = ljubimac.AddComponent<PodesavanjeModela>();
 		model.pozicijaModela = model.rotacijaModela = model.velicinaModela = ljubimac.transform;
 		model.slider = PocObj("VelicinaModela", ljubimac).AddComponent<Slider>();
@@ -76,7 +75,7 @@ public static partial class Scenes
 		kuhinja.energije = energije; kuhinja.kontrolaProtokaKrozEkrane = tut;
 		kuhinja.AktivnoDugmeZaSobu = PocObj("AktivnaKuhinja", sobe2D[1], false);
 		kuhinja.buubleKuhinja = PocObj("BubbleHrana", sobe2D[1]);
-		kuhinja.pozicijaUsta = usta; kuhinja.avatarAnim = animacije.avatarAnimator;
+		kuhinja.pozicijaUsta = PocObj("UstaKuhinja", hud.gameObject).transform; kuhinja.avatarAnim = animacije.avatarAnimator;
 		PocDugme("Hrana", sobe2D[1]).transform.localPosition = new Vector3(1.5f, -1f, 0f);
 
 		KupatiloSobaTut kupatilo = sobe2D[2].AddComponent<KupatiloSobaTut>();
@@ -140,6 +139,7 @@ public static partial class Scenes
 		NaHud(tut.lazniLoader);
 		NaHud(ime);
 		NaHud(godine);
+		NaHud(kuhinja.pozicijaUsta.gameObject);
 		hud.cullingMask = 1 << UI;
 		main.cullingMask = ~(1 << UI);
 	}

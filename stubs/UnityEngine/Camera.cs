@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Camera (Unity can't run here): no renderer; one plain mapping between the screen
 // (pixels, origin at the bottom left) and the world (100 pixels a unit, centred on the camera).
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -51,10 +52,15 @@ namespace UnityEngine
 		}
 		public Ray ScreenPointToRay(Vector3 p) { return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0f)), Vector3.forward) { camera = this }; }
 
-		internal static Vector3 ScreenOf(Vector3 world)
+		/// <summary>Where the object is on the screen, as the camera that shows it sees it: of the cameras whose
+		/// cullingMask holds its layer (the main one first), the first that has it on the screen, else the first.</summary>
+		internal static Vector3 ScreenOf(GameObject g)
 		{
-			Camera c = main;
-			return c != null ? c.WorldToScreenPoint(world) : new Vector3(world.x * PixelsPerUnit + Screen.width / 2f, world.y * PixelsPerUnit + Screen.height / 2f, 0f);
+			Vector3 w = g.transform.position;
+			Camera[] seeing = allCameras.Where(c => (c.cullingMask & 1 << g.layer) != 0).OrderBy(c => c != main).ToArray();
+			Camera shows = seeing.FirstOrDefault(c => OnScreen(c.WorldToScreenPoint(w))) ?? seeing.FirstOrDefault();
+			return shows != null ? shows.WorldToScreenPoint(w) : new Vector3(w.x * PixelsPerUnit + Screen.width / 2f, w.y * PixelsPerUnit + Screen.height / 2f, 0f);
 		}
+		static bool OnScreen(Vector3 p) { return p.x >= 0 && p.y >= 0 && p.x <= Screen.width && p.y <= Screen.height; }
 	}
 }

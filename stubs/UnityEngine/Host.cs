@@ -265,7 +265,7 @@ namespace UnityEngine
 		public static void PointAt(GameObject target)
 		{
 			Pointed = target;
-			if (target != null) Input.mousePositionValue = Camera.ScreenOf(target.transform.position);
+			if (target != null) Input.mousePositionValue = Camera.ScreenOf(target);
 		}
 		public static void PointAt(Vector3 screenPosition, GameObject target = null)
 		{
@@ -295,21 +295,33 @@ namespace UnityEngine
 			MouseDown(); Step();
 			MouseUp(); Step();
 		}
-		public static void Tap(string name) { Tap(Find(name) ?? throw new ArgumentException("no object " + name)); }
+		public static void Tap(string name) { Tap(Need(name)); }
+		static GameObject Need(string name) { return Find(name) ?? throw new ArgumentException("no object " + name); }
 
-		/// <summary>Presses on one object, moves the pointer over some frames to another place, then releases there.</summary>
-		public static void Drag(GameObject from, Vector3 toWorld, GameObject over = null, int frames = 6)
+		/// <summary>Presses on one object, moves the pointer to another over the seconds given (6 frames at least),
+		/// and releases over it where the camera that shows it sees it. Held on one object, the finger rubs it.</summary>
+		public static void Drag(GameObject from, GameObject to, float seconds = 0f)
 		{
 			PointAt(from);
 			MouseDown(); Step();
-			Vector3 a = Input.mousePositionValue, b = Camera.ScreenOf(toWorld);
+			Vector3 a = Input.mousePositionValue, b = Camera.ScreenOf(to);
+			int frames = Math.Max(6, (int)Math.Round(seconds / FrameTime));
 			for (int i = 1; i <= frames; i++)
 			{
-				Input.mousePositionValue = Vector3.Lerp(a, b, i / (float)frames);
-				if (i == frames && over != null) Pointed = over;
+				Vector3 rub = from == to && i < frames ? new Vector3(Mathf.Cos(i), Mathf.Sin(i), 0f) * 3f : Vector3.zero;
+				Input.mousePositionValue = Vector3.Lerp(a, b, i / (float)frames) + rub;
+				if (i == frames) Pointed = to;
 				Step();
 			}
 			MouseUp(); Step();
+		}
+		public static void Drag(string from, string to, float seconds = 0f) { Drag(Need(from), Need(to), seconds); }
+
+		/// <summary>Types into a named object's InputField, as a user does (the scripts read its text).</summary>
+		public static void Type(string name, string text)
+		{
+			(Need(name).GetComponent<UI.InputField>() ?? throw new ArgumentException("no InputField on " + name)).text = text;
+			Step();
 		}
 
 		/// <summary>Presses a key for one frame and releases it on the next.</summary>
@@ -333,10 +345,18 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour mb in LiveBehaviours()) mb.CallMessage("OnApplicationPause", paused, true);
 		}
+		/// <summary>The user leaves the app and comes back: paused for a frame, then resumed.</summary>
+		public static void PauseAndResume()
+		{
+			Pause(true); Step();
+			Pause(false); Step();
+		}
+		/// <summary>Quits as Unity does: OnApplicationQuit, then every live behaviour is disabled (OnDisable).</summary>
 		public static void Quit()
 		{
 			if (QuitRequested) return;
 			foreach (MonoBehaviour mb in LiveBehaviours()) mb.CallMessage("OnApplicationQuit");
+			foreach (GameObject root in roots.ToArray()) if (root.activeInHierarchy) root.DisableTree();
 			PlayerPrefs.Save();
 			QuitRequested = true;
 		}

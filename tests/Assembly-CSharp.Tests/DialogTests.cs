@@ -9,12 +9,6 @@ using Xunit;
 // the Facebook screens and the ads and prompts; each through the game's own scripts as the scene builders join them.
 public class DialogTests : GameTest
 {
-	// the place under the pointer where the HUD camera sees this point (the host points through the main camera)
-	static Vector3 NaHudu(Vector3 tacka)
-	{
-		return Camera.main.ScreenToWorldPoint(Find<Camera>("HUDCamera").WorldToScreenPoint(tacka));
-	}
-
 	[Fact]
 	public void TutorialRunsFromPettingToNamingThePet()
 	{
@@ -31,7 +25,7 @@ public class DialogTests : GameTest
 		Assert.True(Host.Find("KuhinjaSobaTutHUD").activeSelf);
 
 		GameObject hrana = Host.Find("Hrana");          // kitchen: feed it
-		Host.Drag(hrana, NaHudu(Host.Find("PozicijaUsta").transform.position));
+		Host.Drag("Hrana", "UstaKuhinja");
 		Host.Wait(3f);
 		Assert.False(hrana.activeSelf);
 		Assert.Equal(4, KontrolaProtokaKrozEkraneTut.stepTutorial);
@@ -48,7 +42,7 @@ public class DialogTests : GameTest
 		Host.Tap("Lampe");
 		Host.Wait(6f);
 		Assert.True(Host.Find("NameYourPet").activeSelf);
-		Find<InputField>("ImeInput").text = "Rex";
+		Host.Type("ImeInput", "Rex");
 		Host.Tap("OkDugme");
 		Host.Wait(0.5f);
 
@@ -119,7 +113,7 @@ public class DialogTests : GameTest
 
 		kpe.UpaliTellUsWhyDijalog();
 		Host.Step();
-		Find<InputField>("FeedbackInput").text = "more cats";
+		Host.Type("FeedbackInput", "more cats");
 		Host.Tap("Send_button");
 		Assert.Contains("Engleski|", File.ReadAllText(Path.Combine(dataPath, "firebase-database.txt")));
 		Assert.Contains("more cats", File.ReadAllText(Path.Combine(dataPath, "firebase-database.txt")));
@@ -150,7 +144,7 @@ public class DialogTests : GameTest
 		Host.Tap("NotificationButton");
 		Assert.Equal(2, PlayerPrefs.GetInt("NotificationOn"));
 		Assert.False(Konstante.notifDozvojene);
-		Find<InputField>("ImeInput").text = "";
+		Host.Type("ImeInput", "");
 		Host.Tap("xButton");
 		Host.Wait(0.6f);
 		Assert.False(Host.Find("Drawer").activeSelf);
@@ -220,7 +214,7 @@ public class DialogTests : GameTest
 		Host.Step();
 		Host.Tap("Lampe");
 		Host.Wait(6f);
-		Find<InputField>("ImeInput").text = "";
+		Host.Type("ImeInput", "");
 		Host.Key(KeyCode.Escape);
 		Host.Wait(0.2f);
 		Assert.Equal("Anna", PlayerPrefs.GetString("imeAvatara"));

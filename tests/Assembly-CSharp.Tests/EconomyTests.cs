@@ -104,7 +104,7 @@ public class EconomyTests : GameTest
 		for (int day = 0; day < 30; day++)
 		{
 			DailyClock(25, day - 1, true);
-			Host.Pause(true); Host.Pause(false);              // back in the game a day later
+			Host.PauseAndResume();                            // back in the game a day later
 			Assert.Equal(day, PlayerPrefs.GetInt("kojiDanUsao"));
 			Assert.Equal(day == 29 ? 2 : day % 5 == 4 ? 1 : 0, Enumerable.Range(0, 3).First(i => Host.Find("KovcegDnevni" + (i + 1)).activeSelf));
 			int coins = PlayerPrefs.GetInt("brojKoina");
@@ -135,7 +135,7 @@ public class EconomyTests : GameTest
 		Assert.Equal(4, PlayerPrefs.GetInt("kojiDanUsao"));
 
 		DailyClock(50, 4, true);
-		Host.Pause(true); Host.Pause(false);
+		Host.PauseAndResume();
 		Assert.Equal(-1, PlayerPrefs.GetInt("kojiDanUsao"));
 		Assert.False(PlayerPrefs.HasKey("PokupioDnevnuNagradu4"));
 	}
@@ -202,7 +202,7 @@ public class EconomyTests : GameTest
 		Assert.True(Active("2.SharePonude"));
 		Host.Tap("Polje2");
 		Assert.True(AndroidCalled("RazneFunkcije", "ShareSlikeFBIzSharePonude") || AndroidJavaObject.Calls.Any(c => c.Args.Contains("ShareSlikeFBIzSharePonude")));
-		Host.Pause(true); Host.Pause(false);
+		Host.PauseAndResume();
 		Host.Send("Komunikacija", "UspesanFacebookShareShop", "");  // the Android side reports the same share: the offers are closed by then
 		Host.Step();
 		Assert.Equal(500, PlayerPrefs.GetInt("brojKoina"));
@@ -225,7 +225,7 @@ public class EconomyTests : GameTest
 		Host.Step(2);
 		Assert.Equal(PlayerPrefs.GetString("MojKodZaDeljenje"), Find<Text>("MojKodText").text);   // the player's own code
 
-		Find<InputField>("UnosKoda").text = "NEMA-TAKVOG";
+		Host.Type("UnosKoda", "NEMA-TAKVOG");
 		Host.Tap("EnterCodeDugme");
 		Host.Step(2);
 		Assert.True(Active("IncorrectCodeText"));
@@ -234,7 +234,7 @@ public class EconomyTests : GameTest
 		Assert.True(Active("ChestsDeo") && !Active("CodeShareIngDeo") && Active("6.ShopZaCoinsEkran"));
 
 		Host.Tap("DugmeKovceg1");
-		Find<InputField>("UnosKoda").text = "prijatelj";
+		Host.Type("UnosKoda", "prijatelj");
 		Host.Tap("EnterCodeDugme");
 		Host.Step(2);
 		Assert.True(PlayerPrefs.HasKey("kovceg1kupljen") && Active("KovceziSoba"));
@@ -243,11 +243,11 @@ public class EconomyTests : GameTest
 
 		Kpe.UpaliPromoCodesDijalog();                             // Settings' promo-codes button
 		Host.Step();
-		Find<InputField>("PoljeZaUnos").text = "NEPOZNAT";
+		Host.Type("PoljeZaUnos", "NEPOZNAT");
 		Host.Tap("OkDugme");
 		Host.Step(2);
 		Assert.True(Active("GreskaPogresanKod"));
-		Find<InputField>("PoljeZaUnos").text = "BONUS300";
+		Host.Type("PoljeZaUnos", "BONUS300");
 		Host.Tap("OkDugme");
 		Host.Step(2);
 		Assert.Equal(1800, PlayerPrefs.GetInt("brojKoina"));
@@ -255,7 +255,7 @@ public class EconomyTests : GameTest
 		Assert.False(Active("19.PromoCodesDijalog"));
 		Kpe.UpaliPromoCodesDijalog();                             // a voucher pays once
 		Host.Step();
-		Find<InputField>("PoljeZaUnos").text = "BONUS300";
+		Host.Type("PoljeZaUnos", "BONUS300");
 		Host.Tap("OkDugme");
 		Host.Step(2);
 		Assert.Equal(1800, PlayerPrefs.GetInt("brojKoina"));

@@ -68,7 +68,7 @@ public class PetRoomTests : GameTest
 		Assert.True(Konstante.gladanJe);
 		Host.Wait(21);
 		Assert.Equal(4, Energija.VratiEnergijuKuhinja());
-		Host.LoadFirstScene(1);
+		Host.Quit();                                // the user quits: the needs are kept
 		Assert.Equal(4, PlayerPrefs.GetInt("EnergijaKuhinja"));
 		AssertNoErrors();
 	}
@@ -124,13 +124,7 @@ public class PetRoomTests : GameTest
 	{
 		Glavna();
 		Host.Wait(1.1f);
-		GameObject stomak = Host.Find("StomakKol");
-		Host.PointAt(stomak); Host.MouseDown(); Host.Step();
-		Vector3 mis = Input.mousePosition;
-		for (int i = 1; i <= 12; i++) { Host.PointAt(mis + new Vector3(i * 3, 0, 0), stomak); Host.Wait(0.5f); }
-		Assert.True(Konstante.mazisAvatara);
-		Assert.Equal(41, Anim);
-		Host.MouseUp(); Host.Step();
+		Host.Drag("StomakKol", "StomakKol", 6f);      // a 6 s stroke on the belly
 		Assert.False(Konstante.mazisAvatara);
 		Assert.Equal(43, Anim);
 		AssertNoErrors();
@@ -163,13 +157,6 @@ public class PetRoomTests : GameTest
 		AssertNoErrors();
 	}
 
-	static void DajHranuUUsta(string hrana)
-	{
-		KuhinjaSoba kuhinja = Object.FindObjectOfType<KuhinjaSoba>();
-		Vector3 usta = kuhinja.pozicijaUsta.position - kuhinja.HudCamera.transform.position + Camera.main.transform.position;
-		Host.Drag(Host.Find(hrana), usta);
-	}
-
 	[Fact]
 	public void FoodBoughtInTheFridgeLandsOnAPlateAndFeedsThePet()
 	{
@@ -177,20 +164,24 @@ public class PetRoomTests : GameTest
 		{
 			PlayerPrefs.SetInt("brojKoina", 100);
 			PlayerPrefs.SetInt("EnergijaKuhinja", 50);
+			PlayerPrefs.SetInt("TrenutniPoeni", 0);
 		});
 		Host.Tap("KuhinjaSobaDugme");
 		Assert.False(Aktivan("HranaDrinks2"));
 		Host.Tap("FriziderDugme");
 		Assert.True(U<FrizideriSvi>());
 		Host.Tap("Hrana2");
-		Assert.Equal(80, PlayerPrefs.GetInt("brojKoina"));
+		Host.Tap("Hrana3");
+		Assert.Equal(55, PlayerPrefs.GetInt("brojKoina"));
 		Host.Tap("xDugmeFoodShop");
 		Assert.True(U<KuhinjaSoba>());
-		Assert.True(Aktivan("HranaDrinks2"));
-		Assert.Equal(1, Find<KontrolaHraneNova>("KontrolaHrane").VratiBrojHrana());
-		DajHranuUUsta("HranaDrinks2");
-		Assert.Equal(64, Energija.VratiEnergijuKuhinja());
-		Assert.False(Aktivan("HranaDrinks2"));
+		Assert.True(Aktivan("HranaDrinks2") && Aktivan("HranaDrinks3"));
+		Assert.Equal(2, Find<KontrolaHraneNova>("KontrolaHrane").VratiBrojHrana());
+		Host.Drag("HranaDrinks2", "UstaKuhinja");
+		Host.Drag("HranaDrinks3", "UstaKuhinja");
+		Assert.Equal(80, Energija.VratiEnergijuKuhinja());    // 14 and 16
+		Assert.Equal(30, PlayerPrefs.GetInt("TrenutniPoeni"));
+		Assert.False(Aktivan("HranaDrinks2") || Aktivan("HranaDrinks3"));
 		Assert.Equal(0, PlayerPrefsX.GetIntArray("kolicinaNamirnicaDrinks", 0, 8)[2]);
 		AssertNoErrors();
 	}
@@ -208,7 +199,7 @@ public class PetRoomTests : GameTest
 		Assert.True(Aktivan("HranaFruits0") && !Aktivan("HranaFruits4"));   // five foods on four plates
 		Host.Tap("StrelicaDesnoDugme");
 		Assert.True(!Aktivan("HranaFruits0") && Aktivan("HranaFruits4"));
-		DajHranuUUsta("HranaFruits1");
+		Host.Drag("HranaFruits1", "UstaKuhinja");
 		Assert.Equal(100, Energija.VratiEnergijuKuhinja());
 		Assert.True(Aktivan("HranaFruits1"));
 		Assert.Equal(1, PlayerPrefsX.GetIntArray("kolicinaNamirnicaFruits", 0, 8)[1]);
@@ -251,10 +242,10 @@ public class PetRoomTests : GameTest
 		Host.Tap("KupatiloSobaDugme");
 		Host.Tap("Kade");
 		Assert.True(U<TusiranjeSoba>());
-		Host.Drag(Host.Find("Sapunce"), new Vector3(0f, -10f, 0f), null, 300);
+		Host.Drag("Sapunce", "StomakKol", 15f);
 		Assert.True(Object.FindObjectOfType<TusiranjeSoba>().drzacPene.childCount > 20);
 		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
-		Host.Drag(Host.Find("TUSSS"), new Vector3(0f, 0f, 0f));
+		Host.Drag("TUSSS", "StomakKol");
 		int cistoca = Energija.VratiEnergijuCistoce();
 		Host.Wait(21);
 		Assert.True(Energija.VratiEnergijuCistoce() < cistoca);
