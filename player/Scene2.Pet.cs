@@ -171,13 +171,17 @@ public static partial class Scenes
 		tus.penaPrefab = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{
-			GameObject pena = Novi("Pena" + i, null, false);
+			GameObject pena = Host.Prefab(Novi("Pena" + i, null));
 			Novi("PenaSlika", pena.transform);
+			pena.AddComponent<proveraKolizijePena>();
+			pena.AddComponent<Animation>();
 			tus.penaPrefab[i] = pena;
 		}
 		tus.drzacPene = Novi("DrzacPene", tus3d.transform).transform;
 		tus.vodaTus = Novi("VodaTus", tus3d.transform, false);
 		GameObject tusCeo = Novi("TusCeo", tus3d.transform);
+		VodaTusCestice voda = tus.vodaTus.AddComponent<VodaTusCestice>();
+		voda.tus = tusCeo.transform; voda.pena = tus.drzacPene;
 		Kolider3D("TUSSS", tusCeo.transform, Vector3.zero);
 		tus.TusCeoTransform = tusCeo.transform;
 		tus.pozicijaUsta = usta;
@@ -434,5 +438,18 @@ public static partial class Scenes
 	{
 		if (ekrani.sobe2D[i] == null) ekrani.sobe2D[i] = Novi(ime, ekrani.transform, false);
 		return ekrani.sobe2D[i];
+	}
+}
+
+// Stands in for the shower water's particles hitting the foam (no particle collisions here): while the water is on,
+// each frame every foam piece within a unit of the shower head's x gets OnParticleCollision, as proveraKolizijePena takes it.
+public class VodaTusCestice : MonoBehaviour
+{
+	public Transform tus, pena;
+
+	void Update()
+	{
+		for (int i = 0; i < pena.childCount; i++)
+			if (Mathf.Abs(pena.GetChild(i).position.x - tus.position.x) < 1f) pena.GetChild(i).SendMessage("OnParticleCollision", gameObject);
 	}
 }

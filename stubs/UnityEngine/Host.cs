@@ -64,6 +64,9 @@ namespace UnityEngine
 		}
 		internal static bool Deferring { get { return deferDepth > 0; } }
 
+		/// <summary>Makes a builder's object a prefab asset: out of the scene, copied as it is by Instantiate.</summary>
+		public static GameObject Prefab(GameObject prefab) { prefab.isAsset = true; RemoveRoot(prefab); return prefab; }
+
 		/// <summary>Loads the scene with this build index now, as the first scene of the player.</summary>
 		public static void LoadFirstScene(int index) { LoadNow(index); }
 

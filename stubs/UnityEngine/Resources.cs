@@ -27,9 +27,7 @@ namespace UnityEngine
 		/// <summary>Lets a scene builder give a prefab the content its scripts expect.</summary>
 		public static void SetPrefab(string path, GameObject prefab)
 		{
-			prefab.isAsset = true;
-			Host.RemoveRoot(prefab);
-			prefabs[path] = prefab;
+			prefabs[path] = Host.Prefab(prefab);
 		}
 
 		static TextAsset LoadText(string path)

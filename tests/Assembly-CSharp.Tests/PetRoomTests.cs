@@ -232,7 +232,7 @@ public class PetRoomTests : GameTest
 	}
 
 	[Fact]
-	public void SoapingADirtyPetPaysAndAnInterruptedShowerLetsTheNeedsFallAgain()
+	public void SoapingADirtyPetPaysAnInterruptedShowerLetsTheNeedsFallAndRinsingTheFoamOffWashesIt()
 	{
 		Glavna(() =>
 		{
@@ -242,13 +242,18 @@ public class PetRoomTests : GameTest
 		Host.Tap("KupatiloSobaDugme");
 		Host.Tap("Kade");
 		Assert.True(U<TusiranjeSoba>());
-		Host.Drag("Sapunce", "StomakKol", 15f);
-		Assert.True(Object.FindObjectOfType<TusiranjeSoba>().drzacPene.childCount > 20);
+		Transform pena = Object.FindObjectOfType<TusiranjeSoba>().drzacPene;
+		Host.Drag("Sapunce", "StomakKol", 15f);         // the soap moved over the body
+		Assert.True(pena.childCount > 20);
 		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
-		Host.Drag("TUSSS", "StomakKol");
+		Host.Drag("TUSSS", "StomakKol");                // the water beside the foam: stopped with foam left
 		int cistoca = Energija.VratiEnergijuCistoce();
 		Host.Wait(21);
 		Assert.True(Energija.VratiEnergijuCistoce() < cistoca);
+		Host.Drag("TUSSS", "Sapunce", 3f);              // the water across the foam rinses it off
+		Assert.Equal(0, pena.childCount);
+		Assert.Equal(25, Energija.VratiEnergijuCistoce());
+		Assert.Equal(20, PlayerPrefs.GetInt("brojKoina"));
 		AssertNoErrors();
 	}
 
