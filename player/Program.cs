@@ -1,5 +1,6 @@
 // The start: does the Unity player's part around the game's scripts. It builds scene 0, runs the frames and
-// reads typed commands (see README): the Android side's calls, taps, drags, keys, waits and looks at the state.
+// reads typed commands (see README): the Android side's calls, taps, drags, typing, keys, pause, waits and looks at
+// the state.
 using System;
 using System.Globalization;
 using System.Linq;

@@ -1,5 +1,5 @@
 // The host side of the engine stand-in (Unity can't run here): what the Unity player would do around the game's
-// scripts. The start (player/) and the tests use it to register scene builders, step frames, point, tap, drag,
+// scripts. The start (player/) and the tests use it to register scene builders, step frames, point, tap, drag, type,
 // press keys, pause, quit and reset.
 using System;
 using System.Collections.Generic;
