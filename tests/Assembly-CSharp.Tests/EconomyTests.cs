@@ -256,7 +256,7 @@ public class EconomyTests : GameTest
 		Assert.Equal(1500, PlayerPrefs.GetInt("brojKoina"));
 		Host.Key(KeyCode.Escape);                                 // back to the shop: a code counts once
 		Host.Tap("DugmeKovceg1");
-		Find<InputField>("UnosKoda").text = "prijatelj";
+		Host.Type("UnosKoda", "prijatelj");
 		Host.Tap("EnterCodeDugme");
 		Host.Step(2);
 		Assert.True(Active("IncorrectCodeText"));

@@ -28,7 +28,7 @@ public class MiniGameTests : GameTest
 	{
 		for (int i = 0; i < nivoa; i++)
 			foreach (int t in new[] { 1, 3 })
-				Host.Drag(Host.Find("Tacka" + t), Vector3.zero, Host.Find("Tacka" + (t + 1)));
+				Host.Drag("Tacka" + t, "Tacka" + (t + 1));
 	}
 
 	// J30: a tile of the main scene's menu loads its game, and leaving the game brings the menu back; a tired pet
@@ -72,14 +72,14 @@ public class MiniGameTests : GameTest
 	{
 		Udji(9);
 		int koina = Prefs.GetInt("brojKoina");
-		Host.Drag(Host.Find("Tacka1"), Vector3.zero, Host.Find("Tacka3"));
-		Host.Drag(Host.Find("Tacka3"), Vector3.zero, Host.Find("Tacka4"));
+		Host.Drag("Tacka1", "Tacka3");
+		Host.Drag("Tacka3", "Tacka4");
 		Assert.False(Aktivan("PocetniObjekat"));
 		Assert.Equal("0", Tekst("PoeniTxt"));
-		Host.Drag(Host.Find("Tacka1"), Vector3.zero, Host.Find("Tacka2"));
+		Host.Drag("Tacka1", "Tacka2");
 		Assert.Equal("10", Tekst("PoeniTxt"));
 		Assert.Equal("5", Tekst("NovciciTxt"));
-		Host.Drag(Host.Find("Tacka1"), Vector3.zero, Host.Find("Tacka2"));
+		Host.Drag("Tacka1", "Tacka2");
 		Assert.Equal("10", Tekst("PoeniTxt"));
 		Spoji(1);
 		Host.Wait(13f);
