@@ -58,13 +58,15 @@ public static partial class Scenes
 		Stanja<ReturnToIdlePatch>(avatar, 30, 31, 32, 33, 34, 35, 36, 37, 38, 43, 50, 51, 58);
 		Stanja<ReturnAnimDuration>(avatar, 47, 48, 52);
 
-		// each room's button to the missions screen
-		foreach (GameObject soba in new[] { dnevnaHud, kuhinjaHud, kupatiloHud, spavacaHud }) Dugme("MisijeNotifikacija", soba.transform);
+		// each room's buttons to the missions screen, the diamond shop and the four cross-promoted games
+		foreach (GameObject soba in new[] { dnevnaHud, kuhinjaHud, kupatiloHud, spavacaHud })
+			foreach (string ime in new[] { "MisijeNotifikacija", "MisijeDugme", "FreeShopDugme", "emmaDugme", "dog2Dugme", "mashaDugme", "ladyDogDugme" }) Dugme(ime, soba.transform);
 
 		// the four room buttons of the HUD, with their need bars
 		Transform zajednicko = protok.ZajednickoZaSobe.transform;
 		DugmeSoba dnevnaDugme = DugmeSobe("DnevnaSobaDugme", zajednicko), kuhinjaDugme = DugmeSobe("KuhinjaSobaDugme", zajednicko),
 			kupatiloDugme = DugmeSobe("KupatiloSobaDugme", zajednicko), spavacaDugme = DugmeSobe("SpavacaSobaDugme", zajednicko);
+		Dugme("CoinsHolderDugme", zajednicko); Dugme("DiamondsHolderDugme", zajednicko);   // the coins and diamonds over the rooms open the shop
 
 		// the need bubbles over the pet (KontrolaAnimacija's idles) and the bedroom's
 		KontrolaBubbles bubble = Novi("KontrolaBubbles", zajednicko).AddComponent<KontrolaBubbles>();
@@ -101,7 +103,7 @@ public static partial class Scenes
 		dnevna.kovceziShopDugme = Dugme("PremiumShopDugme", dnevnaHud.transform);
 		dnevna.spinDugme = Dugme("SpinTheWheelDugme", dnevnaHud.transform);
 		dnevna.kutijaVideoReklame = Novi("KutijaVideoReklame", dnevnaHud.transform);
-		foreach (string ime in new[] { "FunnyPotionDugme", "KupanjeDugme", "PranjeZubaDugme", "ScreenshotDugme", "GalleryDugme" }) Dugme(ime, dnevnaHud.transform);
+		foreach (string ime in new[] { "FunnyPotionDugme", "KupanjeDugme", "PranjeZubaDugme", "ScreenshotDugme", "GalleryDugme", "DnevnaNagradaDugme" }) Dugme(ime, dnevnaHud.transform);
 		foreach (string ime in new[] { "KovcegPotionsKolider", "Kanvasi", "JajaKolider" }) Kolider3D(ime, dnevna3d.transform, Vector3.zero);
 		for (int i = 1; i <= 6; i++) Kolider3D("Potion_No" + i, dnevna3d.transform, new Vector3(-3f + i, -2f, 0f));
 
@@ -157,7 +159,7 @@ public static partial class Scenes
 		kupatilo.animacijaWCZnak = Komp<Animator>(Kolider3D("WC_Znak", kupatilo3d.transform, new Vector3(-2f, 1f, 0f)));
 		Kolider3D("Kade", kupatilo3d.transform, new Vector3(2f, -1f, 0f));
 		Kolider3D("Lavaboi_Ogledala", kupatilo3d.transform, new Vector3(0f, 1f, 0f));
-		Dugme("PranjeZubaDugme", kupatiloHud.transform);
+		Dugme("PranjeZubaDugme", kupatiloHud.transform); Dugme("DijamantHolderDugme", kupatiloHud.transform); Dugme("ShopCoinsDugme", kupatiloHud.transform);
 
 		// toilet
 		klonjaSoba wc = Komp<klonjaSoba>(wcHud);
@@ -219,6 +221,7 @@ public static partial class Scenes
 		spavaca.regularFacePaint = Color.white; spavaca.darkFacePaint = Color.gray; spavaca.facePaintMat = new Material();
 		spavaca.rukaZaLampu = Novi("RukaZaLampu", spavacaHud.transform, false);
 		Kolider3D("Lampe", spavaca3d.transform, new Vector3(3f, 1f, 0f));
+		Kolider3D("MVPDugme", spavaca3d.transform, new Vector3(-3f, 1f, 0f)); Kolider3D("EmmaDugme", spavaca3d.transform, new Vector3(-2f, 1f, 0f));
 		energija.spavacaSoba = spavaca;
 
 		// truth room
