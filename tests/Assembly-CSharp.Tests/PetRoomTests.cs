@@ -307,8 +307,9 @@ public class PetRoomTests : GameTest
 	public void TheTruthRoomsMagicBallShowsAFortune()
 	{
 		Glavna();
-		Protok.FortuneSoba();
-		Host.Step();
+		Host.Tap("KovcegPotionsKolider");           // the potions shelf: the truth potion falls to the pet
+		Host.Tap("DugmePotionTruth");
+		Host.Wait(3);
 		Assert.True(U<TruthSoba>());
 		Assert.True(Aktivan("TruthIntroDijalog"));
 		Host.Tap("xDugmeTruthIntro");
