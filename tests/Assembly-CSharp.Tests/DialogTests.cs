@@ -174,13 +174,6 @@ public class DialogTests : GameTest
 		Host.Key(KeyCode.Escape);
 		Assert.False(Host.Find("1.LegalAndSupportDijalog").activeSelf);
 		Assert.True(Host.Find("ImeInput").activeSelf);
-
-		Host.Send("Komunikacija", "UpaliIgru", "pali");   // notifications may be scheduled, but are off
-		kpe.UpaliQuitDijalog();
-		Host.Step();
-		Host.Tap("YesDugme");
-		Assert.True(Host.QuitRequested);
-		Assert.Equal(0, Poziva("NotifikacijaStandardna"));
 		AssertNoErrors();
 	}
 

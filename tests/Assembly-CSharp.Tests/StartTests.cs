@@ -118,7 +118,6 @@ public class StartTests : GameTest
 	public void AndroidSideAsksForAdsAndPurchasesAndOnlyTheGamesCallbackPays()
 	{
 		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
-		kpe.rewardText = new GameObject("RewardText").AddComponent<Text>(); // dialog 4 is the economy part's
 		Komunikacija kom = Find<Komunikacija>("Komunikacija");
 
 		kom.Reklame("level_up");
@@ -145,23 +144,14 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void NotificationsAreScheduledWithTheirTextsAndEmojisInTheDaytime()
+	public void LeavingTheAppSchedulesNotificationsWithTheirTextsAndEmojisInTheDaytimeUnlessTurnedOff()
 	{
 		GlavnaScena();
 		Host.Send("Komunikacija", "UpaliIgru", "pali");
-		KontrolaNotifikacija notifikacije = Find<KontrolaNotifikacija>("KontrolaNotifikacija");
-		// the pet's needs and the rooms' decor are the pet and decor parts'; here resting ones with nothing new
-		GameObject delovi = new GameObject("Delovi");
-		delovi.SetActive(false);
-		notifikacije.kontrolEnergija = delovi.AddComponent<KontrolaEnergija>();
-		notifikacije.livingControll = BezNovog<DecorDnevna>(delovi);
-		notifikacije.kitchenControll = BezNovog<DecorKuhinja>(delovi);
-		notifikacije.bathroomControll = BezNovog<DecorKupatilo>(delovi);
-		notifikacije.bedroomControll = BezNovog<DecorSpavaca>(delovi);
-		notifikacije.characterControll = BezNovog<DressCharacter>(delovi);
+		Host.Tap("LazniLoaderDugme");
+		Host.Wait(1.5f);
 		AndroidJavaObject.Calls.Clear();
-
-		notifikacije.ZakaziSveNotifikacije();
+		Host.PauseAndResume();
 		var zakazane = AndroidJavaObject.Calls.Where(c => c.Method == "NotifikacijaStandardna").ToList();
 		Assert.True(Pozvao("BrisiSveNotifikacije"));
 		Assert.Contains(zakazane, c => (int)c.Args[1] == 101 && (string)c.Args[0] == "\U0001F43E Your pet misses you! Come back and play! \u2764\uFE0F");
@@ -171,19 +161,13 @@ public class StartTests : GameTest
 			Assert.InRange(sat, 9, 21);
 		}
 
-		PlayerPrefs.SetInt("NotificationOn", 0);
-		Konstante.notifDozvojene = false;
+		Host.Tap("SettingsDugme");                               // the settings drawer's toggle turns them off
+		Host.Wait(0.6f);
+		Host.Tap("NotificationButton");
 		AndroidJavaObject.Calls.Clear();
-		notifikacije.ZakaziSveNotifikacije();
+		Host.PauseAndResume();
 		Assert.False(Pozvao("NotifikacijaStandardna"));
-	}
-
-	static T BezNovog<T>(GameObject g) where T : Component
-	{
-		T c = g.AddComponent<T>();
-		var polje = typeof(T).GetField("catArray");
-		polje.SetValue(c, System.Array.CreateInstance(polje.FieldType.GetElementType(), 0));
-		return c;
+		AssertNoErrors();
 	}
 
 	[Fact]
