@@ -51,6 +51,8 @@ public class DialogTests : GameTest
 		Host.Wait(2f);
 		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
 		Assert.True(Konstante.levelUpAktivan);          // the main scene gives the tutorial's level points
+		Host.Tap("SettingsDugme");                      // taps are refused while the level goes up
+		Assert.False(Konstante.drawerActive);
 		AssertNoErrors();
 	}
 

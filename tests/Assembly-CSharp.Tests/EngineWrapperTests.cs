@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // The game's own wrappers over the engine: its PlayerPrefs keeps the list of keys that save slots copy, and its
-// Physics refuses clicks while an ad or a level-up is shown.
+// Physics refuses clicks while an ad is shown (a level-up: the tutorial's end, DialogTests).
 public class EngineWrapperTests : GameTest
 {
 	[Fact]
@@ -24,20 +24,18 @@ public class EngineWrapperTests : GameTest
 	}
 
 	[Fact]
-	public void PhysicsWrapperRefusesClicksWhileAnAdOrLevelUpIsShown()
+	public void PhysicsWrapperRefusesClicksWhileAnAdIsShown()
 	{
-		var pet = new GameObject("Avatar");
-		pet.AddComponent<BoxCollider>();
-		Host.PointAt(pet);
-		Ray ray = Camera.main == null ? new Ray(Vector3.zero, Vector3.forward) : Camera.main.ScreenPointToRay(Input.mousePosition);
-
-		Assert.True(global::Physics.Raycast(ray, out RaycastHit hit));
-		Assert.Equal("Avatar", hit.transform.name);
-
-		Konstante.levelUpAktivan = true;
-		Assert.False(global::Physics.Raycast(ray, out hit));
-		Konstante.levelUpAktivan = false;
-		Konstante.Chartboost = true;
-		Assert.False(global::Physics.Raycast(ray, out hit, 100f));
+		Load(0);
+		Host.LoadFirstScene(2);
+		Host.Step(3);
+		Host.Tap("LazniLoaderDugme");
+		Host.Wait(1.5f);
+		Host.Send("Komunikacija", "Prikazan_Chartboost", "prikazan");
+		Host.Tap("SettingsDugme");
+		Assert.False(Konstante.drawerActive);
+		Host.Send("Komunikacija", "Prikazan_Chartboost", "sklonjen");
+		Host.Tap("SettingsDugme");
+		Assert.True(Konstante.drawerActive);
 	}
 }
