@@ -9,6 +9,7 @@ public class StickerTests : GameTest
 	static void Album(int bags, int diamonds)
 	{
 		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
+		PlayerPrefs.SetString("PrviPut", "sad");
 		PlayerPrefs.SetString("StickersTutorialCompleted", "aa");
 		PlayerPrefs.SetInt("NeotvoreniStikeri", bags);
 		PlayerPrefs.SetInt("brojDijamanata", diamonds);
@@ -17,17 +18,31 @@ public class StickerTests : GameTest
 	static bool Active(string name) { return Host.Find(name).activeInHierarchy; }
 	static int[] Prefs(string key) { return PlayerPrefsX.GetIntArray(key, 0, StickersRes.StickersNames.Length); }
 
-	[Fact]
-	public void OpenBagPlaceStickersPageSellBuyBagsAndLeave()
+	// the main scene; its stickers button opens the album
+	static void IzGlavne()
 	{
-		Album(2, 30);
+		Load(0);
+		Host.LoadFirstScene(2);
+		Host.Step(3);
+	}
+
+	[Fact]
+	public void ChestsBagsOpenPlaceStickersPageSellBuyBagsAndLeave()
+	{
+		Album(0, 1230);
 		PlayerPrefsX.SetIntArray("duplicateStickers", new[] { 0, 2 });
-		Load(11);
-		Assert.Equal("2", Find<TextMesh>("NumberOfBags").text);
+		IzGlavne();
+		Host.Tap("PremiumShopDugme");                   // the second chest brings 10 bags
+		Host.Step();
+		Host.Tap("DugmeKovceg2");
+		Host.Tap("KovceziSoba/CloseDuggme");
+		Host.Tap("StikeriSobaDugme");
+		Host.Step(2);
+		Assert.Equal("10", Find<TextMesh>("NumberOfBags").text);
 
 		Host.Tap("OpenBagButton");
 		Host.Step(2);
-		Assert.Equal(1, PlayerPrefs.GetInt("NeotvoreniStikeri"));
+		Assert.Equal(9, PlayerPrefs.GetInt("NeotvoreniStikeri"));
 		Assert.True(Active("OpenBagOfStickers"));
 		int[] owned = Prefs("activeStickers");
 		int[] pack = Enumerable.Range(0, owned.Length).Where(i => owned[i] > 0).ToArray();
@@ -63,12 +78,12 @@ public class StickerTests : GameTest
 		Host.Tap("ShopButton");
 		Host.Tap("ShopBags1");
 		Assert.Equal(10, PlayerPrefs.GetInt("brojDijamanata"));
-		Assert.Equal(2, PlayerPrefs.GetInt("NeotvoreniStikeri"));
+		Assert.Equal(10, PlayerPrefs.GetInt("NeotvoreniStikeri"));
 		Host.Tap("CloseShopButton");
 		Host.Tap("ShopButton");
 		Host.Tap("ShopBags2");
 		Assert.Equal(10, PlayerPrefs.GetInt("brojDijamanata"));
-		Assert.Equal(2, PlayerPrefs.GetInt("NeotvoreniStikeri"));
+		Assert.Equal(10, PlayerPrefs.GetInt("NeotvoreniStikeri"));
 		Assert.True(Active("ShopZaKoineIDijamante"));
 		Assert.True(Konstante.diamondsShop);
 		AssertNoErrors();
@@ -161,9 +176,7 @@ public class StickerTests : GameTest
 	public void StickersButtonOpensTheAlbumAVideoBagIsPaidOnlyOnTheCallbackCloseGoesBack()
 	{
 		Album(0, 0);
-		Load(0);
-		Host.LoadFirstScene(2);
-		Host.Step(3);
+		IzGlavne();
 		Host.Tap("StikeriSobaDugme");
 		Host.Step(2);
 		Assert.Equal(11, SceneManager.GetActiveScene().buildIndex);
