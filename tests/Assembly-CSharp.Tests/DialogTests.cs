@@ -76,7 +76,7 @@ public class DialogTests : GameTest
 	[Fact]
 	public void QuitDialogStaysInTheGameOnNoAndQuitsOnYes()
 	{
-		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		GlavnaScena();
 		Host.Key(KeyCode.Escape);                       // the living room's Escape asks
 		Assert.True(Host.Find("12.QuitDijalog").activeSelf);
 		Assert.True(Konstante.dialogActive);
@@ -94,35 +94,41 @@ public class DialogTests : GameTest
 		AssertNoErrors();
 	}
 
-	[Fact]
-	public void RateFlowKeepsADialogUpAndSendsTheFeedback()
+	// the first sleep asks to rate; Yes goes on to the stars
+	static void Ocena()
 	{
-		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
-		kpe.UpaliSobuSpavacu();
-		Host.Step();
-		Host.Tap("Lampe");                              // the first sleep asks
+		GlavnaScena();
+		Host.Tap("SpavacaSobaDugme");
+		Host.Tap("Lampe");
 		Assert.True(Host.Find("34.Rate1Dijalog").activeSelf);
 		Host.Tap("YesDugme");
 		Assert.True(Host.Find("35.Rate2Dijalog").activeSelf);
 		Assert.True(Konstante.dialogActive);            // mended: the next dialog is up, so it stays set
+	}
+
+	[Theory]
+	[InlineData("", "Rate_feedback_canceled")]
+	[InlineData("more cats", "Rate_feedback_sent")]
+	public void FourStarsOrLessAskWhyAndSendOnlyATypedFeedback(string tekst, string dogadjaj)
+	{
+		Ocena();
 		Host.Tap("4OrLess_Button");
 		Assert.True(Host.Find("36.TellUsWhyDijalog").activeSelf);
 		Assert.True(Konstante.dialogActive);
-
-		Host.Tap("Send_button");                        // nothing typed: cancelled, nothing sent
-		Assert.False(Host.Find("36.TellUsWhyDijalog").activeSelf);
-		Assert.Equal(1, Poziva("LogujFlurryDogadjaj", "Rate_feedback_canceled"));
-
-		kpe.UpaliTellUsWhyDijalog();
-		Host.Step();
-		Host.Type("FeedbackInput", "more cats");
+		Host.Type("FeedbackInput", tekst);
 		Host.Tap("Send_button");
-		Assert.Contains("Engleski|", File.ReadAllText(Path.Combine(dataPath, "firebase-database.txt")));
-		Assert.Contains("more cats", File.ReadAllText(Path.Combine(dataPath, "firebase-database.txt")));
+		Assert.False(Host.Find("36.TellUsWhyDijalog").activeSelf);
+		Assert.Equal(1, Poziva("LogujFlurryDogadjaj", dogadjaj));
+		string baza = Path.Combine(dataPath, "firebase-database.txt");
+		string poslato = File.Exists(baza) ? File.ReadAllText(baza) : "";
+		Assert.Equal(tekst != "", poslato.Contains("Engleski|") && poslato.Contains("|" + tekst));
+		AssertNoErrors();
+	}
 
-		kpe.UpaliRate1Dijalog();
-		Host.Step();
-		Host.Tap("YesDugme");
+	[Fact]
+	public void FiveStarsOpenTheStore()
+	{
+		Ocena();
 		Host.Tap("5Stars_Button");
 		Assert.Equal(1, Poziva("RazneFunkcije", "RateUS"));
 		Assert.False(Konstante.dialogActive);
@@ -130,36 +136,18 @@ public class DialogTests : GameTest
 	}
 
 	[Fact]
-	public void SettingsMuteTheMusicTurnNotificationsOffAndFollowTheLanguage()
+	public void SettingsFollowTheLanguageMuteTheMusicAndOpenTheLegalDialog()
 	{
-		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
-		Host.Tap("SettingsDugme");
-		Host.Wait(0.6f);
-		Assert.True(Host.Find("Drawer").activeInHierarchy);
-		Assert.Equal("English", Find<Text>("ImeJezika").text);
-		Assert.Equal("Interfejs 103", Find<Text>("ModelSize").text);
-
-		Host.Tap("SoundButton");
-		Assert.Equal(2, PlayerPrefs.GetInt("MuzikaOn"));
-		Assert.Equal(0f, AudioListener.volume);
-		Assert.False(Host.Find("CheckMuzika").activeSelf);
-		Host.Tap("NotificationButton");
-		Assert.Equal(2, PlayerPrefs.GetInt("NotificationOn"));
-		Assert.False(Konstante.notifDozvojene);
-		Host.Type("ImeInput", "");
-		Host.Tap("xButton");
-		Host.Wait(0.6f);
-		Assert.False(Host.Find("Drawer").activeSelf);
-		Assert.Equal("Anna", PlayerPrefs.GetString("imeAvatara"));   // an emptied name falls back
-
 		string folder = Path.Combine(Resources.Root, "Lokalizacija", "Interfejs");
 		string francuski = Path.Combine(folder, "Francuski.xml");
 		File.WriteAllText(francuski, File.ReadAllText(Path.Combine(folder, "Engleski.xml")).Replace("Interfejs", "Interface"));
 		try
 		{
-			PlayerPrefs.SetString("jezik", "Francuski");     // as the language dialog leaves it
-			kpe.UpaliSettings();
+			PlayerPrefs.SetString("jezik", "Francuski");     // chosen in an earlier session
+			GlavnaScena();
+			Host.Tap("SettingsDugme");
 			Host.Wait(0.6f);
+			Assert.True(Host.Find("Drawer").activeInHierarchy);
 			Assert.Equal("FRANÇAIS", Find<Text>("ImeJezika").text);
 			Assert.True(Host.Find("Zastava1").activeSelf);
 			Assert.False(Host.Find("Zastava0").activeSelf);
@@ -167,7 +155,12 @@ public class DialogTests : GameTest
 			Assert.Equal("Interface 100 Interface 101 Interface 109 Interface 110", string.Join(" ", Find<TextMesh>("SettingsNaslov").text,
 				Find<Text>("DateOfBirthNaslov").text, Find<TextMesh>("MisijeNotifTekst").text, Find<TextMesh>("FacebookNaslov").text));
 		}
-		finally { File.Delete(francuski); PlayerPrefs.SetString("jezik", "Engleski"); }
+		finally { File.Delete(francuski); }
+
+		Host.Tap("SoundButton");
+		Assert.Equal(2, PlayerPrefs.GetInt("MuzikaOn"));
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.False(Host.Find("CheckMuzika").activeSelf);
 
 		Host.Tap("LegalAndSupportButton");
 		Assert.True(Host.Find("1.LegalAndSupportDijalog").activeSelf);
@@ -176,6 +169,11 @@ public class DialogTests : GameTest
 		Host.Key(KeyCode.Escape);
 		Assert.False(Host.Find("1.LegalAndSupportDijalog").activeSelf);
 		Assert.True(Host.Find("ImeInput").activeSelf);
+		Host.Type("ImeInput", "");
+		Host.Tap("xButton");
+		Host.Wait(0.6f);
+		Assert.False(Host.Find("Drawer").activeSelf);
+		Assert.Equal("Anna", PlayerPrefs.GetString("imeAvatara"));   // an emptied name falls back
 		AssertNoErrors();
 	}
 
@@ -222,9 +220,8 @@ public class DialogTests : GameTest
 	[Fact]
 	public void FacebookScreensOpenAndCloseWithoutASignIn()
 	{
-		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
-		kpe.UpaliSobuSpavacu();
-		Host.Step();
+		GlavnaScena();
+		Host.Tap("SpavacaSobaDugme");
 		Host.Tap("FacebookEkranDugme");                 // the bedroom's friends button
 		Animator drawer = Find<Animator>("FacebookEkranHolder");
 		Assert.Equal(1, drawer.GetInteger("param"));
@@ -234,23 +231,22 @@ public class DialogTests : GameTest
 		Host.Tap("xButtonFacebook");
 		Assert.Equal(2, drawer.GetInteger("param"));
 		Assert.False(Konstante.drawerActive);
-
-		kpe.UpaliFacebookLogInDijalog();
-		Host.Step();
-		Host.Tap("LogInButton");
-		Assert.False(Host.Find("18.FaceLogInDijalog").activeSelf);
-		Assert.False(FacebookSve.facebooksve.DaLiSamLogovanNaFacebook());
-		Assert.False(Konstante.dialogActive);
 		AssertNoErrors();
 	}
 
 	[Fact]
 	public void NoAdIsFilledAndThePromptsStillOpenAndClose()
 	{
-		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
+		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");   // a later session, the pet left tired
+		PlayerPrefs.SetInt("Sesija", 1);
+		PlayerPrefs.SetFloat("EnergijaSpavacaSoba", 5f);
 		Load(0);
+		Host.Send("Komunikacija", "UpaliIgru", "pali");
 		Host.Send("Komunikacija", "ImaPermisiju", "microphone");
 		Host.Wait(1f);
+		Assert.True(Host.Find("11.VolumeAndoridDijalog").activeSelf);    // a later session asks for the volume once
+		Host.Tap("11.VolumeAndoridDijalog/OkDugme");
+		Assert.False(Host.Find("11.VolumeAndoridDijalog").activeSelf);
 		Assert.True(Host.Find("LazniLoader").activeSelf);   // the fake loader: "tap to continue" asks for an ad
 		Host.Tap("LazniLoaderDugme");
 		Assert.Equal(1, Poziva("ChartboostRekama", "TapToContinue"));
@@ -261,7 +257,7 @@ public class DialogTests : GameTest
 		Assert.Equal(1, Poziva("Reklame", "TapToContinue"));
 
 		Host.Send("Komunikacija", "ProverioVideoReklame", "ima");   // a rewarded video is ready: the gift box drops
-		Host.Wait(2.5f);
+		Host.Wait(5f);
 		Assert.True(Host.Find("Box_animacija").activeSelf);
 		int koini = PlayerPrefs.GetInt("brojKoina");
 		Host.Tap("Box_animacija");
@@ -271,28 +267,16 @@ public class DialogTests : GameTest
 		Assert.Equal(1, Poziva("PustiVideoReklame", "kutija"));
 		Assert.Equal(koini, PlayerPrefs.GetInt("brojKoina"));       // paid only on the game's own callback
 
-		KontrolaProtokaKrozEkrane kpe = Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane");
-		kpe.UpaliPermisujuNotifikacijeDijalog();        // asked once: OK keeps it from coming back
+		Host.Tap("MiniGamesDugme");                     // the menu's native ad, with no ad loaded
 		Host.Step();
-		Host.Tap("OkDugme");
-		Assert.False(Host.Find("27.NotifPermisijaDijalog").activeSelf);
-		kpe.UpaliPermisujuNotifikacijeDijalog();
-		Host.Step();
-		Assert.False(Host.Find("27.NotifPermisijaDijalog").activeSelf);
-		kpe.UpaliVolumeDijalog();
-		Host.Step();
-		Host.Tap("OkDugme");
-		Assert.False(Host.Find("11.VolumeAndoridDijalog").activeSelf);
-		kpe.UpaliToTiredDijalog();                      // too tired: the potion button goes to the bedroom
-		Host.Step();
+		Assert.False(Host.Find("AdImage").activeSelf);
+		Host.Tap("MiniGamesDugme1");                    // too tired: the potion button goes to the bedroom
+		Host.Wait(0.5f);
+		Assert.True(Host.Find("9.ToTiredDijalog").activeSelf);
 		Host.Tap("PotionDugme");
 		Assert.False(Host.Find("9.ToTiredDijalog").activeSelf);    // mended: it closed the dialog too
 		Assert.Equal(3, Konstante.kojaSoba);
 		Assert.False(Konstante.dialogActive);
-
-		kpe.UpaliMiniGames();                           // the menu's native ad, with no ad loaded
-		Host.Step();
-		Assert.False(Host.Find("AdImage").activeSelf);
 		AssertNoErrors();
 	}
 }

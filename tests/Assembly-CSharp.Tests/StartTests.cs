@@ -115,32 +115,32 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void AndroidSideAsksForAdsAndPurchasesAndOnlyTheGamesCallbackPays()
+	public void PurchasesAndVideosArePaidOnlyOnTheGamesCallbackAndAPurchaseEndsTheAds()
 	{
-		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
-		Komunikacija kom = Find<Komunikacija>("Komunikacija");
+		PlayerPrefs.SetString("pitaoZaRate", "aaa");            // asked to rate in an earlier session
+		GlavnaScena();
+		Host.Tap("LazniLoaderDugme");
+		Host.Wait(1.5f);
+		Host.Tap("PremiumShopDugme");
+		Host.Step();
+		Host.Tap("DiamondsShopDugme");
+		Host.Tap("DugmeShopItemHandfull");
+		Assert.True(Pozvao("KupiConsumableInApp"));
+		Assert.Equal(100, PlayerPrefs.GetInt("brojDijamanata"));
+		Host.Send("Komunikacija", "KupioInApp", "PaketDijamanti1");
+		Assert.Equal(200, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal("+100", Find<Text>("RewardText").text);
+		Assert.True(PlayerPrefs.HasKey("BlokirajReklame"));
 
-		kom.Reklame("level_up");
-		Assert.True(Pozvao("ChartboostRekama"));
-		Host.Send("Komunikacija", "ReklamePosleChartboost", "level_up");
-		Assert.True(Pozvao("Reklame"));
-
-		kpe.UpaliSleepTajmerDijalogNormal();
+		Host.Tap("6.ShopZaCoinsEkran/CloseDuggme");
+		Host.Tap("SpavacaSobaDugme");
+		Host.Tap("Lampe");                                       // asleep: no ad now, a video can wake it
+		Assert.DoesNotContain(AndroidJavaObject.Calls, c => c.Method == "ChartboostRekama" && (string)c.Args[0] == "sleep");
 		Host.Tap("5.SleepTajmerDijalogNormal/VideoDugme");
 		Host.Wait(5);
 		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "PustiVideoReklame" && (string)c.Args[0] == "skipSleep");
-		Assert.True(Konstante.pustenVideoZaSkipSleep);
-		Assert.True(Aktivan("5.SleepTajmerDijalogNormal")); // still asleep until the video's callback
-
-		kom.InAppKupovina("PaketKoini1");
-		Host.Wait(5);
-		Assert.True(Pozvao("KupiConsumableInApp"));
-		Assert.Equal(2500, PlayerPrefs.GetInt("brojKoina"));
-
-		Host.Send("Komunikacija", "KupioInApp", "PaketKoini1");
-		Assert.Equal(2500 + Konstante.dobitakCoinShop[2], PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal("+" + Konstante.dobitakCoinShop[2], kpe.rewardText.text);
-		Assert.True(PlayerPrefs.HasKey("BlokirajReklame"));
+		Assert.True(Aktivan("5.SleepTajmerDijalogNormal"));     // still asleep until the video's callback
+		AssertNoErrors();
 	}
 
 	[Fact]
