@@ -22,8 +22,16 @@ public class StartTests : GameTest
 		return Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane");
 	}
 
+	// the settings drawer's "progress sync" opens the save/load choice
+	static void SaveLoad()
+	{
+		Host.Tap("SettingsDugme");
+		Host.Wait(0.6f);
+		Host.Tap("ProgressSyncButton");
+	}
+
 	[Fact]
-	public void PermissionAnswerLoadsTheTutorialOnTheFirstRunThenTheMainSceneAndTheBigPetScene()
+	public void PermissionAnswerLoadsTheTutorialOnTheFirstRunThenTheMainScene()
 	{
 		Load(0);
 		Host.Send("Komunikacija", "ImaPermisiju", "microphone");
@@ -31,10 +39,9 @@ public class StartTests : GameTest
 		Assert.Equal(13, Scena());
 		Assert.Equal(2500, PlayerPrefs.GetInt("brojKoina"));
 
-		PlayerPrefs.SetInt("velicinaModela", 4);
 		Host.Tap("PreskociTutorijal");
 		Host.Wait(2);
-		Assert.Equal(18, Scena());
+		Assert.Equal(2, Scena());
 		Assert.True(Aktivan("Komunikacija/GooglePlay"));
 		Assert.True(Aktivan("DnevnaSobaHUD"));
 		Assert.True(Pozvao("UcitanaGlavnaScena"));
@@ -42,21 +49,22 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void MicrophoneDialogOkSwitchesTheLoaderOnAndAsksForThePermission()
+	public void MicrophoneDialogOkAsksForThePermissionAndALaterRunLoadsTheBigPetScene()
 	{
-		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
+		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");   // saved by earlier sessions: the pet grew big
+		PlayerPrefs.SetInt("velicinaModela", 4);
 		Load(0);
 		Host.Send("Komunikacija", "PrikaziPrviDijalog", "microphone");
 		Host.Tap("MikrofonEkranAndroid/OkDugme");
 		Host.Wait(2);
 		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "RazneFunkcije" && (string)c.Args[0] == "PozoviPermisijuMicrophone");
-		Assert.Equal(2, Scena());
+		Assert.Equal(18, Scena());
 	}
 
 	[Fact]
 	public void MainSceneOpensTheLivingRoomWithTheFakeLoaderAndSwitchesRoomsAndDialogs()
 	{
-		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		GlavnaScena();
 		Assert.True(Aktivan("DnevnaSoba3D") && Aktivan("DnevnaSobaHUD"));
 		Assert.True(Aktivan("LazniLoader"));
 
@@ -65,17 +73,17 @@ public class StartTests : GameTest
 		Assert.False(Aktivan("LazniLoader"));
 		Assert.True(Pozvao("ChartboostRekama"));
 
-		kpe.UpaliSobuSpavacu();
+		Host.Tap("SpavacaSobaDugme");
 		Assert.True(Aktivan("SpavacaSoba3D") && Aktivan("SpavacaSobaHUD"));
 		Assert.False(Aktivan("DnevnaSoba3D"));
 		Assert.Equal(3, Konstante.kojaSoba);
 
-		kpe.UpaliSaveLoadDijalog();
+		SaveLoad();
 		Assert.True(Aktivan("17.SaveLoadDijalog"));
-		kpe.UpaliSaveGameEkran();
+		Host.Tap("17.SaveLoadDijalog/SaveDugme");
 		Assert.True(Aktivan("28.SaveGameEkran"));
 		Assert.False(Aktivan("17.SaveLoadDijalog"));
-		kpe.UgasiSveDijaloge();
+		Host.Tap("28.SaveGameEkran/xDugme");
 		Assert.False(Aktivan("28.SaveGameEkran"));
 		AssertNoErrors();
 	}
@@ -89,13 +97,15 @@ public class StartTests : GameTest
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.False(Konstante.muzika);
 
-		kpe.UpaliSaveLoadDijalog();
+		SaveLoad();
 		Assert.True(kpe.kojiZvuk.sviZvuci[20].clip.isPlaying);
 	}
 
 	[Fact]
 	public void TextsComeFromTheChosenLanguageAndStayWhenItsFileIsMissing()
 	{
+		PlayerPrefs.SetString("PrvuiPutPodesiVreme", "sss");   // back a day later: the daily rewards open
+		PlayerPrefs.SetString("StaroVremeDnevniZadatak", System.DateTime.Now.AddHours(-25).ToBinary().ToString());
 		Load(0);
 		Host.LoadFirstScene(1);                                  // the loader's hint, then the main scene
 		Host.Step();
@@ -104,8 +114,6 @@ public class StartTests : GameTest
 		KontrolaProtokaKrozEkrane kpe = Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane");
 		Assert.Equal("Install [APP NAME] and get a reward!", kpe.xmlParser.GetComponent<xmlParserKojiVracaTekst>().VratiMiTekstInterfejs(213));
 		Assert.Equal("Interfejs 110", Find<TextMesh>("FacebookNaslov").text);
-		kpe.UpaliDnevneNagradeEkran();
-		Host.Step();
 		Assert.Equal("Day 30", Find<Text>("Dan30/Okvir").text);
 
 		PlayerPrefs.SetString("jezik", "Francuski");             // no file for it: the texts stay as the scene has them
@@ -173,25 +181,34 @@ public class StartTests : GameTest
 	[Fact]
 	public void SaveSlotKeepsTheProgressAndLoadingItBringsItBack()
 	{
-		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		GlavnaScena();
 		Host.Wait(6);
 		Assert.True(File.Exists(Path.Combine(dataPath, "playerInfo1.dat"))); // the first main scene saves once
 		Assert.Equal(1, PlayerPrefs.GetInt("brojSacuvanihProgresa"));
 
-		kpe.UpaliSaveGameEkran();
+		SaveLoad();
+		Host.Tap("17.SaveLoadDijalog/SaveDugme");
 		Host.Tap("28.SaveGameEkran/Slot2");
 		Assert.True(Aktivan("26.SuccsefulSave"));
 		Assert.True(File.Exists(Path.Combine(dataPath, "playerInfo2.dat")));
+		Host.Tap("26.SuccsefulSave/OKDugme");
 
-		Find<CoinsKontroler>("CoinsControler").SmanjiBrojKoina(500);
-		kpe.UpaliSaveGameEkran();
+		Host.Tap("PremiumShopDugme");                            // coins for diamonds
+		Host.Step();
+		Host.Tap("CoinsShopDugme");
+		Host.Tap("DugmeShopItemHandfull");
+		Assert.Equal(6500, PlayerPrefs.GetInt("brojKoina"));
+		Host.Tap("6.ShopZaCoinsEkran/CloseDuggme");
+		SaveLoad();
+		Host.Tap("17.SaveLoadDijalog/SaveDugme");
 		Host.Tap("28.SaveGameEkran/Slot1");
 		Assert.True(Aktivan("22.OverWriteDijalog"));
 		Host.Tap("22.OverWriteDijalog/YesDugme");
 		Assert.True(Aktivan("28.SaveGameEkran"));
+		Host.Tap("28.SaveGameEkran/xDugme");
 
-		Find<CoinsKontroler>("CoinsControler").SmanjiBrojKoina(1000);
-		kpe.UpaliLoadGameEkran();
+		SaveLoad();
+		Host.Tap("17.SaveLoadDijalog/LoadDugme");
 		Host.Tap("29.LoadGameEkran/Slot2");
 		Assert.True(Aktivan("23.AreYouSureToLoad"));
 		Host.Tap("23.AreYouSureToLoad/YesDugme");
@@ -203,21 +220,18 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void WithoutSaveSlotsLoadingOffersNothing()
+	public void WithoutSaveSlotsOrGooglePlayLoadingOffersNothing()
 	{
-		PlayerPrefs.SetString("PozoviAutoSave", "sss");
-		KontrolaProtokaKrozEkrane kpe = GlavnaScena();
+		PlayerPrefs.SetString("PozoviAutoSave", "sss");          // saved once by an earlier session, not here
+		GlavnaScena();
 		Host.Wait(6);
 		Assert.Equal(0, PlayerPrefs.GetInt("brojSacuvanihProgresa"));
 
-		kpe.UpaliSaveLoadDijalog();
+		SaveLoad();
+		Assert.True(Aktivan("17.SaveLoadDijalog"));
 		Assert.False(Aktivan("17.SaveLoadDijalog/LoadDugme"));
-		kpe.UpaliLoadGameEkran();
-		Host.Tap("29.LoadGameEkran/Slot1");
-		Assert.True(Aktivan("29.LoadGameEkran"));
-		Assert.False(Aktivan("23.AreYouSureToLoad"));
-
-		Host.Send("GooglePlay", "_SaveToCloud", ""); // not signed in to Google Play
+		Host.Tap("17.SaveLoadDijalog/xDugme");
+		Host.Tap("LoadButton");                                  // from the cloud: not signed in to Google Play
 		Assert.True(Aktivan("25.CheckInternetConncetion"));
 	}
 }
