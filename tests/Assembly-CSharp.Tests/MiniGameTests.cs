@@ -36,18 +36,16 @@ public class MiniGameTests : GameTest
 	[Fact]
 	public void Menu_TileLoadsGame_BackToMenu_TiredPetGetsDialog()
 	{
+		Prefs.SetFloat("EnergijaSpavacaSoba", 11f);              // the last session left the pet nearly tired
 		Load(0);
 		Host.LoadFirstScene(2);
 		Host.Step(3);
-		Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane").UpaliMiniGames();
-		Host.Step();
+		Host.Tap("MiniGamesDugme");
 		Assert.True(Aktivan("4MiniGamesScreenController"));
 		Host.Tap("MiniGamesDugme3");
 		Host.Wait(0.5f);
 		Assert.Equal(9, SceneManager.GetActiveScene().buildIndex);
 
-		Prefs.SetFloat("EnergijaSpavacaSoba", 5f);
-		Konstante.umoranJe = true;
 		Host.Tap("PocetniObjekat");
 		Host.Wait(16f);
 		Host.Tap("QuitDugme");
@@ -55,6 +53,7 @@ public class MiniGameTests : GameTest
 		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
 		Assert.True(Aktivan("4MiniGamesScreenController"));
 
+		Host.Wait(41f);                                           // a point of sleep energy each 20 s: under 10 it is tired
 		Host.Tap("MiniGamesDugme1");
 		Host.Wait(0.5f);
 		Assert.True(Aktivan("9.ToTiredDijalog"));
@@ -190,7 +189,7 @@ public class MiniGameTests : GameTest
 	public void CatchTheCake_CatchPauseMiss_EndKeepsCoinsAndHighScore_Restart()
 	{
 		Udji(7);
-		Prefs.SetInt("brojKoina", 10);
+		int koina = Prefs.GetInt("brojKoina");
 		Assert.True(Aktivan("TutorijalEkran"));
 		Host.Tap("xDugmeTutEkran");
 		Baci("MajmunDole");
@@ -207,7 +206,7 @@ public class MiniGameTests : GameTest
 
 		Baci("GranicaDesno");
 		Assert.True(Aktivan("KrajIgreEkran"));
-		Assert.Equal(11, Prefs.GetInt("brojKoina"));
+		Assert.Equal(koina + 1, Prefs.GetInt("brojKoina"));
 		Assert.Equal(1, Prefs.GetInt("ScoreMajmuni"));
 		Assert.Equal("1 PT", Tekst("HighScoreTXT"));
 		Host.Wait(0.5f);
@@ -241,7 +240,7 @@ public class MiniGameTests : GameTest
 		Udji(7);
 		Host.Tap("xDugmeTutEkran");
 		Baci("MajmunDole");
-		Konstante.imaVideoReklame = true;
+		Host.Send("Komunikacija", "ProverioVideoReklame", "ima");
 		Baci("GranicaDesno");
 		Assert.True(Aktivan("ReviveEkranPrvi"));
 		Host.Tap("YesDugme");
