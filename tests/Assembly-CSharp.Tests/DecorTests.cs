@@ -96,8 +96,8 @@ public class DecorTests : GameTest
 		PlayerPrefs.SetInt("brojKoina", 200);
 		PlayerPrefs.SetInt("brojDijamanata", 5);
 		Load(2);
-		KontrolaProtokaKrozEkrane kpe = Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane");
-		if (screen == 5) kpe.UpaliDecorSobuKuhinju(); else kpe.UpaliDecorSobuKupatilo();
+		Host.Tap(room + "SobaDugme");
+		Host.Tap("DecorDugme");                    // the room's own decor button
 		Host.Step(2);
 		string ekran = screen + "Decor" + room;
 		Assert.True(Host.Find(ekran + "/SelectButtons/Selected").activeInHierarchy);
@@ -122,7 +122,8 @@ public class DecorTests : GameTest
 		PlayerPrefs.SetString("PrviPut", "sad");
 		PlayerPrefs.SetInt("brojKoina", 350);
 		Load(2);
-		Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane").UpaliDecorSobuSpavacu();
+		Host.Tap("SpavacaSobaDugme");
+		Host.Tap("DecorDugme");
 		Host.Step(2);
 		Host.Tap("SpavacaStrelicaDesno");
 		Host.Tap("7DecorSpavaca/SelectButtons");
@@ -214,7 +215,8 @@ public class DecorTests : GameTest
 	{
 		PlayerPrefs.SetString("PrviPut", "sad");
 		PlayerPrefs.SetInt("brojKoina", 0);
-		PlayerPrefs.SetInt("brojDijamanata", 0);
+		PlayerPrefs.SetInt("brojDijamanata", 2);
+		PlayerPrefs.SetInt("TrenutniPoeni", 99);                 // the last session's points: one short of level 2
 		PlayerPrefs.SetInt("velicinaModela", 5);
 		Load(0);
 		Host.Send("Komunikacija", "PodesiJezik", "Engleski");
@@ -222,14 +224,14 @@ public class DecorTests : GameTest
 		Host.Step(3);
 		Host.Tap("LazniLoaderDugme");
 		Host.Wait(1.2f);
-		Find<LevelKontroler>("LevelKontroler").PovecajPoene(1300);
+		Host.Tap("KovcegPotionsKolider");                        // the hungry potion's points for 2 diamonds
+		Host.Tap("DugmePotionHungry");
 		Host.Wait(6f);
 		Assert.Equal(2, Konstante.level);
 		Assert.True(Host.Find("NoviLevelUp").activeSelf);
 		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(2, PlayerPrefs.GetInt("brojDijamanata"));
 
-		Konstante.ImaNet = true;
 		Host.Tap("DoubleCoinsAndDiamondsVideoDugme");
 		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
 		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
