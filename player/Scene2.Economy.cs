@@ -222,6 +222,7 @@ public static partial class Scenes
 		kontrolaDnevnih.spisakNagrada = EkoDnevneNagrade();
 		Resources.SetPrefab("Karte/CardsWrap", EkoKarta());
 		ekrani[10] = dnevneGO;
+		EkoDugme("DnevnaNagradaDugme", sobe[0].transform);   // the living room's button to them
 
 		// ---- wheel of fortune (full screen 13); the wheel spins anew each time its pivot is switched on ----
 		GameObject tocakGO = EkoObj("13.TocakSreceEkran", ekraniRoditelj);
@@ -306,7 +307,7 @@ public static partial class Scenes
 		GameObject nemaGO = EkoObj("10.NotEnoughCoinsDijalog", dijaloziRoditelj);
 		NotEnoughCoinsDijalog nema = nemaGO.AddComponent<NotEnoughCoinsDijalog>();
 		nema.HudCamera = ekoKamera; nema.kontrolaZvuka = zvuk; nema.kontrolaProtoka = kpe;
-		nema.dnevnaSoba = sobe[0]; nema.kuhinjaSoba = sobe[1]; nema.kupatiloSoba = sobe[2]; nema.spavacaSoba = sobe[3]; nema.dressUpSoba = sobe[10];
+		nema.dnevnaSoba = sobe[4]; nema.kuhinjaSoba = sobe[5]; nema.kupatiloSoba = sobe[6]; nema.spavacaSoba = sobe[7]; nema.dressUpSoba = sobe[10];   // the decor screens the shop goes back to
 		EkoDugme("xDugmeNotEnough", nemaGO.transform); EkoDugme("GoDugme", nemaGO.transform);
 		dijalozi[10] = nemaGO;
 

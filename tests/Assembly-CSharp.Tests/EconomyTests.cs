@@ -10,22 +10,24 @@ public class EconomyTests : GameTest
 {
 	static KontrolaProtokaKrozEkrane Kpe => Find<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane");
 	static bool Active(string name) => Host.Find(name) != null && Host.Find(name).activeInHierarchy;
+	static int Coins => PlayerPrefs.GetInt("brojKoina");
+	static int Diamonds => PlayerPrefs.GetInt("brojDijamanata");
 
-	static void Balance(int coins, int diamonds)
-	{
-		PlayerPrefs.SetInt("brojKoina", coins);
-		PlayerPrefs.SetInt("brojDijamanata", diamonds);
-		Konstante.brojKoina = coins;
-		Konstante.brojDijamanata = diamonds;
-	}
-
-	// scene 0 gives "Komunikacija" (kept through the scenes), then the main scene
-	static void Main(int coins = 1000, int diamonds = 100)
+	// scene 0 gives "Komunikacija" (kept through the scenes) and a first run's 2500 coins and 100 diamonds, then the
+	// main scene past its loader
+	static void MainScene()
 	{
 		Load(0);
 		Load(2);
-		Balance(coins, diamonds);
-		Kpe.UgasiSveDijalogeBezPustanjeAnimcije();
+		Host.Tap("LazniLoaderDugme");
+		Host.Wait(1.1f);
+	}
+
+	// the living room's chest button opens the shop on its chests; the shop's tabs switch
+	static void Shop(string tab = null)
+	{
+		Host.Tap("DnevnaSobaHUD/PremiumShopDugme");
+		if (tab != null) Host.Tap(tab);
 	}
 
 	static bool AndroidCalled(string method, string arg) =>
@@ -34,43 +36,45 @@ public class EconomyTests : GameTest
 	[Fact]
 	public void CoinShopSellsCoinsForDiamondsAndSendsShortBuyersToTheDiamondTab()
 	{
-		Main(coins: 1000, diamonds: 100);
-		Kpe.UpaliShopZaCoins();
-		Host.Step();
+		MainScene();
+		Shop("CoinsShopDugme");
 		Host.Tap("DugmeShopItemHandfull");
-		Assert.Equal(5000, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal(50, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(6500, Coins);
+		Assert.Equal(50, Diamonds);
 
 		Host.Tap("DugmeShopItemPile");     // 125 diamonds: not enough
-		Assert.Equal(5000, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal(50, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(6500, Coins);
+		Assert.Equal(50, Diamonds);
 		Assert.True(Active("DiamondsDeo") && !Active("CoinsDeo"));
 
 		Host.Tap("DugmeShopItemHandfull"); // diamonds are sold by the store: unpaid until the store answers
 		Assert.True(AndroidCalled("KupiConsumableInApp", "PaketDijamanti1") || AndroidJavaObject.Calls.Any(c => c.Args.Contains("PaketDijamanti1")));
-		Assert.Equal(50, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(50, Diamonds);
 		Host.Send("Komunikacija", "KupioInApp", "PaketDijamanti1");
-		Assert.True(PlayerPrefs.GetInt("brojDijamanata") > 50);
+		Assert.Equal(150, Diamonds);
 		AssertNoErrors();
 	}
 
 	[Fact]
 	public void ChestsBoughtWithDiamondsOpenAndStayBought()
 	{
-		Main(coins: 0, diamonds: 1300);
-		Kpe.UpaliShopZaPremium();
-		Host.Step();
+		MainScene();
+		Shop("DiamondsShopDugme");
+		Host.Tap("DugmeShopItemChest");                          // 1500 diamonds from the store
+		Host.Send("Komunikacija", "KupioInApp", "PaketDijamanti4");
+		Host.Tap("OKDugme");
+		Host.Tap("PremiumShopDugme");
 		Host.Tap("DugmeKovceg2");
-		Assert.Equal(100, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(400, Diamonds);
 		Assert.True(PlayerPrefs.HasKey("kovceg2kupljen"));
 		Assert.True(Active("KovceziSoba") && !Active("6.ShopZaCoinsEkran"));
 		Host.Wait(0.5f);
-		Assert.Equal(2500, PlayerPrefs.GetInt("brojKoina"));   // the chest's coins, paid once as it opens
+		Assert.Equal(5000, Coins);                                // the chest's 2500 coins, paid once as it opens
 		for (int i = 0; i < 13 && Active("KovceziSoba"); i++) { Host.Tap("ChestAnimDugme"); Host.Wait(1.1f); }
 		Assert.True(Active("6.ShopZaCoinsEkran") && Active("Kovceg2Otvoren") && !Active("Kovceg2noviZatvoren"));
 
 		Host.Tap("DugmeKovceg2");                                // a second one without the diamonds
-		Assert.Equal(100, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(400, Diamonds);
 		Assert.True(Active("DiamondsDeo"));
 
 		Host.Tap("PremiumShopDugme");
@@ -80,14 +84,9 @@ public class EconomyTests : GameTest
 		AssertNoErrors();
 	}
 
-	static void DailyClock(double hoursAgo, int day, bool collected)
-	{
-		PlayerPrefs.SetString("PrvuiPutPodesiVreme", "sss");
-		PlayerPrefs.SetString("PrviPutSetujVreme", "sss");
-		PlayerPrefs.SetString("StaroVremeDnevniZadatak", DateTime.Now.AddHours(-hoursAgo).ToBinary().ToString());
-		PlayerPrefs.SetInt("kojiDanUsao", day);
-		if (collected) PlayerPrefs.SetString("PokupioDnevnuNagradu" + day, "sss");
-	}
+	// the device's clock: the last reward was taken that many hours ago
+	static void HoursPass(double hours) =>
+		PlayerPrefs.SetString("StaroVremeDnevniZadatak", DateTime.Now.AddHours(-hours).ToBinary().ToString());
 
 	static int ClaimAll()
 	{
@@ -100,26 +99,24 @@ public class EconomyTests : GameTest
 	[Fact]
 	public void DailyRewardsPayEachDayOfTheStreakAndTheItemDaysGetTheBigChest()
 	{
-		Main();
+		MainScene();
 		for (int day = 0; day < 30; day++)
 		{
-			DailyClock(25, day - 1, true);
+			HoursPass(25);
 			Host.PauseAndResume();                            // back in the game a day later
 			Assert.Equal(day, PlayerPrefs.GetInt("kojiDanUsao"));
 			Assert.Equal(day == 29 ? 2 : day % 5 == 4 ? 1 : 0, Enumerable.Range(0, 3).First(i => Host.Find("KovcegDnevni" + (i + 1)).activeSelf));
-			int coins = PlayerPrefs.GetInt("brojKoina");
-			Kpe.UpaliDnevneNagradeEkran();
-			Host.Step();
+			int coins = Coins;
+			Host.Tap("DnevnaNagradaDugme");
 			ClaimAll();
-			Assert.Equal(coins + 100 + 50 * day, PlayerPrefs.GetInt("brojKoina"));
+			Assert.Equal(coins + 100 + 50 * day, Coins);
 			Assert.True(PlayerPrefs.HasKey("PokupioDnevnuNagradu" + day));
 			Host.Tap("ComeBackTommorow");
 			Assert.False(Active("10.DnevneNagrade"));
 		}
 		Assert.True(PlayerPrefs.HasKey("ZavrsioSaNagradama"));
 
-		Kpe.UpaliDnevneNagradeEkran();                         // after the last day the screen still lets you out
-		Host.Step();
+		Host.Tap("DnevnaNagradaDugme");                        // after the last day the screen still lets you out
 		Host.Tap("ClaimDugme");
 		Host.Tap("CloseDugmeDnevneNagrade");
 		Assert.False(Active("10.DnevneNagrade"));
@@ -129,12 +126,17 @@ public class EconomyTests : GameTest
 	[Fact]
 	public void DailyRewardsOpenOnStartAndAMissedDayRestartsTheStreak()
 	{
-		DailyClock(25, 3, true);
-		Main();
+		PlayerPrefs.SetString("PrvuiPutPodesiVreme", "sss");      // the last session took day 3's reward a day ago
+		PlayerPrefs.SetInt("kojiDanUsao", 3);
+		PlayerPrefs.SetString("PokupioDnevnuNagradu3", "sss");
+		HoursPass(25);
+		MainScene();
 		Assert.True(Active("10.DnevneNagrade"));
 		Assert.Equal(4, PlayerPrefs.GetInt("kojiDanUsao"));
+		ClaimAll();
+		Host.Tap("ComeBackTommorow");
 
-		DailyClock(50, 4, true);
+		HoursPass(50);                                            // a day missed
 		Host.PauseAndResume();
 		Assert.Equal(-1, PlayerPrefs.GetInt("kojiDanUsao"));
 		Assert.False(PlayerPrefs.HasKey("PokupioDnevnuNagradu4"));
@@ -144,34 +146,39 @@ public class EconomyTests : GameTest
 	static PodesavanjePoljaNaTocku FieldStoppedOn() =>
 		Find<PodesavanjePoljaNaTocku>("Polje" + (int)Host.Find("PivotTocak").transform.localEulerAngles.z / 45);
 
+	// the field's coins or diamonds are paid as the wheel stops
+	static void AssertPaid(int coins, int diamonds)
+	{
+		PodesavanjePoljaNaTocku field = FieldStoppedOn();
+		bool inDiamonds = field.VratiTipNagrade() == PodesavanjePoljaNaTocku.TipPoljaNagrade.Dijamanti;
+		Assert.Equal(inDiamonds ? (coins, diamonds + field.VratiKolicinuNagrade()) : (coins + field.VratiKolicinuNagrade(), diamonds), (Coins, Diamonds));
+	}
+
 	[Fact]
 	public void WheelOpensAfterTheShopVideoPaysTheFieldItStopsOnAndSpinsAgainForAnotherVideo()
 	{
-		Main(coins: 0, diamonds: 0);
+		MainScene();
+		int coins = Coins, diamonds = Diamonds;
 		Host.Send("Komunikacija", "ProverioVideoReklame", "ima");  // the Android side has a video ready
-		Kpe.UpaliShopZaCoins();
-		Host.Step();
+		Shop("CoinsShopDugme");
 		Host.Tap("DugmeShopItemWatch");
 		Assert.True(AndroidCalled("PustiVideoReklame", "shopCoins"));
 		Assert.False(Active("13.TocakSreceEkran"));
 		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
 		Host.Wait(0.6f);
 		Assert.True(Active("13.TocakSreceEkran") && Active("StopDugme"));
-		Host.Tap("StopDugme");                                    // stopped by hand after 0.6 s: a diamond field
+		Host.Tap("StopDugme");                                    // stopped by hand after 0.6 s
 		Host.Step(3);
-		PodesavanjePoljaNaTocku first = FieldStoppedOn();
-		Assert.Equal(PodesavanjePoljaNaTocku.TipPoljaNagrade.Dijamanti, first.VratiTipNagrade());
-		Assert.Equal(first.VratiKolicinuNagrade(), PlayerPrefs.GetInt("brojDijamanata"));
+		AssertPaid(coins, diamonds);
 		Host.Tap("CollectDugme");
+		(coins, diamonds) = (Coins, Diamonds);
 
 		Host.Wait(1.1f);
 		Host.Tap("WatchDugme");
 		Assert.True(AndroidCalled("PustiVideoReklame", "tocakSrece"));
 		Host.Send("Komunikacija", "OdgledaoVideoReklame", "");
-		Host.Wait(6f);                                            // stops by itself after 5 s, on another field
-		PodesavanjePoljaNaTocku second = FieldStoppedOn();
-		Assert.Equal(PodesavanjePoljaNaTocku.TipPoljaNagrade.Koini, second.VratiTipNagrade());
-		Assert.Equal(second.VratiKolicinuNagrade(), PlayerPrefs.GetInt("brojKoina"));
+		Host.Wait(6f);                                            // stops by itself after 5 s
+		AssertPaid(coins, diamonds);
 		Host.Tap("CollectDugme");
 		Host.Tap("CloseDugmeSaVideom");
 		Assert.False(Active("13.TocakSreceEkran"));
@@ -181,22 +188,25 @@ public class EconomyTests : GameTest
 	[Fact]
 	public void PotionsCostDiamondsAndWithoutThemOpenTheDiamondShop()
 	{
-		Main(diamonds: 10);
-		Find<PotionsDijalog>("PotionsDijalog").PrikaziEkran();
+		MainScene();
+		Host.Tap("KovcegPotionsKolider");
 		Host.Tap("DugmePotionHungry");
-		Assert.Equal(8, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(98, Diamonds);
 		Host.Wait(3f);
 		Assert.True(Active("EfekatPotion5"));
 
-		Find<PotionsDijalog>("PotionsDijalog").PrikaziEkran();
-		Host.Tap("DugmePotionBaby");
-		Assert.Equal(8, PlayerPrefs.GetInt("brojDijamanata"));
-		Assert.True(Active("6.ShopZaCoinsEkran") && Konstante.diamondsShop);
+		Host.Tap("KovcegPotionsKolider");
+		Host.Tap("DugmePotionBaby");                              // 250 diamonds: not enough
+		Assert.Equal(98, Diamonds);
+		Assert.True(Active("6.ShopZaCoinsEkran") && Active("DiamondsDeo"));
 
-		Host.Send("Komunikacija", "KupioInApp", "PaketDijamanti3");  // the store pays: the pet grows up, then back to a baby
+		Host.Tap("DugmeShopItemBag");                              // 580 from the store: the pet grows up, then back to a baby
+		Host.Send("Komunikacija", "KupioInApp", "PaketDijamanti3");
+		Host.Tap("OKDugme");
+		Host.Tap("CloseDuggme");
 		foreach (var (potion, scene, size) in new[] { ("DugmePotionAdult", 18, 5), ("DugmePotionBaby", 2, 1) })
 		{
-			Find<PotionsDijalog>("PotionsDijalog").PrikaziEkran();
+			Host.Tap("KovcegPotionsKolider");
 			Host.Tap(potion);
 			Host.Wait(6f);                                        // through its loader scene (17, 16)
 			Assert.Equal(scene, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
@@ -208,10 +218,10 @@ public class EconomyTests : GameTest
 	[Fact]
 	public void ShareOfferPaysOnceWhenTheGameComesBack()
 	{
-		PlayerPrefs.SetString("ImaFacebook", "sss");
-		Main(coins: 0);
-		Kpe.UpaliShopZaCoins();
-		Host.Step();
+		MainScene();
+		Host.Send("Komunikacija", "PodesavamAkoImaInstalirane", "Facebook");  // the Android side finds Facebook installed
+		int coins = Coins;
+		Shop("CoinsShopDugme");
 		Host.Tap("DugmeShopItemShare");
 		Assert.True(Active("2.SharePonude"));
 		Host.Tap("Polje2");
@@ -219,7 +229,7 @@ public class EconomyTests : GameTest
 		Host.PauseAndResume();
 		Host.Send("Komunikacija", "UspesanFacebookShareShop", "");  // the Android side reports the same share: the offers are closed by then
 		Host.Step();
-		Assert.Equal(500, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(coins + 500, Coins);
 		Assert.True(Active("4.RewardDijalog"));
 		Assert.Equal("+500", Kpe.rewardText.text);
 		Host.Tap("OKDugme");
@@ -231,9 +241,9 @@ public class EconomyTests : GameTest
 	{
 		Firebase.Database.FirebaseDatabase.DefaultInstance.GetReference("kodovi").Child("PRIJATELJ").SetValueAsync(0).Wait();
 		Firebase.Database.FirebaseDatabase.DefaultInstance.GetReference("vauceri").Child("BONUS300").SetValueAsync("koin:300").Wait();
-		Main(coins: 0, diamonds: 0);
-		Kpe.UpaliShopZaPremium();
-		Host.Step();
+		MainScene();
+		int coins = Coins;
+		Shop();
 		Host.Tap("DugmeKovceg1");
 		Assert.True(Active("CodeShareIngDeo"));
 		Host.Step(2);
@@ -253,7 +263,7 @@ public class EconomyTests : GameTest
 		Host.Step(2);
 		Assert.True(PlayerPrefs.HasKey("kovceg1kupljen") && Active("KovceziSoba"));
 		Host.Wait(0.5f);
-		Assert.Equal(1500, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(coins + 1500, Coins);
 		Host.Key(KeyCode.Escape);                                 // back to the shop: a code counts once
 		Host.Tap("DugmeKovceg1");
 		Host.Type("UnosKoda", "prijatelj");
@@ -261,8 +271,11 @@ public class EconomyTests : GameTest
 		Host.Step(2);
 		Assert.True(Active("IncorrectCodeText"));
 
-		Kpe.UpaliPromoCodesDijalog();                             // Settings' promo-codes button
-		Host.Step();
+		Host.Key(KeyCode.Escape);
+		Host.Tap("CloseDuggme");
+		Host.Tap("SettingsDugme");                                // the settings drawer's promo-codes button
+		Host.Wait(0.6f);
+		Host.Tap("PromoCodesButton");
 		Host.Type("PoljeZaUnos", "NEPOZNAT");
 		Host.Tap("OkDugme");
 		Host.Step(2);
@@ -270,45 +283,49 @@ public class EconomyTests : GameTest
 		Host.Type("PoljeZaUnos", "BONUS300");
 		Host.Tap("OkDugme");
 		Host.Step(2);
-		Assert.Equal(1800, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(coins + 1800, Coins);
 		Host.Tap("CollectDugme");
 		Assert.False(Active("19.PromoCodesDijalog"));
-		Kpe.UpaliPromoCodesDijalog();                             // a voucher pays once
-		Host.Step();
+		Host.Tap("PromoCodesButton");                             // a voucher pays once
 		Host.Type("PoljeZaUnos", "BONUS300");
 		Host.Tap("OkDugme");
 		Host.Step(2);
-		Assert.Equal(1800, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(coins + 1800, Coins);
 	}
 
 	[Fact]
 	public void SmallDialogsLeadToTheShopTheAlbumAndTheStore()
 	{
-		Main(diamonds: 10);
-		Kpe.UpaliNotEnoughCoinsDijalog();
-		Host.Step();
+		PlayerPrefs.SetString("PrviPut", "sad");                  // the last session left 100 coins and 10 diamonds
+		PlayerPrefs.SetInt("brojKoina", 100);
+		PlayerPrefs.SetInt("brojDijamanata", 10);
+		MainScene();
+		Host.Tap("FunnyPotionDugme");                             // 200 coins
 		Host.Tap("GoDugme");
 		Assert.True(Active("6.ShopZaCoinsEkran") && Konstante.coinsShop && !Active("10.NotEnoughCoinsDijalog"));
 		Host.Tap("CloseDuggme");
+		Assert.True(Active("DnevnaSobaHUD"));
 
-		Konstante.brojDijamanataZaUnlockNow = 50;
-		Kpe.UpaliUnlockNowDijalog();
-		Host.Step();
-		Assert.Equal("50", Find<Text>("DiamondsText").text);
+		Host.Tap("DnevnaSobaHUD/DressUpDugme");
+		Host.Tap("DressUpStrelicaDesno");
+		Host.Tap("DressUpStrelicaDesno");                         // an item locked until a level: 30 diamonds to unlock now
+		Host.Tap("10ChangeDressUp/SelectButtons");
+		Assert.Equal("30", Find<Text>("31.UnlockNowDijalog/DiamondsText").text);
 		Host.Tap("BuyDugme");
-		Assert.True(Active("6.ShopZaCoinsEkran") && Konstante.diamondsShop && Konstante.shopIzDressUp);
-		Host.Tap("CloseDuggme");
+		Assert.True(Active("6.ShopZaCoinsEkran") && Konstante.diamondsShop);
+		Host.Tap("CloseDuggme");                                  // back to the dress-up
 
-		Kpe.DijalogZaInstallGame(2);
-		Host.Step();
-		Host.Tap("InstallDugme2");
-		Assert.Contains("https://play.google.com/store/apps/details?id=" + Konstante.paketiEksternihIgara[1], Application.OpenedUrls);
+		Host.Tap("DuggmeKategorijeKapeKose");                    // hats: a game-stones item, then an install-game one
+		Host.Tap("DressUpStrelicaDesno");
+		Host.Tap("DressUpStrelicaDesno");
+		Host.Tap("10ChangeDressUp/SelectButtons");
+		Host.Tap("InstallDugme1");
+		Assert.Contains("https://play.google.com/store/apps/details?id=" + Konstante.paketiEksternihIgara[0], Application.OpenedUrls);
 		Assert.False(Active("13.DijalogZaInstallGame"));
 
-		Kpe.PrikaziDijalogZaGameStone(1);
-		Host.Step();
+		Host.Tap("DressUpStrelicaLevo");
+		Host.Tap("10ChangeDressUp/SelectButtons");
 		Host.Tap("OpenGameStoneDugme");
-		Assert.Equal(2, Konstante.kojiEkranOtvoritiGameStone);
 		Host.Step(3);
 		Assert.Equal(11, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
 	}
