@@ -222,7 +222,6 @@ public static partial class Scenes
 		kontrolaDnevnih.spisakNagrada = EkoDnevneNagrade();
 		Resources.SetPrefab("Karte/CardsWrap", EkoKarta());
 		ekrani[10] = dnevneGO;
-		EkoDugme("DnevnaNagradaDugme", sobe[0].transform);   // the living room's button to them
 
 		// ---- wheel of fortune (full screen 13); the wheel spins anew each time its pivot is switched on ----
 		GameObject tocakGO = EkoObj("13.TocakSreceEkran", ekraniRoditelj);
