@@ -266,8 +266,9 @@ public static partial class Scenes
 		foreach (string ime in new[] { "dnevnaPodesavanja", "kuhinjaPodesavanja", "kupatiloPodesavanja", "spavacaPodesavanja", "dressUpPodesavanja",
 			"pishanjePodesavanja", "sranjePodesavanja", "posleNuzdePodesavanja", "tushiranjePodesavanja" })
 		{
+			// in the tub the pet sits low, where the soap's foam goes (below y -3.5)
 			var niz = new ModelPositions[6];
-			for (int i = 0; i < 6; i++) niz[i] = Polozaj(new Vector3(0f, -1f, 0f), Vector3.one * (0.5f + 0.1f * i));
+			for (int i = 0; i < 6; i++) niz[i] = Polozaj(new Vector3(0f, ime == "tushiranjePodesavanja" ? -8f : -1f, 0f), Vector3.one * (0.5f + 0.1f * i));
 			typeof(PodesavanjeModela).GetField(ime).SetValue(model, niz);
 		}
 		model.pranjeZubaPodesavanja = Polozaj(new Vector3(0f, -1f, 0f), Vector3.one);

@@ -96,10 +96,16 @@ namespace UnityEngine
 		{
 			return g.transform.parent == null ? g.name : Path(g.transform.parent.gameObject) + "/" + g.name;
 		}
-		/// <summary>The active objects of the scene, as paths.</summary>
+		/// <summary>The active objects of the scene, as paths, each that shows text (UI Text, TextMesh, InputField)
+		/// followed by its text in double quotes.</summary>
 		public static IEnumerable<string> ActiveObjects()
 		{
-			return AllObjects().Where(g => g.activeInHierarchy).Select(Path);
+			return AllObjects().Where(g => g.activeInHierarchy).Select(g => Path(g) + Shown(g));
+		}
+		static string Shown(GameObject g)
+		{
+			string text = g.GetComponent<UI.Text>()?.text ?? g.GetComponent<TextMesh>()?.text ?? g.GetComponent<UI.InputField>()?.text;
+			return text == null ? "" : " \"" + text + "\"";
 		}
 
 		internal static object Run(MonoBehaviour owner, Func<object> action)
@@ -305,19 +311,21 @@ namespace UnityEngine
 		public static void Tap(string name) { Tap(Need(name)); }
 		static GameObject Need(string name) { return Find(name) ?? throw new ArgumentException("no object " + name); }
 
-		/// <summary>Presses on one object, moves the pointer to another over the seconds given (6 frames at least),
-		/// and releases over it where the camera that shows it sees it. Held on one object, the finger rubs it.</summary>
+		/// <summary>Presses on one object, moves the pointer to another (over 6 frames, or the first half of the seconds
+		/// given), rubs it for the second half with it under the pointer, and releases over it where the camera that
+		/// shows it sees it. Held on one object, the finger rubs it all the time.</summary>
 		public static void Drag(GameObject from, GameObject to, float seconds = 0f)
 		{
 			PointAt(from);
 			MouseDown(); Step();
 			Vector3 a = Input.mousePositionValue, b = Camera.ScreenOf(to);
 			int frames = Math.Max(6, (int)Math.Round(seconds / FrameTime));
+			int moving = seconds > 0f && from != to ? Math.Max(1, frames / 2) : frames;
 			for (int i = 1; i <= frames; i++)
 			{
-				Vector3 rub = from == to && i < frames ? new Vector3(Mathf.Cos(i), Mathf.Sin(i), 0f) * 3f : Vector3.zero;
-				Input.mousePositionValue = Vector3.Lerp(a, b, i / (float)frames) + rub;
-				if (i == frames) Pointed = to;
+				Vector3 rub = (from == to || i > moving) && i < frames ? new Vector3(Mathf.Cos(i), Mathf.Sin(i), 0f) * 3f : Vector3.zero;
+				Input.mousePositionValue = Vector3.Lerp(a, b, Math.Min(1f, i / (float)moving)) + rub;
+				if (i >= moving) Pointed = to;
 				Step();
 			}
 			MouseUp(); Step();

@@ -30,16 +30,6 @@ public class PetRoomTests : GameTest
 		Host.Step(3);
 	}
 
-	// presses on one object, then keeps the pointer on another for some frames, and releases
-	static void Drzi(string ime, string preko, int frejmova)
-	{
-		Host.PointAt(Host.Find(ime)); Host.MouseDown(); Host.Step();
-		GameObject cilj = Host.Find(preko);
-		Host.PointAt(Input.mousePosition, cilj);
-		Host.Step(frejmova);
-		Host.MouseUp(); Host.Step();
-	}
-
 	[Fact]
 	public void TapsOnTheHeadAndBellyEndInTheIdlesOfAHungryPetThatAskForFoodRoomByRoom()
 	{
@@ -290,12 +280,11 @@ public class PetRoomTests : GameTest
 		Host.Wait(1);                               // in the idle it tries to listen every 0.3 s
 		Assert.True(AndroidJavaObject.Calls.Count(c => c.Method == "CheckMicPermision") >= pitanja + 3);
 		Assert.True(Aktivan("komadici1"));
-		Host.PointAt(Host.Find("Sisaljka")); Host.MouseDown(); Host.Step();
-		foreach (string k in new[] { "komadici1", "komadici2", "komadici3" }) { Host.PointAt(Input.mousePosition, Host.Find(k)); Host.Step(20); }
-		Host.MouseUp(); Host.Step();
+		foreach (string k in new[] { "komadici1", "komadici2", "komadici3" }) Host.Drag("Sisaljka", k, 2f);
 		Assert.False(Aktivan("komadici1") || Aktivan("komadici2") || Aktivan("komadici3"));
 		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
-		Drzi("Cetkica", "UstaKolGoreLevo", 60);
+		Host.Drag("Cetkica", "UstaKolGoreLevo", 4f);
+		Host.Drag("Cetkica", "UstaKolDoleDesno", 4f);
 		Assert.Equal(20, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(35, PlayerPrefs.GetInt("trenutnaVrednostCistoceZuba"));
 		Assert.Equal(35, Energija.VratiEnergijuCistoceZuba());
