@@ -320,7 +320,7 @@ namespace UnityEngine
 			MouseDown(); Step();
 			Vector3 a = Input.mousePositionValue, b = Camera.ScreenOf(to);
 			int frames = Math.Max(6, (int)Math.Round(seconds / FrameTime));
-			int moving = seconds > 0f && from != to ? Math.Max(1, frames / 2) : frames;
+			int moving = seconds > 0f && from != to ? frames / 2 : frames;
 			for (int i = 1; i <= frames; i++)
 			{
 				Vector3 rub = (from == to || i > moving) && i < frames ? new Vector3(Mathf.Cos(i), Mathf.Sin(i), 0f) * 3f : Vector3.zero;
