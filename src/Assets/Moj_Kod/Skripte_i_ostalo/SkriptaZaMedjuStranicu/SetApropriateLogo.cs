@@ -9,7 +9,7 @@ public class SetApropriateLogo : MonoBehaviour {
 
 		if (MedjuScenaLoader.numberForSplash == 1) {
 			transform.localPosition = new Vector3 (1.47f, 6.85f, 10.94087f);
-		}else if (MedjuScenaLoader.numberForSplash == 1) {
+		}else if (MedjuScenaLoader.numberForSplash == 2) {
 			transform.localPosition = new Vector3 (-2.013f, 6.027f, 10.94087f);
 		}  else {
 			transform.localPosition = new Vector3 (0.06f, 7.29f, 10.94087f);
