@@ -678,7 +678,7 @@ public class KontrolaAnimacija : MonoBehaviour
             Debug.Log("else if(Konstante.umoranJe)");
             objekatZaSlushanje.SetActive(false);
             brojIdleStandardan = 0;
-            if (brojIdleUmoran == 1)
+            if (brojIdleUmoran == 1 && !spavacaSoba.activeInHierarchy && !kupanjeSoba.activeInHierarchy)
             {
                 if (!spavacaSoba.activeInHierarchy && !kupanjeSoba.activeInHierarchy)
                 {
@@ -697,7 +697,7 @@ public class KontrolaAnimacija : MonoBehaviour
                     brojIdleUmoran++;
                 }
             }
-            if(brojIdleUmoran == 2)
+            else if(brojIdleUmoran == 2)
             {
                 StopCoroutine("Cekaj");
                 PustiAnimacijuBre(9);
