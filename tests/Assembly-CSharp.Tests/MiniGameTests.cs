@@ -119,6 +119,14 @@ public class MiniGameTests : GameTest
 		Assert.True(GameManager.isRunning);
 		Host.Wait(1f);
 		Assert.True(NoviTajmer.sekundeDoKraja < sekunde - 0.5f);
+
+		Host.Tap("PauseDugme");                                   // a restart from the pause waits for the first tap again
+		Host.Tap("RestartDugme");
+		Host.Step(3);
+		Assert.True(Aktivan("PocetniObjekat"));
+		sekunde = NoviTajmer.sekundeDoKraja;
+		Host.Wait(1f);
+		Assert.Equal(sekunde, NoviTajmer.sekundeDoKraja);
 	}
 
 	// J31: with coins won and a video to offer, the revive screen asks for it; nothing is given until the game's own

@@ -5,6 +5,7 @@ public class PauseDrawLines : MonoBehaviour
 {
 	public AudioSource KlikZvuk;
 	private string rez;
+	private bool napustaPartiju = false;
 	public GameObject HUD;
 	public Camera HUDCamera;
 	public GameObject loader;
@@ -17,7 +18,8 @@ public class PauseDrawLines : MonoBehaviour
 
 	void OnDisable()
 	{
-		NoviTajmer.tajmerUpaljen = true;
+		if (!napustaPartiju)
+			NoviTajmer.tajmerUpaljen = true;
 	}
 
 	string pom = string.Empty;
@@ -56,6 +58,7 @@ public class PauseDrawLines : MonoBehaviour
 				if (rez == rez2) {
 
 					if (rez2 == "RestartDugme") {
+						napustaPartiju = true;
 						KlikZvuk.Play ();
 						NoviTajmer.sekundeDoKraja = 13f;
 						SelectLevelManualy.partijaPoRedu = 0;
@@ -70,6 +73,7 @@ public class PauseDrawLines : MonoBehaviour
 						Application.LoadLevel (Application.loadedLevel);
 					}
 					if (rez2 == "ExitDugme") {
+						napustaPartiju = true;
 						KlikZvuk.Play ();
 						Time.timeScale = 1.0f;
 						NoviTajmer.sekundeDoKraja = 13f;
