@@ -130,6 +130,9 @@ public class PetRoomTests : GameTest
 		Host.Wait(1);
 		Host.Tap("GalleryDugme");
 		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "RazneFunkcije" && Equals(c.Args[0], "OtvoriGaleriju"));
+		int energija = Energija.VratiEnergijuDnevna();
+		Host.Drag("StomakKol", "StomakKol", 21f);     // a stroke past the 20 s step raises the living room's need
+		Assert.True(Energija.VratiEnergijuDnevna() > energija);
 		AssertNoErrors();
 	}
 

@@ -393,6 +393,7 @@ public class KontrolaEnergija : MonoBehaviour
             {
                 brojacSekundiDnevna = 0;
                 if (energijaDnevnaSoba < 100) levelKontroler.PovecajPoene(3);
+                PovecajDnevnuZa1();
             }
         }
         else
