@@ -12,7 +12,7 @@ public class MainModelController_PranjeZuba : MonoBehaviour
 		for (int i = 6; i < 11; i++) {
 			ret += prljavstineZubiSkinnedMeshRendererArray.GetBlendShapeWeight (i);
 		}
-		ret /= 6;
+		ret /= 5;
 		return ret;
 	}
 	public void SetBlendShapeW(int index, float weight){
