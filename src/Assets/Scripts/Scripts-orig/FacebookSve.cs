@@ -43,6 +43,9 @@ public class FacebookSve : MonoBehaviour {
 	public DressCharacter logicDressUp;
 
 	public FacebookSve(){
+	}
+
+	void Awake(){
 		if(facebooksve == null){
 			facebooksve = this;
 		}
@@ -116,6 +119,7 @@ public class FacebookSve : MonoBehaviour {
 
 	public void PodesiPoljaZaPrikazPrijatelja(){
 
+		inviteScrollDugme.parent = null;
 		int pom = facebookHolder.childCount;
 		for(int i = 0; i < pom; i++){
 			DestroyImmediate(facebookHolder.GetChild(0).gameObject);
