@@ -150,7 +150,7 @@ public class xmlParser : MonoBehaviour
                 if (texts[i].lokalizujText)
                 {
                     texts[i].textTransform.GetComponent<TextMesh>().text = currentTexts[texts[i].xmlIndex];
-                    velicina = float.Parse(root.ChildNodes[texts[i].xmlIndex].Attributes[0].Value.ToString());
+                    velicina = float.Parse(root.ChildNodes[texts[i].xmlIndex].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                     texts[i].textScale = velicina;
                     texts[i].textTransform.localScale = new Vector3(velicina, velicina, velicina);
                 }
