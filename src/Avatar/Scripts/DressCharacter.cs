@@ -496,7 +496,7 @@ public class DressCharacter : MonoBehaviour {
         DisableAllEllements();
 
         int activeElementCostumes = getActiveElementIndex(2);
-        if (activeElementCostumes > 0)
+        if (activeElementCostumes > 0 && activeElementCostumes != 1000)
         {
             UnityEngine.Debug.Log("ViewElementCostumeObject ovde");
             ViewElementCostumeObject(2, activeElementCostumes);
