@@ -8,7 +8,10 @@ public class FixTextLevelUpItems : MonoBehaviour {
 
 	void OnEnable(){
 		
-		AdjustTextFunct ();
+		if (oncepertext) {
+			oncepertext = false;
+			AdjustTextFunct ();
+		}
 	}
 
 	void Update () {
