@@ -92,7 +92,7 @@ public class FrizideriSvi : MonoBehaviour {
 		PodesiCeneEnergije ();
 		SetujAktivnuHranu (imenaEkrana [trenutniEkran]);
 
-		UpaliTipHrane (0, true);
+		UpaliTipHrane (trenutniEkran, true);
 		kolicinaNamirnicaDrinks = PlayerPrefsX.GetIntArray ("kolicinaNamirnicaDrinks", 0, 8);
 		kolicinaNamirnicaFastFood = PlayerPrefsX.GetIntArray ("kolicinaNamirnicaFastFood", 0, 8);
 		kolicinaNamirnicaFruits = PlayerPrefsX.GetIntArray ("kolicinaNamirnicaFruits", 0, 8);
