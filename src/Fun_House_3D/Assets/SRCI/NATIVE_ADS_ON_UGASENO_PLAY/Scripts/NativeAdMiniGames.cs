@@ -13,6 +13,7 @@ public class NativeAdMiniGames : MonoBehaviour {
 		adDescription.text = Konstante.adDescription;
 		callToAction.text =Konstante.adCalltoActionFace;	
 		
+		adImage.gameObject.SetActive(true);
 		if (Komunikacija.instance.iconBubble != null) {
 			Texture2D myTexture = Komunikacija.instance.iconBubble;
 			adImage.sprite  = Sprite.Create (myTexture, new Rect (0, 0, myTexture.width, myTexture.height), new Vector2 (0.5f, 0.5f));
