@@ -140,6 +140,13 @@ public class KovceziSoba : MonoBehaviour
             if (this.sliciceKovceg3[indeksTrenutneSlike].deoOdece) {
                 modelHolder.SetActive(true);
                 otherItemsHolder.SetActive(false);
+                this.dressCharacterSlicice.PrikaziSamoJedanElement(
+                    this.sliciceKovceg3[indeksTrenutneSlike].categoryIndex,
+                    this.sliciceKovceg3[indeksTrenutneSlike].elementIndex);
+
+                this.imeElementa.text = this.dressCharacterSlicice.GetElementName(
+                    this.sliciceKovceg3[indeksTrenutneSlike].categoryIndex,
+                    this.sliciceKovceg3[indeksTrenutneSlike].elementIndex);
             } else {
                 modelHolder.SetActive(false);
                 otherItemsHolder.SetActive(true);
