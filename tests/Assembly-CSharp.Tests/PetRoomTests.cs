@@ -93,6 +93,9 @@ public class PetRoomTests : GameTest
 		Host.Tap("Lampe");
 		Assert.False(Konstante.spavaAvatar);
 		Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
+		Host.Tap("6.SleepTajmerBezDijamanata/xDugme");
+		Host.Tap("KuhinjaSobaDugme");               // awake, the room's buttons answer again
+		Assert.True(U<KuhinjaSoba>());
 		AssertNoErrors();
 	}
 

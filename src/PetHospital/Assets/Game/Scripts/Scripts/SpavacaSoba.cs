@@ -376,6 +376,7 @@ public class SpavacaSoba : MonoBehaviour {
                 StopCoroutine("Zaspi");
 
                 Konstante.spavaAvatar = false;
+                OnemoguciKlik = false;
                 if (energije.VratiEnergijuSpavaca() < 10)
                 {
                     animacije.NijeSeNaspavao();
