@@ -47,12 +47,16 @@ public class MikrofonEkranPrvaScena : MonoBehaviour
 	private IEnumerator UcitajScenu()
 	{
 		yield return new WaitForSeconds(0.1f);
-		string selectedDevice=Microphone.devices[0].ToString();
-		GetComponent<AudioSource>().clip = Microphone.Start(selectedDevice, true,10,44100);
-		while(!(Microphone.GetPosition(selectedDevice)>0));
-		GetComponent<AudioSource>().Play();
-		GetComponent<AudioSource>().Stop();
-		Microphone.End(selectedDevice);
+		if(Microphone.devices.Length>0)
+		{
+			string selectedDevice=Microphone.devices[0].ToString();
+			GetComponent<AudioSource>().clip = Microphone.Start(selectedDevice, true,10,44100);
+			while(!(Microphone.GetPosition(selectedDevice)>0))
+				yield return null;
+			GetComponent<AudioSource>().Play();
+			GetComponent<AudioSource>().Stop();
+			Microphone.End(selectedDevice);
+		}
 		dugme.Play();
 		yield return new WaitForSeconds(0.5f);
 		PokreniScenu();
