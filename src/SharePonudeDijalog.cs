@@ -196,6 +196,12 @@ public class SharePonudeDijalog : MonoBehaviour
 	////////////////////////// Reward Options
 	public void UspesanGoogleInvite(){
 		PlayerPrefs.SetString("ponudaShare0","sss");
+
+		if(Konstante.coinsShop){
+			coinsKontroler.PovecajBrojKoina(NadjiIndkesDugmetaIVratiVrednost("InviteDugme"));
+		}else{
+			coinsKontroler.PovecajBrojDijamanata(NadjiIndkesDugmetaIVratiVrednost("InviteDugme"));
+		}
 		PodesiPonude();
 		kontrolaProtoka.PodesiRewardDijalog(NadjiIndkesDugmetaIVratiVrednost("InviteDugme"));
 		kontrolaProtoka.UpaliRewardDijalog();
