@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Xml;
+using System.Globalization;
 using Malee;
 using UnityEngine.SocialPlatforms;
 using ArabicSupport;
@@ -137,7 +138,7 @@ public class xmlParserStickers : MonoBehaviour
 					texts[i].textTransform.GetComponent<TextMesh>().text = ucitavanjeVelicine[texts[i].xmlIndex];
 				}
 				
-				aa=float.Parse(((XmlNode)childnodesVelicina.ChildNodes[texts[i].xmlIndex].Attributes[0]).Value.ToString());
+				aa=float.Parse(((XmlNode)childnodesVelicina.ChildNodes[texts[i].xmlIndex].Attributes[0]).Value.ToString(), CultureInfo.InvariantCulture);
 				texts[i].textScale = aa;
 				scalee = new Vector3(aa,aa,aa);
 				texts[i].textTransform.localScale = scalee;//postavi novu velicinu
