@@ -228,7 +228,7 @@ public class xmlParser : MonoBehaviour
 
         XmlNode root = doc.FirstChild;
 
-        velicina = float.Parse(root.ChildNodes[arg].Attributes[0].Value.ToString());
+        velicina = float.Parse(root.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
         string currentText = root.ChildNodes[arg].InnerText;
         Debug.Log("Tekst je " + currentText);
         return velicina;

@@ -63,7 +63,7 @@ public class DressUpLocalization : MonoBehaviour {
 		dokument.LoadXml(aset.ToString());
 		XmlNode node = dokument.FirstChild;
 
-		retVal = float.Parse(node.ChildNodes[arg].Attributes[0].Value.ToString());
+		retVal = float.Parse(node.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 		string pom =  node.ChildNodes[arg].InnerText;
 

@@ -238,7 +238,7 @@ public class xmlParserStickers : MonoBehaviour
 		velicinaDoc.LoadXml(aset.ToString()); 
 		XmlNode velicinaNode = velicinaDoc.FirstChild;
 		
-		aa=float.Parse(((XmlNode)velicinaNode.ChildNodes[arg].Attributes[0]).Value.ToString());
+		aa=float.Parse(((XmlNode)velicinaNode.ChildNodes[arg].Attributes[0]).Value.ToString(), CultureInfo.InvariantCulture);
 		string tempPom = velicinaNode.ChildNodes[arg].InnerText;
 		Debug.Log ("Tekst je "+tempPom);
 		return aa;

@@ -73,7 +73,7 @@ public class xmlParserPranjeZuba : MonoBehaviour
         for (int v = 0; v < brojkeZaTekstove.Length; v++)
         {
             Tekstovi[v].text = nods.ChildNodes[brojkeZaTekstove[v]].InnerText;
-            veliTekst = float.Parse(nods.ChildNodes[brojkeZaTekstove[v]].Attributes[0].Value.ToString());
+            veliTekst = float.Parse(nods.ChildNodes[brojkeZaTekstove[v]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             vekTeksta.x = veliTekst;
             vekTeksta.y = veliTekst;
             vekTeksta.z = veliTekst;

@@ -216,7 +216,7 @@ public class xmlParserStickersUI : MonoBehaviour {
 		XmlDocument xmlDoc = new XmlDocument();
 		xmlDoc.LoadXml(aset.ToString());
 		XmlNode rootNode = xmlDoc.FirstChild;
-		velicina = float.Parse(rootNode.ChildNodes[arg].Attributes[0].Value.ToString());
+		velicina = float.Parse(rootNode.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 		
 		string tekst = rootNode.ChildNodes[arg].InnerText;
 		
