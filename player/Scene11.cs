@@ -1,4 +1,4 @@
-// Scene 11, the sticker album (issue 8): SwitchScene's screens and buttons, the album pages (StickersMain on
+// Scene 11, the sticker album: SwitchScene's screens and buttons, the album pages (StickersMain on
 // "MainScriptHolder"), the bag screens, the duplicates screen (StickersMultiples), the bag shop, the page and
 // tutorial dialogs, and the loader back to the main scene (LoaderUlaz: scene 1, then 2 or 18). One page holds 12
 // of the 120 stickers of StickersRes.

@@ -1,4 +1,4 @@
-// The main scene's dialogs, settings and prompts of issue 10, in their KontrolaDijaloga slots: legal (1), volume (11),
+// The main scene's dialogs, settings and prompts, in their KontrolaDijaloga slots: legal (1), volume (11),
 // quit (12), Facebook sign-in (18), notification permission (27), rate (34, 35) and tell-us-why (36), watch a video
 // (37); the settings drawer beside "LevelDugme" (Drawer with SettingsScreenController), the Facebook friends screen
 // (FacebookEkran with FacebookSve), the gift box (NoveVideoReklame) and the mini-games menu's native ad.

@@ -1,4 +1,4 @@
-// Main scene, economy part (issue 7): the coin/diamond/chest shop with its code-share panel and chest opening,
+// Main scene, economy part: the coin/diamond/chest shop with its code-share panel and chest opening,
 // the daily rewards, the wheel of fortune, the potions shelf, the share/follow offers, the reward dialogs, the
 // voucher (promo codes) dialog and the small dialogs (not enough coins, unlock now, game stones, install game).
 // Full screens and dialogs take the slots KontrolaProtokaKrozEkrane opens them by (UkljuciEkran / PrikaziDijalog).

@@ -1,4 +1,4 @@
-// Main scene, stickers part (issue 8): the stickers button, which opens the sticker album (scene 11) as
+// Main scene, stickers part: the stickers button, which opens the sticker album (scene 11) as
 // KontrolaProtokaKrozEkrane.UpaliSobuStikeri does (its badge of unopened bags is built with the scene, Scene2.cs).
 using UnityEngine;
 

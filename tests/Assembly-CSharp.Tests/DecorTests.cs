@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Issue 6: decorating the rooms, and the level-up dialog with its rewards, in the main scene.
+// Decorating the rooms, and the level-up dialog with its rewards, in the main scene.
 public class DecorTests : GameTest
 {
 	static void OpenLivingRoomDecor(int coins, int diamonds)

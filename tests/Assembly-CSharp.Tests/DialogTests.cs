@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 10: the main scene's dialogs and settings, the age screen and the pet's name, the tutorial (scene 13),
+// The main scene's dialogs and settings, the age screen and the pet's name, the tutorial (scene 13),
 // the Facebook screens and the ads and prompts; each through the game's own scripts as the scene builders join them.
 public class DialogTests : GameTest
 {
@@ -103,7 +103,7 @@ public class DialogTests : GameTest
 		Assert.True(Host.Find("34.Rate1Dijalog").activeSelf);
 		Host.Tap("YesDugme");
 		Assert.True(Host.Find("35.Rate2Dijalog").activeSelf);
-		Assert.True(Konstante.dialogActive);            // mended: the next dialog is up, so it stays set
+		Assert.True(Konstante.dialogActive);            // the next dialog is up, so it stays set
 	}
 
 	[Theory]
@@ -274,7 +274,7 @@ public class DialogTests : GameTest
 		Host.Wait(0.5f);
 		Assert.True(Host.Find("9.ToTiredDijalog").activeSelf);
 		Host.Tap("PotionDugme");
-		Assert.False(Host.Find("9.ToTiredDijalog").activeSelf);    // mended: it closed the dialog too
+		Assert.False(Host.Find("9.ToTiredDijalog").activeSelf);    // it closes the dialog too
 		Assert.Equal(3, Konstante.kojaSoba);
 		Assert.False(Konstante.dialogActive);
 		AssertNoErrors();

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 7: the shop and chests, daily rewards, wheel of fortune, potions, share offers, codes and small dialogs,
+// The shop and chests, daily rewards, wheel of fortune, potions, share offers, codes and small dialogs,
 // each opened in the main scene the way the game opens it.
 public class EconomyTests : GameTest
 {
@@ -330,7 +330,7 @@ public class EconomyTests : GameTest
 		Assert.Equal(11, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
 	}
 
-	// Missions (J26): the room's missions button opens the list; a six-second cuddle completes "cuddle for 5 seconds"
+	// Missions: the room's missions button opens the list; a six-second cuddle completes "cuddle for 5 seconds"
 	// and counts once towards the petting missions; x goes back to the room. No mission pays.
 	[Fact]
 	public void MissionsScreenShowsProgressAndDoneMissionsAfterACuddle()

@@ -4,8 +4,8 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using Prefs = UnityEngine.PlayerPrefs;
 
-// Issue 9: the mini-games Draw Lines (9), Catch the Cake (7) and Connect (4) with their HUD, pause, revive and
-// end screens. Draw Lines and Connect are played on the player's stand-in boards (issue 15).
+// The mini-games Draw Lines (9), Catch the Cake (7) and Connect (4) with their HUD, pause, revive and
+// end screens. Draw Lines and Connect are played on the player's stand-in boards.
 public class MiniGameTests : GameTest
 {
 	// Enters a mini-game with scene 0's persistent Komunikacija alive.
@@ -31,7 +31,7 @@ public class MiniGameTests : GameTest
 				Host.Drag("Tacka" + t, "Tacka" + (t + 1));
 	}
 
-	// J30: a tile of the main scene's menu loads its game, and leaving the game brings the menu back; a tired pet
+	// a tile of the main scene's menu loads its game, and leaving the game brings the menu back; a tired pet
 	// gets the too-tired dialog instead of a game and stays in the main scene.
 	[Fact]
 	public void Menu_TileLoadsGame_BackToMenu_TiredPetGetsDialog()
@@ -62,7 +62,7 @@ public class MiniGameTests : GameTest
 		Assert.False(Aktivan("9.ToTiredDijalog"));
 	}
 
-	// J31: a drag joins a dot to its pair only (the first drag starts the timer); both pairs joined win the level
+	// a drag joins a dot to its pair only (the first drag starts the timer); both pairs joined win the level
 	// (points and coins on the HUD) and the next one starts. The time runs out without a video to offer: the end
 	// screen keeps the coins and the high score and counts the game for the Draw Lines missions; Quit leaves for the
 	// main scene with the winnings cleared.
@@ -97,7 +97,7 @@ public class MiniGameTests : GameTest
 		Assert.Equal(0, SelectLevelManualy.brojOsvojenihNovcica);
 	}
 
-	// J31: pause stops the timer and the board, resume runs them on.
+	// pause stops the timer and the board, resume runs them on.
 	[Fact]
 	public void DrawLines_PauseStopsTimer_ResumeRunsIt()
 	{
@@ -129,7 +129,7 @@ public class MiniGameTests : GameTest
 		Assert.Equal(sekunde, NoviTajmer.sekundeDoKraja);
 	}
 
-	// J31: with coins won and a video to offer, the revive screen asks for it; nothing is given until the game's own
+	// with coins won and a video to offer, the revive screen asks for it; nothing is given until the game's own
 	// callback, which starts a new round with the winnings kept; that round's end screen pays them all.
 	[Fact]
 	public void DrawLines_ReviveForVideo_PaidOnlyOnCallback_SecondRoundPays()
@@ -165,7 +165,7 @@ public class MiniGameTests : GameTest
 		Assert.Equal(20, Prefs.GetInt("scoreDrawLines"));
 	}
 
-	// J31: declining the revive with 50 coins or more offers double coins for a video; the video doubles them.
+	// declining the revive with 50 coins or more offers double coins for a video; the video doubles them.
 	[Fact]
 	public void DrawLines_DoubleCoinsScreen_VideoDoublesCoins()
 	{
@@ -190,7 +190,7 @@ public class MiniGameTests : GameTest
 		Host.Wait(sekunde);
 	}
 
-	// J32: after the tutorial a cake thrown at a monkey is caught (a point, a coin); pause stops the monkeys;
+	// after the tutorial a cake thrown at a monkey is caught (a point, a coin); pause stops the monkeys;
 	// a cake thrown aside misses and, with no video, ends the game: the coins and the high score are kept; a
 	// restart skips the tutorial.
 	[Fact]
@@ -224,7 +224,7 @@ public class MiniGameTests : GameTest
 		Assert.Equal(0, kontrolaMajmuni.scoreBroj);
 	}
 
-	// J32: Mission 7 counts the cakes caught in a row across the cakes (its counter was on each cake); bombs let
+	// Mission 7 counts the cakes caught in a row across the cakes (its counter was on each cake); bombs let
 	// past don't break the row.
 	[Fact]
 	public void CatchTheCake_Mission7_ThirtyCakesInARow()
@@ -241,7 +241,7 @@ public class MiniGameTests : GameTest
 		Assert.True(Aktivan("IgraEkran"));
 	}
 
-	// J32: a miss with a video to offer brings the revive screen, paid only on the game's own callback.
+	// a miss with a video to offer brings the revive screen, paid only on the game's own callback.
 	[Fact]
 	public void CatchTheCake_ReviveForVideo_PaidOnlyOnCallback()
 	{
@@ -259,7 +259,7 @@ public class MiniGameTests : GameTest
 		Assert.Equal(1, kontrolaMajmuni.scoreBroj);
 	}
 
-	// J33: the shared pause screen turns the sound off, resumes and restarts the round from 0; a tap on a square, then
+	// the shared pause screen turns the sound off, resumes and restarts the round from 0; a tap on a square, then
 	// on another of its type, scores and wins a coin, one of another type doesn't; after 3 moves the round ends by
 	// itself: Connect's end keeps the coins and the high score; the double-coins purchase stays unpaid until the
 	// store's own callback, which pays the coins once more.

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// The pet and its rooms (issue 5), through the main scene's builder: taps and drags on the rooms' named objects.
+// The pet and its rooms, through the main scene's builder: taps and drags on the rooms' named objects.
 public class PetRoomTests : GameTest
 {
 	static KontrolaEnergija Energija => Find<KontrolaEnergija>("KontrolaEnergija");

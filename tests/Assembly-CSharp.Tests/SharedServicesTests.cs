@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Issue 3: coins (J21), missions (J26), points and level-up (J20), screenshots (J16), in the main scene as the
+// Coins, missions, points and level-up, screenshots, in the main scene as the
 // player builds it.
 public class SharedServicesTests : GameTest
 {

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// The start (issue 4): scene 0 through the loader to the tutorial or the main scene, the main scene's switches,
+// The start: scene 0 through the loader to the tutorial or the main scene, the main scene's switches,
 // sound, texts, the Android side, notifications and save/load, each through the player's scene builders.
 public class StartTests : GameTest
 {

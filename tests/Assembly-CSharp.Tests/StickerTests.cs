@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Issue 8: the sticker album, scene 11 (J29).
+// The sticker album, scene 11.
 public class StickerTests : GameTest
 {
 	static void Album(int bags, int diamonds)
