@@ -18,7 +18,6 @@ public class FrizideriSvi : MonoBehaviour {
 		Novcic,
 		Dijamanti,
 		Video,
-		OVCE = Novcic,
 	}
 	[System.Serializable]
 	public class TipHrane{

@@ -12,7 +12,7 @@ public class PodesiDugmeHrana : MonoBehaviour {
 
         int index = 0;
 
-        if (tip == FrizideriSvi.TipKupovineHrane.OVCE)
+        if (tip == FrizideriSvi.TipKupovineHrane.Novcic)
         {
             index = 0;
         }
