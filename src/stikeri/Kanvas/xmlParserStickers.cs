@@ -138,7 +138,7 @@ public class xmlParserStickers : MonoBehaviour
 					texts[i].textTransform.GetComponent<TextMesh>().text = ucitavanjeVelicine[texts[i].xmlIndex];
 				}
 				
-				aa=float.Parse(((XmlNode)childnodesVelicina.ChildNodes[texts[i].xmlIndex].Attributes[0]).Value.ToString(), CultureInfo.InvariantCulture);
+				aa=float.Parse(childnodesVelicina.ChildNodes[texts[i].xmlIndex].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 				texts[i].textScale = aa;
 				scalee = new Vector3(aa,aa,aa);
 				texts[i].textTransform.localScale = scalee;//postavi novu velicinu
@@ -238,7 +238,7 @@ public class xmlParserStickers : MonoBehaviour
 		velicinaDoc.LoadXml(aset.ToString()); 
 		XmlNode velicinaNode = velicinaDoc.FirstChild;
 		
-		aa=float.Parse(((XmlNode)velicinaNode.ChildNodes[arg].Attributes[0]).Value.ToString(), CultureInfo.InvariantCulture);
+		aa=float.Parse(velicinaNode.ChildNodes[arg].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 		string tempPom = velicinaNode.ChildNodes[arg].InnerText;
 		Debug.Log ("Tekst je "+tempPom);
 		return aa;

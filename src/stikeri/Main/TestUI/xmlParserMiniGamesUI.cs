@@ -201,7 +201,7 @@ public class xmlParserMiniGamesUI : MonoBehaviour
 		velicinaDoc.LoadXml(aset.ToString()); 
 		XmlNode velicinaNode = velicinaDoc.FirstChild;
 		
-		aa=float.Parse(((XmlNode)velicinaNode.ChildNodes[arg].Attributes[0]).Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+		aa=float.Parse(velicinaNode.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 		string tempPom = velicinaNode.ChildNodes[arg].InnerText;
 		Debug.Log ("Tekst je "+tempPom);
 		return aa;
