@@ -42,9 +42,6 @@ public class FacebookSve : MonoBehaviour {
 
 	public DressCharacter logicDressUp;
 
-	public FacebookSve(){
-	}
-
 	void Awake(){
 		if(facebooksve == null){
 			facebooksve = this;
