@@ -225,7 +225,7 @@ public class MiniGameTests : GameTest
 	}
 
 	// Mission 7 counts the cakes caught in a row across the cakes (its counter was on each cake); bombs let
-	// past don't break the row.
+	// past don't break the row. A miss does, and missions 49 and 60 keep the longest row, not all catches.
 	[Fact]
 	public void CatchTheCake_Mission7_ThirtyCakesInARow()
 	{
@@ -239,6 +239,13 @@ public class MiniGameTests : GameTest
 		Baci("MajmunDole");
 		Assert.Equal(1, Prefs.GetInt("Misija7Ispunjen"));
 		Assert.True(Aktivan("IgraEkran"));
+		if (kontrolaMajmuni.aktivnaBomba) Baci("GranicaDesno");
+		Baci("GranicaDesno");
+		Host.Wait(0.5f);
+		Host.Tap("RestartDugme");
+		Host.Step(3);
+		Baci("MajmunDole");
+		Assert.Equal(30, Prefs.GetInt("Misija49"));
 	}
 
 	// a miss with a video to offer brings the revive screen, paid only on the game's own callback.

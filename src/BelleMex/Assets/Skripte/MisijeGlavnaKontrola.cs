@@ -54,6 +54,9 @@ public class MisijeGlavnaKontrola : MonoBehaviour {
 			uradjeni [deo] = true;
 			PlayerPrefsX.SetBoolArray (kljuc + "Delovi", uradjeni);
 			PlayerPrefs.SetInt (kljuc, Array.FindAll (uradjeni, x => x).Length);
+		} else if (zadatak == imeZadatka.Mission49_Catch_100_cakes_in_a_row_in_Catch_the_Cake_game || zadatak == imeZadatka.Mission60_Catch_150_cakes_in_a_row_in_Catch_the_Cake_game) {
+			//niz meri igra (nula na promasaj i na novu igru); ulov koji se javlja ga tek produzava, a pamti se najduzi niz
+			PlayerPrefs.SetInt (kljuc, Math.Max (PlayerPrefs.GetInt (kljuc, 0), KretanjeBanana.brojPogodjenih + koliko));
 		} else {
 			PlayerPrefs.SetInt (kljuc, PlayerPrefs.GetInt (kljuc, 0) + koliko);
 		}
